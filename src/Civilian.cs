@@ -1,0 +1,152 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine.AI;
+using UnityEngine;
+
+/// <summary>
+/// Walks between waypoints with a 3 s stop at each one, runs to Running when alerted, and hides
+/// itself 6 s after death.
+/// </summary>
+public class Civilian : MonoBehaviour
+{
+    Animator EnemyAnim;
+    public Transform[] WalkingPoint;
+    NavMeshAgent naveagent;
+    int currentwalkpoint;
+    Transform Player;
+    bool FollowPlayer;
+    public AudioClip EnemyDie;
+    public AudioClip Shoot;
+    public float Health;
+    public GameObject Blood;
+    public Transform Running;
+	public bool flag = true;
+
+    void Awake()
+    {
+        naveagent = GetComponent<NavMeshAgent>();
+        // Needs at least one waypoint; currentwalkpoint starts at 0 here.
+        naveagent.SetDestination(WalkingPoint[currentwalkpoint].position);
+        Player = GameObject.FindGameObjectWithTag("Player").transform;
+    }
+    // Start is called before the first frame update
+    void Start()
+    {
+        EnemyAnim = GetComponent<Animator>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+    private void OnTriggerEnter(Collider other)
+    {
+        if (other.CompareTag("WalkPoint"))
+        {
+            // A state can't be both Fire and Run, so this check always passes.
+            if (!(EnemyAnim.GetCurrentAnimatorStateInfo(0).IsName("Fire")) || !(EnemyAnim.GetCurrentAnimatorStateInfo(0).IsName("Run")))
+            {
+                StartCoroutine("StopAndMOveToNextPoint");
+            }
+        }
+        else if (other.CompareTag("Running"))
+        {
+            if (!EnemyAnim.GetCurrentAnimatorStateInfo(0).IsName("Fire") || !EnemyAnim.GetCurrentAnimatorStateInfo(0).IsName("Run"))
+            {
+				// Reaching the run target lets the civilian be alerted again and puts it back on a
+				// walking pace.
+				flag = true;
+				naveagent.speed = 2f;
+                EnemyAnim.SetBool("RunT", false);
+                StartCoroutine("StopAndMOveToNextPoint");
+            }
+        }
+    }
+   
+    IEnumerator StopAndMOveToNextPoint()
+    {
+        if (!FollowPlayer)
+        {
+            currentwalkpoint++;
+            EnemyAnim.SetBool("Idle", true);
+            // Wraps to the first waypoint after the last one, so the patrol loops.
+            if (currentwalkpoint == WalkingPoint.Length)
+                currentwalkpoint = 0;
+            // The agent is off while the civilian stands still, so it does not slide during the
+            // Idle wait.
+            naveagent.enabled = false;
+            yield return new WaitForSeconds(3f);
+            EnemyAnim.SetBool("Idle", false);
+            naveagent.enabled = true;
+            naveagent.SetDestination(WalkingPoint[currentwalkpoint].position);
+
+        }
+    }
+    public void DamageTake(float Damage)
+    {
+        Health = Health - Damage;
+        // Any hit that brings Health to zero or below kills the civilian; more hits after that run
+        // the death steps again.
+        if(Health <= 0)
+        {
+            EnemyHit();
+        }
+    }
+    
+    public void EnemyHit()
+    {
+        StopCoroutine("StopAndMOveToNextPoint");
+        FollowPlayer = false;
+        EnemyAnim.enabled = false;
+        GetComponent<AudioSource>().volume = 1f;
+        GetComponent<AudioSource>().PlayOneShot(EnemyDie);
+        naveagent.enabled = false;
+        // Blood is shown only when the BloodNoBan key exists, whatever value it holds.
+        if (PlayerPrefs.HasKey("BloodNoBan"))
+        {
+            Blood.SetActive(true);
+        }
+        StartCoroutine("Timer");
+    }
+	public void AlertEnemy()
+    {
+      
+		// flag is cleared here so repeated bullet alerts start only one flee.
+		if(flag)
+		{
+			flag = false;
+			EnemyAnim.SetBool("Run",true);
+			naveagent.enabled = false;
+			StartCoroutine("Anim1");
+		}
+		
+      
+    }
+    public void PlayerDied()
+    {
+        
+        FollowPlayer = false;
+        if (EnemyAnim.GetCurrentAnimatorStateInfo(0).IsName("Fire") || EnemyAnim.GetCurrentAnimatorStateInfo(0).IsName("Run"))
+        {
+            EnemyAnim.SetBool("Fire", false);
+            EnemyAnim.SetBool("Run", false);
+            EnemyAnim.SetBool("Idle", true);
+        }
+    }
+    IEnumerator Timer()
+    {
+        yield return new WaitForSeconds(6);
+        this.gameObject.SetActive(false);
+    }
+	 IEnumerator Anim1()
+    {
+		// Holds a 1 s reaction before the agent turns back on and runs to Running at speed 4.
+		yield return new WaitForSeconds(1);
+		EnemyAnim.SetBool("Run",false);
+				EnemyAnim.SetBool("RunT",true);
+				naveagent.enabled = true;
+				naveagent.SetDestination(Running.position);
+				naveagent.speed = 4f;
+	}
+}

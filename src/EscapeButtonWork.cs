@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class EscapeButtonWork : MonoBehaviour
+{
+    public GameObject MainMenuPanel;
+    public bool flag;
+    // Start is called before the first frame update
+    void Start()
+    {
+        flag = true;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // The key repeats while held: flag comes back after 0.1 s, so a long press calls Back or
+        // OpenQuit again.
+        if (Input.GetKey(KeyCode.Escape) && flag)
+        {
+            flag = false;
+            // On the main menu Escape opens the quit prompt; on any other panel it goes back.
+            if (!MainMenuPanel.activeInHierarchy)
+            {
+                gameObject.GetComponent<MainMenu>().Back();
+                Invoke("MyFun", 0.1f);
+            }
+         
+            else
+            {
+
+                gameObject.GetComponent<MainMenu>().OpenQuit();
+                Invoke("MyFun", 0.1f);
+            }
+        }
+    }
+    void MyFun()
+    {
+        flag = true;
+    }
+}

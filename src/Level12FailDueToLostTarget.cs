@@ -1,0 +1,51 @@
+using UnityEngine;
+
+public class
+ Level12FailDueToLostTarget : MonoBehaviour
+{
+
+    public GameObject Door, CarPath, Target;
+
+    public float Level12Time;
+
+    // Use this for initialization
+    void Start()
+    {
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    /// <summary>
+    /// Nothing in this class calls this method; it only starts the escape while the target still
+    /// exists, so a target that has already been destroyed causes no fail.
+    /// </summary>
+    void MyFun12()
+    {
+        if (Target)
+        {
+            Door.GetComponent<TweenRotation>().enabled = true;
+            Target.GetComponent<Animator>().SetBool("Entering Car", true);
+            CarPath.SetActive(true);
+
+            // The three-second delay gives the car-entry animation time to play before the door
+            // closes and the fail check runs.
+            Invoke("Do12", 3f);
+        }
+    }
+
+    void Do12()
+    {
+        Door.GetComponent<TweenRotation>().enabled = true;
+        Door.GetComponent<TweenRotation>().PlayReverse();
+
+        // The fail only fires if the target still exists once the door has closed.
+        if (Target)
+        {
+            GameObject.Find("Weltarex Script").GetComponent<GameStat>().FailFun2();
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class
+ LevelFailOnCubeTouch : MonoBehaviour
+{
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    void OnTriggerEnter(Collider obj)
+    {
+        // Gun.Var1 equal to 2 stops the cube from failing the level.
+        if (obj.gameObject.name == "Fail Cube" && Gun.Var1 != 2)
+        {
+            // Everyone is halted before the fail panel opens.
+            mission_initial_work.instance.halt_everyone();
+            GameObject.Find("Weltarex Script").GetComponent<GameStat>().FailFun2();
+        }
+    }
+}

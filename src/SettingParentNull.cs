@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class SettingParentNull : MonoBehaviour {
+
+    public float Time;
+
+	// Use this for initialization
+	void Start () {
+        // Detaches the object after Time seconds, so it stops following its parent.
+        Invoke("MyFun", Time);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+    void MyFun()
+    {
+        gameObject.transform.parent = null;
+    }
+}

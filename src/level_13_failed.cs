@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class level_13_failed : MonoBehaviour {
+
+	public GameObject civil;
+	public GameObject villian;
+	bool temp;
+	bool check = true;
+	// Use this for initialization
+	void Start () {
+		check = true;
+		temp = false;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// The else-if checks civil first, so if both vanish in one frame the mission fails.
+		if (check) {
+			if (civil == null && !temp) {
+				temp = true;
+				check = false;
+				PlayerPrefs.SetString ("level_failed_complete", "failed");
+			} else if (villian == null && !temp) {
+				temp = true;
+				check = false;
+				PlayerPrefs.SetString ("level_failed_complete", "complete");
+			}
+		}
+	}
+}

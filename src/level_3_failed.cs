@@ -1,0 +1,44 @@
+using UnityEngine;
+
+/// <summary>
+/// Level 3 passes if civil_cap is destroyed and fails if civil_beg is.
+/// </summary>
+public class level_3_failed : MonoBehaviour
+{
+    public GameObject civil_cap;
+    public GameObject civil_beg;
+
+   
+    bool temp;
+    bool check = true;
+    void Start()
+    {
+        check = true;
+        temp = false;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (check)
+        {
+
+
+            // When both are gone in the same frame, the cap check runs first, so the result is
+            // complete.
+            if (civil_cap == null && temp == false)
+            {
+                temp = true;
+                check = false;
+                PlayerPrefs.SetString("level_failed_complete", "complete");
+            }
+
+            if (civil_beg == null && temp == false)
+            {
+                temp = true;
+                check = false;
+                PlayerPrefs.SetString("level_failed_complete", "failed");
+            }
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using UnityEngine;
+
+/// <summary>
+/// Level 7 completes as soon as its one target is destroyed.
+/// </summary>
+public class level_7_failed : MonoBehaviour
+{
+    public GameObject civil;
+
+    bool temp;
+    bool check = true;
+    void Start()
+    {
+        check = true;
+        temp = false;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (check)
+        {
+            // There is no failure path, so the result is always complete.
+            if (civil == null && temp == false)
+            { 
+                 check = false;
+                temp = true;
+                PlayerPrefs.SetString("level_failed_complete", "complete");
+                
+            }
+        }
+    }
+}

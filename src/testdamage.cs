@@ -1,0 +1,3 @@
+using System.Collections; using System.Collections.Generic; using UnityEngine; public class testdamage : MonoBehaviour { void OnCollisionEnter(Collision hit)
+{
+} }
