@@ -11,6 +11,7 @@ public class
     // Use this for initialization
     void Start()
     {
+        Invoke("MyFun12", Level12Time);
     }
 
     // Update is called once per frame
@@ -20,7 +21,7 @@ public class
     }
 
     /// <summary>
-    /// Nothing in this class calls this method; it only starts the escape while the target still
+    /// Start calls this after Level12Time seconds; it only starts the escape while the target still
     /// exists, so a target that has already been destroyed causes no fail.
     /// </summary>
     void MyFun12()

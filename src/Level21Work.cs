@@ -30,7 +30,11 @@ public class Level21Work : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        
+        if(flag && (!Fat || !Black || !Blue))
+        {
+            flag=false;
+            DoAnimation();
+        }
     }
 
     void SetFlag()

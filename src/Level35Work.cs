@@ -46,8 +46,6 @@ public class Level35Work : MonoBehaviour
             }
             
         }
-        // flag1 is never set true in this class, so this branch only runs if it is set elsewhere
-        // or in the inspector.
         if(flag1 && EnemyCounter.instance.TotalEnemies == 1)
         {
             flag1 = false;
@@ -58,6 +56,7 @@ public class Level35Work : MonoBehaviour
     void SetFlag()
     {
         flag = true;
+        flag1 = true;
     }
 
     /// <summary>

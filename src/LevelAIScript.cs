@@ -321,7 +321,7 @@ public class LevelAIScript : MonoBehaviour
     {
         if(Gun.dummyVar==0)
         {
-        GameObject.Find("Stats Script").GetComponent<GameStat>().FailFun2();
+        GameObject.Find("Weltarex Script").GetComponent<GameStat>().FailFun2();
         }
     }
     void Fail()
@@ -329,7 +329,7 @@ public class LevelAIScript : MonoBehaviour
         // Child 2 of the first child is a fail overlay, separate from the text at child 1 that the
         // stage handlers write to.
         WarningImage.transform.GetChild(0).GetChild(2).gameObject.SetActive(true);
-        GameObject.Find("Stats Script").GetComponent<GameStat>().FailFun3();
+        GameObject.Find("Weltarex Script").GetComponent<GameStat>().FailFun3();
     }
 
     /// <summary>

@@ -47,8 +47,8 @@ public class MyZoomScript : MonoBehaviour
 			}
 			this.Dummy = 2;
 		}
-		// Hides the gun 0.18 s after zoom starts; flag blocks rescheduling until the slider goes
-		// back to 0.
+		// Hides the gun and shows the scope image 0.18 s after zoom starts; flag blocks
+		// rescheduling until the slider goes back to 0.
 		if (this.Gun.GetComponent<Gun>().Zooming && MyZoomScript.flag)
 		{
 			MyZoomScript.flag = false;
@@ -75,6 +75,7 @@ public class MyZoomScript : MonoBehaviour
 	private void MyFun()
 	{
 		this.Gun.GetComponent<Gun>().HideGunWhileZooming = true;
+		this.ZoomImage.SetActive(true);
 	}
 
 	// Token: 0x06000895 RID: 2197 RVA: 0x00074E43 File Offset: 0x00073243

@@ -324,8 +324,7 @@ public class UpgradationOfGuns : MonoBehaviour
                 }
                 if (Gun1Scopes[3].activeInHierarchy || Gun2Scopes[3].activeInHierarchy || Gun3Scopes[3].activeInHierarchy || Gun4Scopes[3].activeInHierarchy)
                 {
-                    // This check reads the "GunScope3" key, not "GunScope1" as the tiers above do.
-                    if (PlayerPrefs.GetInt("GunScope3") == 3)
+                    if (PlayerPrefs.GetInt("GunScope1") == 3)
                     {
                         BuyButton.SetActive(false);
                     }
@@ -369,8 +368,7 @@ public class UpgradationOfGuns : MonoBehaviour
                 }
                 if (Gun1Muzzles[3].activeInHierarchy || Gun2Muzzles[3].activeInHierarchy || Gun3Muzzles[3].activeInHierarchy || Gun4Muzzles[3].activeInHierarchy)
                 {
-                    // Reads "GunMuzzle3" and compares it with 1, unlike the tiers above it.
-                    if (PlayerPrefs.GetInt("GunMuzzle3") == 1)
+                    if (PlayerPrefs.GetInt("GunMuzzle1") == 3)
                     {
                         BuyButton.SetActive(false);
                     }
@@ -413,8 +411,7 @@ public class UpgradationOfGuns : MonoBehaviour
                 }
                 if (Gun1Magazines[3].activeInHierarchy || Gun2Magazines[3].activeInHierarchy || Gun3Magazines[3].activeInHierarchy || Gun4Magazines[3].activeInHierarchy)
                 {
-                    // Reads "GunMagazine3" and compares it with 1.
-                    if (PlayerPrefs.GetInt("GunMagazine3") == 1)
+                    if (PlayerPrefs.GetInt("GunMagazine1") == 3)
                     {
                         BuyButton.SetActive(false);
                     }
@@ -457,8 +454,7 @@ public class UpgradationOfGuns : MonoBehaviour
                 }
                 if (Gun1Ammos[3].activeInHierarchy || Gun2Ammos[3].activeInHierarchy || Gun3Ammos[3].activeInHierarchy || Gun4Ammos[3].activeInHierarchy)
                 {
-                    // Reads "GunAmmo3" and compares it with 1.
-                    if (PlayerPrefs.GetInt("GunAmmo3") == 1)
+                    if (PlayerPrefs.GetInt("GunAmmo1") == 3)
                     {
                         BuyButton.SetActive(false);
                     }
@@ -1437,9 +1433,7 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyScope = "1.1.1";
             }
-            // Tiers 2 and 3 read the "GunScope2" and "GunScope3" keys against 1. ConfirmBuyPart
-            // stores tiers under the single "GunScope1" key.
-            if (Gun1Scopes[2].activeInHierarchy && PlayerPrefs.GetInt("GunScope2") == 1)
+            if (Gun1Scopes[2].activeInHierarchy && PlayerPrefs.GetInt("GunScope1") == 2)
             {
                 DummyScope = "1.1.3";
             }
@@ -1447,7 +1441,7 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyScope = "1.1.1";
             }
-            if (Gun1Scopes[3].activeInHierarchy && PlayerPrefs.GetInt("GunScope3") == 1)
+            if (Gun1Scopes[3].activeInHierarchy && PlayerPrefs.GetInt("GunScope1") == 3)
             {
                 DummyScope = "1.1.4";
             }
@@ -1462,9 +1456,7 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyMuzzle = "1.2.1";
             }
-            // The muzzle codes here are gated on the scope preview objects and the "GunMuzzle"
-            // keys.
-            if (Gun1Scopes[1].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle1") == 1)
+            if (Gun1Muzzles[1].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle1") == 1)
             {
                 DummyMuzzle = "1.2.2";
             }
@@ -1472,7 +1464,7 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyMuzzle = "1.2.1";
             }
-            if (Gun1Scopes[2].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle2") == 1)
+            if (Gun1Muzzles[2].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle1") == 2)
             {
                 DummyMuzzle = "1.2.3";
             }
@@ -1480,7 +1472,7 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyMuzzle = "1.2.1";
             }
-            if (Gun1Scopes[3].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle3") == 1)
+            if (Gun1Muzzles[3].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle1") == 3)
             {
                 DummyMuzzle = "1.2.4";
             }
@@ -1502,7 +1494,7 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyMagazine = "1.3.1";
             }
-            if (Gun1Magazines[2].activeInHierarchy && PlayerPrefs.GetInt("GunMagazine2") == 1)
+            if (Gun1Magazines[2].activeInHierarchy && PlayerPrefs.GetInt("GunMagazine1") == 2)
             {
                 DummyMagazine = "1.3.3";
             }
@@ -1510,7 +1502,7 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyMagazine = "1.3.1";
             }
-            if (Gun1Magazines[3].activeInHierarchy && PlayerPrefs.GetInt("GunMagazine3") == 1)
+            if (Gun1Magazines[3].activeInHierarchy && PlayerPrefs.GetInt("GunMagazine1") == 3)
             {
                 DummyMagazine = "1.3.4";
             }
@@ -1532,7 +1524,7 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyAmmo = "1.4.1";
             }
-            if (Gun1Ammos[2].activeInHierarchy && PlayerPrefs.GetInt("GunAmmo2") == 1)
+            if (Gun1Ammos[2].activeInHierarchy && PlayerPrefs.GetInt("GunAmmo1") == 2)
             {
                 DummyAmmo = "1.4.3";
             }
@@ -1540,7 +1532,7 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyAmmo = "1.4.1";
             }
-            if (Gun1Ammos[3].activeInHierarchy && PlayerPrefs.GetInt("GunAmmo3") == 1)
+            if (Gun1Ammos[3].activeInHierarchy && PlayerPrefs.GetInt("GunAmmo1") == 3)
             {
                 DummyAmmo = "1.4.4";
             }
@@ -1567,19 +1559,19 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyScope = "2.1.1";
             }
-            if (Gun2Scopes[2].activeInHierarchy && PlayerPrefs.GetInt("GunScope2") == 1)
+            if (Gun2Scopes[2].activeInHierarchy && PlayerPrefs.GetInt("GunScope1") == 2)
             {
                 DummyScope = "2.1.3";
             }
-            else if (Gun2Scopes[1].activeInHierarchy)
+            else if (Gun2Scopes[2].activeInHierarchy)
             {
                 DummyScope = "2.1.1";
             }
-            if (Gun2Scopes[3].activeInHierarchy && PlayerPrefs.GetInt("GunScope3") == 1)
+            if (Gun2Scopes[3].activeInHierarchy && PlayerPrefs.GetInt("GunScope1") == 3)
             {
                 DummyScope = "2.1.4";
             }
-            else if (Gun2Scopes[1].activeInHierarchy)
+            else if (Gun2Scopes[3].activeInHierarchy)
             {
                 DummyScope = "2.1.1";
             }
@@ -1589,16 +1581,15 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyMuzzle = "2.2.1";
             }
-            if (Gun2Scopes[1].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle1") == 1)
+            if (Gun2Muzzles[1].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle1") == 1)
             {
-                // This branch writes a code starting with "1.", although it is in the gun 2 block.
-                DummyMuzzle = "1.2.2";
+                DummyMuzzle = "2.2.2";
             }
-            else if (Gun1Muzzles[1].activeInHierarchy)
+            else if (Gun2Muzzles[1].activeInHierarchy)
             {
                 DummyMuzzle = "2.2.1";
             }
-            if (Gun2Scopes[2].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle2") == 1)
+            if (Gun2Muzzles[2].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle1") == 2)
             {
                 DummyMuzzle = "2.2.3";
             }
@@ -1606,7 +1597,7 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyMuzzle = "2.2.1";
             }
-            if (Gun2Scopes[3].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle3") == 1)
+            if (Gun2Muzzles[3].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle1") == 3)
             {
                 DummyMuzzle = "2.2.4";
             }
@@ -1628,7 +1619,7 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyMagazine = "2.3.1";
             }
-            if (Gun2Magazines[2].activeInHierarchy && PlayerPrefs.GetInt("GunMagazine2") == 1)
+            if (Gun2Magazines[2].activeInHierarchy && PlayerPrefs.GetInt("GunMagazine1") == 2)
             {
                 DummyMagazine = "2.3.3";
             }
@@ -1636,7 +1627,7 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyMagazine = "2.3.1";
             }
-            if (Gun2Magazines[3].activeInHierarchy && PlayerPrefs.GetInt("GunMagazine3") == 1)
+            if (Gun2Magazines[3].activeInHierarchy && PlayerPrefs.GetInt("GunMagazine1") == 3)
             {
                 DummyMagazine = "2.3.4";
             }
@@ -1658,7 +1649,7 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyAmmo = "2.4.1";
             }
-            if (Gun2Ammos[2].activeInHierarchy && PlayerPrefs.GetInt("GunAmmo2") == 1)
+            if (Gun2Ammos[2].activeInHierarchy && PlayerPrefs.GetInt("GunAmmo1") == 2)
             {
                 DummyAmmo = "2.4.3";
             }
@@ -1666,7 +1657,7 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyAmmo = "2.4.1";
             }
-            if (Gun2Ammos[3].activeInHierarchy && PlayerPrefs.GetInt("GunAmmo3") == 1)
+            if (Gun2Ammos[3].activeInHierarchy && PlayerPrefs.GetInt("GunAmmo1") == 3)
             {
                 DummyAmmo = "2.4.4";
             }
@@ -1693,19 +1684,19 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyScope = "3.1.1";
             }
-            if (Gun3Scopes[2].activeInHierarchy && PlayerPrefs.GetInt("GunScope2") == 1)
+            if (Gun3Scopes[2].activeInHierarchy && PlayerPrefs.GetInt("GunScope1") == 2)
             {
                 DummyScope = "3.1.3";
             }
-            else if (Gun3Scopes[1].activeInHierarchy)
+            else if (Gun3Scopes[2].activeInHierarchy)
             {
                 DummyScope = "3.1.1";
             }
-            if (Gun3Scopes[3].activeInHierarchy && PlayerPrefs.GetInt("GunScope3") == 1)
+            if (Gun3Scopes[3].activeInHierarchy && PlayerPrefs.GetInt("GunScope1") == 3)
             {
                 DummyScope = "3.1.4";
             }
-            else if (Gun3Scopes[1].activeInHierarchy)
+            else if (Gun3Scopes[3].activeInHierarchy)
             {
                 DummyScope = "3.1.1";
             }
@@ -1715,7 +1706,7 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyMuzzle = "3.2.1";
             }
-            if (Gun3Scopes[1].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle1") == 1)
+            if (Gun3Muzzles[1].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle1") == 1)
             {
                 DummyMuzzle = "3.2.2";
             }
@@ -1723,7 +1714,7 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyMuzzle = "3.2.1";
             }
-            if (Gun3Muzzles[2].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle2") == 1)
+            if (Gun3Muzzles[2].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle1") == 2)
             {
                 DummyMuzzle = "3.2.3";
             }
@@ -1731,11 +1722,11 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyMuzzle = "3.2.1";
             }
-            if (Gun3Muzzles[3].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle3") == 1)
+            if (Gun3Muzzles[3].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle1") == 3)
             {
                 DummyMuzzle = "3.2.4";
             }
-            else if (Gun2Muzzles[3].activeInHierarchy)
+            else if (Gun3Muzzles[3].activeInHierarchy)
             {
                 DummyMuzzle = "3.2.1";
             }
@@ -1753,7 +1744,7 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyMagazine = "3.3.1";
             }
-            if (Gun3Magazines[2].activeInHierarchy && PlayerPrefs.GetInt("GunMagazine2") == 1)
+            if (Gun3Magazines[2].activeInHierarchy && PlayerPrefs.GetInt("GunMagazine1") == 2)
             {
                 DummyMagazine = "3.3.3";
             }
@@ -1761,7 +1752,7 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyMagazine = "3.3.1";
             }
-            if (Gun3Magazines[3].activeInHierarchy && PlayerPrefs.GetInt("GunMagazine3") == 1)
+            if (Gun3Magazines[3].activeInHierarchy && PlayerPrefs.GetInt("GunMagazine1") == 3)
             {
                 DummyMagazine = "3.3.4";
             }
@@ -1783,7 +1774,7 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyAmmo = "3.4.1";
             }
-            if (Gun3Ammos[2].activeInHierarchy && PlayerPrefs.GetInt("GunAmmo2") == 1)
+            if (Gun3Ammos[2].activeInHierarchy && PlayerPrefs.GetInt("GunAmmo1") == 2)
             {
                 DummyAmmo = "3.4.3";
             }
@@ -1791,7 +1782,7 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyAmmo = "3.4.1";
             }
-            if (Gun3Ammos[3].activeInHierarchy && PlayerPrefs.GetInt("GunAmmo3") == 1)
+            if (Gun3Ammos[3].activeInHierarchy && PlayerPrefs.GetInt("GunAmmo1") == 3)
             {
                 DummyAmmo = "3.4.4";
             }
@@ -1818,19 +1809,19 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyScope = "4.1.1";
             }
-            if (Gun4Scopes[2].activeInHierarchy && PlayerPrefs.GetInt("GunScope2") == 1)
+            if (Gun4Scopes[2].activeInHierarchy && PlayerPrefs.GetInt("GunScope1") == 2)
             {
                 DummyScope = "4.1.3";
             }
-            else if (Gun4Scopes[1].activeInHierarchy)
+            else if (Gun4Scopes[2].activeInHierarchy)
             {
                 DummyScope = "4.1.1";
             }
-            if (Gun4Scopes[3].activeInHierarchy && PlayerPrefs.GetInt("GunScope3") == 1)
+            if (Gun4Scopes[3].activeInHierarchy && PlayerPrefs.GetInt("GunScope1") == 3)
             {
                 DummyScope = "4.1.4";
             }
-            else if (Gun4Scopes[1].activeInHierarchy)
+            else if (Gun4Scopes[3].activeInHierarchy)
             {
                 DummyScope = "4.1.1";
             }
@@ -1840,7 +1831,7 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyMuzzle = "4.2.1";
             }
-            if (Gun4Scopes[1].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle1") == 1)
+            if (Gun4Muzzles[1].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle1") == 1)
             {
                 DummyMuzzle = "4.2.2";
             }
@@ -1848,7 +1839,7 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyMuzzle = "4.2.1";
             }
-            if (Gun4Muzzles[2].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle2") == 1)
+            if (Gun4Muzzles[2].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle1") == 2)
             {
                 DummyMuzzle = "4.2.3";
             }
@@ -1856,7 +1847,7 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyMuzzle = "4.2.1";
             }
-            if (Gun4Muzzles[3].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle3") == 1)
+            if (Gun4Muzzles[3].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle1") == 3)
             {
                 DummyMuzzle = "4.2.4";
             }
@@ -1878,7 +1869,7 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyMagazine = "4.3.1";
             }
-            if (Gun4Magazines[2].activeInHierarchy && PlayerPrefs.GetInt("GunMagazine2") == 1)
+            if (Gun4Magazines[2].activeInHierarchy && PlayerPrefs.GetInt("GunMagazine1") == 2)
             {
                 DummyMagazine = "4.3.3";
             }
@@ -1886,7 +1877,7 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyMagazine = "4.3.1";
             }
-            if (Gun4Magazines[3].activeInHierarchy && PlayerPrefs.GetInt("GunMagazine3") == 1)
+            if (Gun4Magazines[3].activeInHierarchy && PlayerPrefs.GetInt("GunMagazine1") == 3)
             {
                 DummyMagazine = "4.3.4";
             }
@@ -1904,11 +1895,11 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyAmmo = "4.4.2";
             }
-            else if (Gun2Ammos[1].activeInHierarchy)
+            else if (Gun4Ammos[1].activeInHierarchy)
             {
                 DummyAmmo = "4.4.1";
             }
-            if (Gun4Ammos[2].activeInHierarchy && PlayerPrefs.GetInt("GunAmmo2") == 1)
+            if (Gun4Ammos[2].activeInHierarchy && PlayerPrefs.GetInt("GunAmmo1") == 2)
             {
                 DummyAmmo = "4.4.3";
             }
@@ -1916,7 +1907,7 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 DummyAmmo = "4.4.1";
             }
-            if (Gun4Ammos[3].activeInHierarchy && PlayerPrefs.GetInt("GunAmmo3") == 1)
+            if (Gun4Ammos[3].activeInHierarchy && PlayerPrefs.GetInt("GunAmmo1") == 3)
             {
                 DummyAmmo = "4.4.4";
             }

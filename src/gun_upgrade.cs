@@ -45,7 +45,7 @@ public class gun_upgrade : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        IDi = 0;
+        IDi = PlayerPrefs.GetInt("gun");
         temp = false;
         // Gun 0 is always marked as owned.
         PlayerPrefs.SetInt("gun_purchase_" + 0.ToString(), 1);
@@ -102,17 +102,16 @@ public class gun_upgrade : MonoBehaviour
 
     public void check_Gun_purchase()
     {
-        // Each iteration overwrites the button state, so the result reflects only the last gun in
-        // the array, while the price shown is the current gun's.
+        // Every pass checks the current gun, so the buttons and the price shown both follow it.
         for (int i = 0; i < guns.Length; i++)
         {
-            if (PlayerPrefs.GetInt("gun_purchase_" + i.ToString()) == 0)
+            if (PlayerPrefs.GetInt("gun_purchase_" + PlayerPrefs.GetInt("gun").ToString()) == 0)
             {
                 GameObject.FindGameObjectWithTag("upgrade").GetComponent<Button>().interactable = false;
                 buy_btn.SetActive(true);
                 buy_btn.transform.GetChild(0).gameObject.GetComponent<Text>().text = string.Empty + PlayerPrefs.GetInt("Gun_money_" + PlayerPrefs.GetInt("gun").ToString());
             }
-            else if (PlayerPrefs.GetInt("gun_purchase_" + i.ToString()) == 1)
+            else if (PlayerPrefs.GetInt("gun_purchase_" + PlayerPrefs.GetInt("gun").ToString()) == 1)
             {
                 GameObject.FindGameObjectWithTag("upgrade").GetComponent<Button>().interactable = true;
                 buy_btn.SetActive(false);
@@ -528,8 +527,8 @@ public class gun_upgrade : MonoBehaviour
             temp = true;
         }
 
-        // The title follows IDi, which stays in step with the "gun" preference whenever a gun
-        // change succeeds.
+        // The title follows IDi, which Start and every gun change keep in step with the "gun"
+        // preference.
         if (IDi == 0)
         {
             Name.text = "HUNTING RIFLE";

@@ -18,9 +18,9 @@ public class levelSelection : MonoBehaviour {
 
         // Arriving via the next-level button opens the mission panel directly; the flag is reset
         // so later loads show the main panel.
-        if (PauseGame.IsNextLevelButtonClick == true)
+        if (pause_game.level_panel == true)
         {
-            PauseGame.IsNextLevelButtonClick = false;
+            pause_game.level_panel = false;
             mission.SetActive(true);
             levelsel.SetActive(false);
             main.SetActive(false);

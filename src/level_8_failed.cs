@@ -24,9 +24,7 @@ public class level_8_failed : MonoBehaviour
             {
                 check = false;
 
-                // temp stays false, so a later helicoptor entry can overwrite complete with
-                // failed.
-                temp = false;
+                temp = true;
                 PlayerPrefs.SetString("level_failed_complete", "complete");
 
             }
@@ -34,10 +32,9 @@ public class level_8_failed : MonoBehaviour
     }
     void OnTriggerEnter(Collider col)
     {
-        // Each new entry rewrites failed while temp stays false.
         if (col.gameObject.CompareTag("helicoptor")&&  temp == false)
         {
-            temp = false;
+            temp = true;
             PlayerPrefs.SetString("level_failed_complete", "failed");
         }
     }

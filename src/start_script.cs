@@ -187,6 +187,7 @@ public class start_script : MonoBehaviour
 		gun_select.SetActive (false);
 		loading.SetActive (true);
 		coins.enabled = false;
+		StartCoroutine ("Wait2");
 	}
 
 	// Update is called once per frame
@@ -602,7 +603,7 @@ public class start_script : MonoBehaviour
 				gun_single_shot_scope [3].SetActive (true);
 
 				if (PlayerPrefs.GetString ("gun_1_Scope_4") == "true") {
-					PlayerPrefs.SetInt ("scope", 4);
+					PlayerPrefs.SetInt ("gun_1_scope", 4);
 					PlayerPrefs.SetFloat ("gun_1_Zoom", 0.8f);
 					Purchase_scope_1.interactable = false;
 					Purchase_scope_2.interactable = false;

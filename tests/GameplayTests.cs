@@ -1,0 +1,306 @@
+using ControlFreak2;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>Jobs 10 to 19: a mission in the example's scene 2, "MyLevels", from the briefing to the result.</summary>
+	public class GameplayTests : Game
+	{
+		/// <summary>Opens mission n (one-based) for a returning user (tutorials done) or a new one.</summary>
+		static void Open(int n, bool returning = true)
+		{
+			int done = returning ? 1 : 0;
+			PlayerPrefs.SetInt("user", done);
+			PlayerPrefs.SetInt("Tutorial_lvl1", done);
+			PlayerPrefs.SetInt("Tutorial_lvl2", done);
+			PlayerPrefs.SetInt("Tutorial_lvl3", done);
+			PlayerPrefs.SetInt("level_num", n - 1);
+			PlayerPrefs.SetInt("level_num1", n - 1);
+			Load(2);
+		}
+
+		/// <summary>Closes the briefing and waits for the controls.</summary>
+		static void Play()
+		{
+			Tap("MissionBriefing", "briefing_panel_off");
+			Engine.Run(1.1f);
+		}
+
+		static Transform Target(int n) => GameObject.Find("Target " + n)?.transform;
+		static Vector3 Head(int n) => Target(n).GetChild(0).position;
+		static int Hp(int n) => Target(n).GetComponent<DamageManager>().hp;
+
+		static void Shoot(Vector3 at)
+		{
+			Camera.main.transform.LookAt(at);
+			CF2Input.PressButton("Fire1");
+			Engine.Step();
+		}
+
+		static int Bullets() => System.Linq.Enumerable.Count(Engine.Objects(), g => g.name == "AS_Bullet 2(Clone)");
+
+		static void Zoom(float value)
+		{
+			Named("Zoom Slider").GetComponent<Slider>().value = value;
+			Engine.Run(0.3f);
+		}
+
+		[Fact]
+		public void Job10_briefing_places_the_level_types_it_and_closing_it_starts_play()
+		{
+			Open(3);
+			Assert.True(Shown("Briefing Panel"));
+			Assert.True(Shown("Level 3(Clone)"));
+			Assert.False(Shown("Main Camera"));
+			Assert.Equal("关卡 03", Named("Mission Number").GetComponent<Text>().text);
+			string typed = Named("Short Briefing").GetComponent<Text>().text;
+			Assert.True(typed.Length < 10);
+			Engine.Run(2.1f);
+			Assert.Equal("Mission 3: take out the <color=#FF0000>t</color><color=#FF0000>a</color><color=#FF0000>r</color><color=#FF0000>g</color><color=#FF0000>e</color><color=#FF0000>t</color>.",
+				Named("Short Briefing").GetComponent<Text>().text);
+			Assert.True(mission_initial_work.instance.disable_enable_bool);
+			Assert.True(Logged("Level_3_Start_v45"));
+
+			Play();
+			Assert.False(Shown("Briefing Panel"));
+			Assert.True(Shown("Main Camera"));
+			Assert.True(Shown("Pause Button"));
+			Assert.True(Shown("Zoom Slider"));
+			Assert.True(Shown("Indicator 3"));
+			Assert.False(mission_briefing_script.instance.briefing_bool);
+		}
+
+		[Fact]
+		public void Job11_zoom_is_capped_by_the_gun_and_shows_the_scope()
+		{
+			PlayerPrefs.SetInt("gun", 1);
+			Open(3);
+			Play();
+			Assert.Equal(5f, Named("Zoom Slider").GetComponent<Slider>().maxValue);
+			Zoom(1.5f);
+			Gun gun = Named("Gun").GetComponent<Gun>();
+			Assert.True(gun.Zooming);
+			Assert.True(gun.HideGunWhileZooming);
+			Assert.True(Shown("Zoom Image"));
+			Assert.False(Named("Gun Model").GetComponent<MeshRenderer>().enabled);
+			Assert.Equal("2x", Named("Zooming Text").GetComponent<Text>().text);
+			Zoom(0f);
+			Assert.False(gun.Zooming);
+			Assert.False(Shown("Zoom Image"));
+			Assert.True(Named("Gun Model").GetComponent<MeshRenderer>().enabled);
+		}
+
+		[Fact]
+		public void Job12_each_shot_hides_a_bullet_and_a_spent_magazine_reloads()
+		{
+			PlayerPrefs.SetInt("gun", 0);
+			PlayerPrefs.SetInt("GunMagazine1", 1);
+			Open(3);
+			Play();
+			Zoom(1f);
+			Assert.Equal(3, PlayerPrefs.GetInt("NumOfBullets"));
+			Vector3 sky = new Vector3(0, 50, 30);
+			Shoot(sky);
+			Assert.False(Shown("Bullet Icon 2"));
+			Assert.Equal(1, Bullets());
+			// A shot that hits nobody gives the sniper away.
+			Assert.True(Named("Levels").GetComponent<LevelAIScript>().enabled);
+			Shoot(sky);
+			Shoot(sky);
+			Assert.False(Shown("Bullet Icon 0"));
+			Assert.False(Shown("Fire Button"));
+			Assert.True(Named("Gun 0").GetComponent<Animation>().IsPlaying("Reload"));
+			Shoot(sky);
+			Assert.Equal(3, Bullets());
+			Engine.Run(3.6f);
+			Assert.True(Shown("Bullet Icon 0") && Shown("Bullet Icon 1") && Shown("Bullet Icon 2"));
+			Assert.True(Shown("Fire Button"));
+			Shoot(sky);
+			Assert.Equal(1, Bullets());
+			Assert.False(Shown("Bullet Icon 2"));
+		}
+
+		[Fact]
+		public void Job13_a_head_shot_deals_triple_damage_and_kills()
+		{
+			// Mission 9 counts two enemies, so its one target is not the last: an ordinary bullet, no kill-cam.
+			Open(9);
+			Play();
+			Shoot(Head(9));
+			Engine.Run(0.2f);
+			Assert.Equal(100 - 3 * 100, Hp(9));
+			Assert.True(Hit_Head.head_shot);
+			Assert.Equal(2, Gun.Var1);
+			Assert.Equal(1, Gun.HeadshotCounter);
+			Assert.Equal("Target 9", PlayerPrefs.GetString("person"));
+			Assert.Equal(200, PlayerPrefs.GetInt("total_score"));
+			Assert.Equal(1, EnemyCounter.instance.TotalEnemies);
+			Assert.True(Target(9).GetComponent<Animator>().GetBool("Die"));
+			Engine.Run(0.5f);
+			Assert.Null(Target(9));
+			Assert.True(Gun.Active);
+		}
+
+		[Fact]
+		public void Job14_the_final_shot_flies_the_kill_cam_into_the_target()
+		{
+			Open(1);
+			Play();
+			Zoom(1f);
+			DamageManager target = Target(1).GetComponent<DamageManager>();
+			Shoot(Head(1) + new Vector3(0, -0.5f, 0));
+			Engine.Step();
+			Assert.Equal(4, Gun.Var1);
+			Assert.False(Gun.Active);
+			Assert.Equal(0.3f, Time.timeScale);
+			Assert.False(Named("GunView").GetComponent<Camera>().enabled);
+			Assert.Equal(100, target.hp);
+			Engine.Run(3f);
+			Assert.True(Shown("Impact"));
+			// The body hitbox (100), then the kill-cam's own blow on a "floor" target (100).
+			Assert.Equal(-100, target.hp);
+			Assert.Null(Target(1));
+			Assert.True(Named("Bullet Camera").GetComponent<CameraShake>().enabled);
+			Assert.False(Named("Bullet Camera").GetComponent<bullet_follow_camera>().enabled);
+			Engine.Run(3f);
+			Assert.Equal(1f, Time.timeScale);
+			Assert.True(Named("Weltarex Script").GetComponent<AudioSource>().enabled);
+			Assert.Equal(0, EnemyCounter.instance.TotalEnemies);
+		}
+
+		[Fact]
+		public void Job15_killing_an_innocent_fails_the_mission_with_its_reason()
+		{
+			Open(3);
+			Play();
+			// As Level3Work does before the pickup: the character counts as an innocent.
+			Target(3).GetComponent<DecreaseCounter>().enabled = false;
+			Target(3).gameObject.AddComponent<FailDueToInnocentKill>();
+			Shoot(Head(3));
+			Engine.Run(0.2f);
+			Assert.Equal(1, Gun.Var1);
+			Assert.True(Gun.Active);
+			Assert.Equal(1, EnemyCounter.instance.TotalEnemies);
+			Assert.False(Shown("Fail Panel"));
+			Engine.Run(4f);
+			Assert.True(Shown("Fail Panel"));
+			Assert.Equal("你杀了一个无辜的人.", Named("Fail Reason").GetComponent<Text>().text);
+			Assert.False(Named("CF2 Canvas").GetComponent<Canvas>().enabled);
+			Assert.False(Shown("Complete Panel"));
+		}
+
+		[Fact]
+		public void Job15_a_score_mission_completes_once_the_score_is_reached()
+		{
+			Open(9);
+			mission_initial_work.instance.score_based_level_check = true;
+			mission_initial_work.instance.score_required_val = 200;
+			Play();
+			Shoot(Head(9));
+			Assert.Equal(4, Gun.Var1);
+			Engine.Run(8f);
+			Assert.Equal(1, EnemyCounter.instance.TotalEnemies);
+			Assert.True(DecreaseCounter.score_complete_check);
+			Assert.True(Shown("Complete Panel"));
+		}
+
+		[Fact]
+		public void Job16_the_complete_panel_pays_the_reward_and_next_returns_to_the_menu()
+		{
+			PlayerPrefs.SetInt("coins", 1000);
+			PlayerPrefs.SetInt("level_complete", 2);
+			Open(3);
+			Play();
+			Shoot(Head(3));
+			Engine.Run(8f);
+			Assert.True(Shown("Complete Panel"));
+			Assert.Equal(3, PlayerPrefs.GetInt("level_complete"));
+			// Mission reward 600, one kill 100, one head shot 100.
+			Assert.Equal("800", Named("Total Reward").GetComponent<Text>().text);
+			Assert.Equal(1800, PlayerPrefs.GetInt("coins"));
+			Engine.Run(3f);
+			Assert.True(Shown("Total Reward Row") && Shown("Next Button") && Shown("Restart Button"));
+			Tap("Weltarex Script", "NextButton");
+			Assert.Equal("Menu Scene", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+		}
+
+		[Fact]
+		public void Job17_pause_resume_restart_and_home()
+		{
+			Open(3);
+			Play();
+			Input.PressKey(KeyCode.Escape);
+			Engine.Step();
+			Assert.True(Shown("Pause Panel"));
+			Assert.False(Named("CF2 Canvas").GetComponent<Canvas>().enabled);
+			Assert.True(Logged("IndicatorViewer: tracking stopped"));
+			Engine.Run(0.2f);
+			CF2Input.PressButton("Pause");
+			Engine.Step();
+			Assert.True(Named("CF2 Canvas").GetComponent<Canvas>().enabled);
+			Assert.False(pause_game.instance.PauseFlag);
+
+			Tap("Canvas Of Panels", "restart_level");
+			Assert.Equal(1, PlayerPrefs.GetInt("try_counter"));
+			Assert.True(Shown("Briefing Panel"));
+			Play();
+			Tap("Canvas Of Panels", "load_home");
+			Assert.Equal("Menu Scene", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+		}
+
+		[Fact]
+		public void Job18_the_first_mission_teaches_zoom_aim_and_fire_and_then_counts_as_done()
+		{
+			Open(1, returning: false);
+			Play();
+			Assert.False(Shown("Pause Button"));
+			Assert.False(Shown("Zoom Slider"));
+			Assert.False(Shown("Indicator 1"));
+			Assert.True(Named("MissionBriefing").GetComponent<TutorialLevel>().enabled);
+			Engine.Run(1.5f);
+			Assert.True(Shown("Zoom Slider"));
+			Assert.Equal(1f, Named("Zoom Slider").GetComponent<Slider>().maxValue);
+			Zoom(1f);
+			Engine.Run(0.2f);
+			Assert.True(Shown("Indicator 1"));
+			Assert.True(Logged("Level_1_aim_v45"));
+			// The tutorial moves on once the aim rests on the target's own collider (its legs).
+			Camera.main.transform.LookAt(Target(1).position + new Vector3(0, 0.4f, 0));
+			Engine.Run(0.1f);
+			Assert.True(Shown("Fire Button"));
+			Assert.True(Logged("Level_1_shoot_v45"));
+			Shoot(Head(1));
+			Engine.Run(8f);
+			Assert.True(Shown("Complete Panel"));
+			Assert.Equal(1, PlayerPrefs.GetInt("Tutorial_lvl1"));
+			Assert.Equal(1, PlayerPrefs.GetInt("user"));
+			Assert.Equal(1, PlayerPrefs.GetInt("Tutorial"));
+			Assert.True(Logged("Level_1_complete_v45"));
+		}
+
+		[Fact]
+		public void Job19_holding_breath_drains_the_meter_steadies_the_aim_and_slows_time()
+		{
+			Open(3);
+			Play();
+			Image meter = Named("Stealth Button").GetComponent<Image>();
+			Transform player = Named("Player").transform;
+			Assert.Equal(1f, meter.fillAmount);
+			CF2Input.PressKey(KeyCode.P);
+			Engine.Run(0.5f);
+			Assert.Equal(0.5f, Time.timeScale);
+			Assert.True(meter.fillAmount < 1f);
+			Vector3 held = player.eulerAngles;
+			Engine.Run(2f);
+			Assert.Equal(0f, Vector3.Distance(held, player.eulerAngles), 3);
+			Engine.Run(3f);
+			Assert.Equal(1f, Time.timeScale);
+			Assert.True(meter.fillAmount < 0.2f);
+			Vector3 breathing = player.eulerAngles;
+			Engine.Run(1f);
+			Assert.NotEqual(breathing, player.eulerAngles);
+		}
+	}
+}
