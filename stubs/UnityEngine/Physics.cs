@@ -40,13 +40,15 @@ namespace UnityEngine
 				Vector3 oc = ray.origin - Center;
 				float b = Vector3.Dot(oc, ray.direction), c = oc.sqrMagnitude - Radius * Radius;
 				float disc = b * b - c;
-				if (disc < 0) return false;
+				// As in Unity, a collider that the ray starts inside is not hit.
+				if (disc < 0 || c <= 0) return false;
 				float t = -b - (float)Math.Sqrt(disc);
-				if (t < 0) t = -b + (float)Math.Sqrt(disc);
-				distance = Math.Max(t, 0f);
+				distance = t;
 				return t >= 0 && t <= maxDistance;
 			}
 			Bounds(out Vector3 mn, out Vector3 mx);
+			Vector3 p = ray.origin;
+			if (p.x >= mn.x && p.x <= mx.x && p.y >= mn.y && p.y <= mx.y && p.z >= mn.z && p.z <= mx.z) return false;
 			float tmin = 0f, tmax = maxDistance;
 			float[] o = { ray.origin.x, ray.origin.y, ray.origin.z }, d = { ray.direction.x, ray.direction.y, ray.direction.z };
 			float[] lo = { mn.x, mn.y, mn.z }, hi = { mx.x, mx.y, mx.z };
