@@ -39,7 +39,8 @@ namespace Example
 			var guns = new Gun[8];
 			for (int i = 0; i < 8; i++) { myGuns[i] = i == 0 ? gun0.gameObject : gun.gameObject; guns[i] = i == 0 ? gun0 : gun; }
 			Camera gunView = Host.Obj<Camera>("GunView");
-			GameObject scope = Host.Obj("Scope");
+			// The scope part that the zooming view camera closes in on.
+			GameObject scope = Host.Obj("Scope", null, true, "WeltarexScope");
 			GameObject myScope = Host.Obj("MyScope");
 
 			// "Levels" holds the level's alert reactions, off until the sniper gives himself away.
