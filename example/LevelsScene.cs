@@ -49,8 +49,10 @@ namespace Example
 			levelAI.enabled = false;
 			levelAI.WarningImage = warning;
 
-			// The ControlFreak2 rig: fire button, look pad, pause button, zoom slider, stealth (hold breath) meter.
-			Canvas cf = Host.Obj<Canvas>("CF2 Canvas");
+			// The ControlFreak2 rig, "CF2-FPP-Rig/CF2-Canvas/CF2-Panel": fire button, look pad, pause button, zoom
+			// slider, stealth (hold breath) meter; its twelfth control is the bomb timer (Level36Work).
+			Canvas canvas = Host.Obj<Canvas>("CF2-Canvas", Host.Obj("CF2-FPP-Rig").transform);
+			GameObject cf = Host.Obj("CF2-Panel", canvas.transform);
 			GameObject fire = Ui<TouchButton>("Fire Button", cf.transform).gameObject;
 			GameObject lookPad = Ui<TouchTrackPad>("Look Pad", cf.transform).gameObject;
 			GameObject pauseBtn = Ui<Button>("Pause Button", cf.transform).gameObject;
@@ -80,6 +82,8 @@ namespace Example
 			briefing.GunViewCamera = gunView.gameObject;
 			briefing.enemy_focus_camera = Host.Obj<Camera>("Enemy Focus Camera").gameObject;
 			briefing.SliderButton = Host.Obj("Slider Button", cf.transform);
+			for (int i = cf.transform.childCount; i < 11; i++) Host.Obj("Control " + i, cf.transform);
+			Ui<Text>("Time Text", Host.Obj("Bomb Timer", cf.transform, false).transform);
 			briefing.ZoomSlider = zoom.gameObject;
 			briefing.look_touch_pad = lookPad;
 			briefing.pause_btn = pauseBtn;
@@ -107,7 +111,7 @@ namespace Example
 			briefing.cross_promo_init_links = new[] { "https://promo.example/init" };
 
 			loading.player = player;
-			loading.touch_canvas = cf.gameObject;
+			loading.touch_canvas = canvas.gameObject;
 			loading.FireButton = fire;
 			loading.ZoomSlider = zoom;
 			loading.MyScope = myScope;
@@ -160,7 +164,7 @@ namespace Example
 			gameStat.CompletePanel = complete;
 			gameStat.FailPanel = failPanel;
 			gameStat.CanvasOfPanel = panels.gameObject;
-			gameStat.CFCanvas = cf.gameObject;
+			gameStat.CFCanvas = canvas.gameObject;
 			gameStat.FailReason = Ui<Text>("Fail Reason", failPanel.transform);
 			gameStat.CompleteText = Ui<Text>("Complete Text", complete.transform);
 			gameStat.money_button = Ui<Button>("money_button", panels.transform).gameObject;
@@ -191,7 +195,7 @@ namespace Example
 			score.LevelRewards = new int[LevelCount];
 			for (int i = 0; i < LevelCount; i++) score.LevelRewards[i] = 500 + 50 * i;
 
-			pause.touch_canvas = cf.gameObject;
+			pause.touch_canvas = canvas.gameObject;
 			pause.pause_canvas = pausePanel;
 			pause.loading_canvas = loadingCanvas;
 			pause.gun = guns;
@@ -215,7 +219,7 @@ namespace Example
 			var rules = Host.Obj<level_failed_complete>("Level Result Rules");
 			rules.gun = gun;
 			rules.gun2 = gun0;
-			rules.touch_canvas = cf.gameObject;
+			rules.touch_canvas = canvas.gameObject;
 			rules.slide = zoom;
 			rules.bar_text = Ui<Text>("Bar Text", hud.transform);
 

@@ -187,7 +187,7 @@ namespace Tests
 			Engine.Run(4f);
 			Assert.True(Shown("Fail Panel"));
 			Assert.Equal("你杀了一个无辜的人.", Named("Fail Reason").GetComponent<Text>().text);
-			Assert.False(Named("CF2 Canvas").GetComponent<Canvas>().enabled);
+			Assert.False(Named("CF2-Canvas").GetComponent<Canvas>().enabled);
 			Assert.False(Shown("Complete Panel"));
 		}
 
@@ -234,12 +234,12 @@ namespace Tests
 			Input.PressKey(KeyCode.Escape);
 			Engine.Step();
 			Assert.True(Shown("Pause Panel"));
-			Assert.False(Named("CF2 Canvas").GetComponent<Canvas>().enabled);
+			Assert.False(Named("CF2-Canvas").GetComponent<Canvas>().enabled);
 			Assert.True(Logged("IndicatorViewer: tracking stopped"));
 			Engine.Run(0.2f);
 			CF2Input.PressButton("Pause");
 			Engine.Step();
-			Assert.True(Named("CF2 Canvas").GetComponent<Canvas>().enabled);
+			Assert.True(Named("CF2-Canvas").GetComponent<Canvas>().enabled);
 			Assert.False(pause_game.instance.PauseFlag);
 
 			Tap("Canvas Of Panels", "restart_level");

@@ -102,18 +102,12 @@ namespace Tests
 			Level36Work bomb = null;
 			Engine.Build(() =>
 			{
-				// The timer is the twelfth control of the CF2 rig's panel, which scene 2 does not lay out.
-				GameObject canvas = Obj("CF2-Canvas"), panel = Obj("CF2-Panel");
-				canvas.transform.SetParent(Obj("CF2-FPP-Rig").transform);
-				panel.transform.SetParent(canvas.transform);
-				for (int i = 0; i < 12; i++) Obj("Control " + i, i != 11).transform.SetParent(panel.transform);
-				new GameObject("Time Text").AddComponent<Text>().transform.SetParent(panel.transform.GetChild(11));
 				bomb = Obj("Level Script").AddComponent<Level36Work>();
 				bomb.time = 3;
 				bomb.TimeFlag = true;
 			});
 			Engine.Step();
-			Assert.True(Shown("Control 11"));
+			Assert.True(Shown("Bomb Timer"));
 			Assert.Equal("0:03", Named("Time Text").GetComponent<Text>().text);
 			Engine.Run(1.1f);
 			Assert.Equal("0:02", Named("Time Text").GetComponent<Text>().text);
