@@ -64,8 +64,8 @@ namespace Tests
 			for (int i = 0; i < 300; i++)
 			{
 				Engine.Step();
-				min = Mathf.Min(min, walker.transform.position.z);
-				max = Mathf.Max(max, walker.transform.position.z);
+				min = System.Math.Min(min, walker.transform.position.z);
+				max = System.Math.Max(max, walker.transform.position.z);
 			}
 			Assert.True(max > 1.4f && min < -1.4f);
 			Assert.True(Anim(walker, "Walk"));

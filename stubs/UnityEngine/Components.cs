@@ -113,11 +113,7 @@ namespace UnityEngine
 		public int sortingOrder { get; set; }
 	}
 
-	public sealed class Light : Behaviour
-	{
-		public float intensity { get; set; } = 1f;
-		public Color color { get; set; } = Color.white;
-	}
+	public sealed class Light : Behaviour { }
 
 	public sealed class AudioClip : Object { }
 

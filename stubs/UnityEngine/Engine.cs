@@ -477,12 +477,6 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public sealed class WaitForSecondsRealtime : YieldInstruction
-	{
-		internal readonly float seconds;
-		public WaitForSecondsRealtime(float time) { seconds = time; }
-	}
-
 	public class AsyncOperation : YieldInstruction
 	{
 		public bool isDone { get; private set; }
@@ -524,7 +518,6 @@ namespace UnityEngine
 				if (y is IEnumerator nested) { stack.Push(nested); continue; }
 				waiting = y;
 				if (y is WaitForSeconds w) resumeAt = Time.time + w.seconds;
-				if (y is WaitForSecondsRealtime r) resumeAt = Time.unscaledTime + r.seconds;
 				return;
 			}
 		}
@@ -535,7 +528,6 @@ namespace UnityEngine
 			switch (waiting)
 			{
 				case WaitForSeconds _: return Time.time >= resumeAt - 1e-4f;
-				case WaitForSecondsRealtime _: return Time.unscaledTime >= resumeAt - 1e-4f;
 				case Coroutine c: return c.done;
 				case AsyncOperation op: return op.isDone;
 				default: return true;

@@ -45,18 +45,10 @@ namespace UnityEngine
 
 		public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original, null, null);
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Engine.Clone(original, position, rotation);
-		public static T Instantiate<T>(T original, Transform parent) where T : Object
-		{
-			T copy = Instantiate(original);
-			GameObject go = copy as GameObject ?? (copy as Component)?.gameObject;
-			go.transform.SetParent(parent, false);
-			return copy;
-		}
 
 		public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
 		public static Object FindObjectOfType(Type type) => Engine.FindObjects(type).FirstOrDefault();
 		public static T[] FindObjectsOfType<T>() where T : Object => Engine.FindObjects(typeof(T)).Cast<T>().ToArray();
-		public static Object[] FindObjectsOfType(Type type) => Engine.FindObjects(type).ToArray();
 	}
 
 	public sealed class GameObject : Object
@@ -130,7 +122,6 @@ namespace UnityEngine
 
 		public static GameObject Find(string name) => Engine.Find(name);
 		public static GameObject FindGameObjectWithTag(string tag) => Engine.LiveObjects().FirstOrDefault(g => g.activeInHierarchy && g.CompareTag(tag));
-		public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
 		public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.LiveObjects().Where(g => g.activeInHierarchy && g.CompareTag(tag)).ToArray();
 	}
 
@@ -241,7 +232,6 @@ namespace UnityEngine
 			return new Vector3(s.x != 0 ? l.x / s.x : 0, s.y != 0 ? l.y / s.y : 0, s.z != 0 ? l.z / s.z : 0);
 		}
 		public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
-		public Vector3 InverseTransformDirection(Vector3 direction) => Quaternion.Inverse(rotation) * direction;
 
 		public Transform Find(string n)
 		{
@@ -269,11 +259,7 @@ namespace UnityEngine
 		public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 	}
 
-	public sealed class RectTransform : Transform
-	{
-		public Vector2 anchoredPosition { get => localPosition; set => localPosition = value; }
-		public Vector2 sizeDelta { get; set; }
-	}
+	public sealed class RectTransform : Transform { }
 
 	public class Behaviour : Component
 	{
