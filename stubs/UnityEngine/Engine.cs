@@ -24,7 +24,6 @@ namespace UnityEngine
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		static SceneEntry pendingScene;
 		static AsyncOperation pendingOp;
-		static int pendingFrames;
 		static bool pendingInFrame, inFrame;
 		internal static int building;
 		internal static int activeIndex = -1;
@@ -72,7 +71,6 @@ namespace UnityEngine
 			pendingScene = entry;
 			pendingInFrame = inFrame;
 			pendingOp = op;
-			pendingFrames = 0;
 		}
 
 		/// <summary>Runs build with the semantics of a scene load: Awake and OnEnable wait until it returns.</summary>
@@ -184,7 +182,7 @@ namespace UnityEngine
 					if (!m.destroyed && co.Ready()) co.Step();
 			Each("LateUpdate");
 			foreach (var d in doomed.ToList()) if (d.due <= Time.time) { doomed.Remove(d); DestroyNow(d.obj); }
-			if (pendingScene != null && pendingFrames-- <= 0) DoLoad();
+			if (pendingScene != null) DoLoad();
 			Time.EndFrame();
 			inFrame = false;
 		}
