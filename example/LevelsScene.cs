@@ -15,8 +15,6 @@ namespace Example
 		public const int LevelCount = 49;
 		public const float TargetDistance = 30f;
 
-		static T Ui<T>(string name, Transform parent, bool active = true) where T : Component => Host.Obj<T>(name, parent, active);
-
 		public static void Build()
 		{
 			// The ads manager of this scene gives way to the one kept from the menu, when there is one.
@@ -53,13 +51,13 @@ namespace Example
 			// slider, stealth (hold breath) meter; its twelfth control is the bomb timer (Level36Work).
 			Canvas canvas = Host.Obj<Canvas>("CF2-Canvas", Host.Obj("CF2-FPP-Rig").transform);
 			GameObject cf = Host.Obj("CF2-Panel", canvas.transform);
-			GameObject fire = Ui<TouchButton>("Fire Button", cf.transform).gameObject;
-			GameObject lookPad = Ui<TouchTrackPad>("Look Pad", cf.transform).gameObject;
-			GameObject pauseBtn = Ui<Button>("Pause Button", cf.transform).gameObject;
-			Slider zoom = Ui<Slider>("Zoom Slider", cf.transform);
+			GameObject fire = Host.Obj<TouchButton>("Fire Button", cf.transform).gameObject;
+			GameObject lookPad = Host.Obj<TouchTrackPad>("Look Pad", cf.transform).gameObject;
+			GameObject pauseBtn = Host.Obj<Button>("Pause Button", cf.transform).gameObject;
+			Slider zoom = Host.Obj<Slider>("Zoom Slider", cf.transform);
 			zoom.maxValue = 5;
 			GameObject zoomImage = Host.Obj("Zoom Image", cf.transform, false);
-			Image stealth = Ui<Image>("Stealth Button", cf.transform);
+			Image stealth = Host.Obj<Image>("Stealth Button", cf.transform);
 			stealth.gameObject.AddComponent<Stealth_recovery>().stealth = stealth.gameObject;
 			levelAI.FireButton = fire;
 			levelAI.Player = player;
@@ -83,16 +81,16 @@ namespace Example
 			briefing.enemy_focus_camera = Host.Obj<Camera>("Enemy Focus Camera").gameObject;
 			briefing.SliderButton = Host.Obj("Slider Button", cf.transform);
 			for (int i = cf.transform.childCount; i < 11; i++) Host.Obj("Control " + i, cf.transform);
-			Ui<Text>("Time Text", Host.Obj("Bomb Timer", cf.transform, false).transform);
+			Host.Obj<Text>("Time Text", Host.Obj("Bomb Timer", cf.transform, false).transform);
 			briefing.ZoomSlider = zoom.gameObject;
 			briefing.look_touch_pad = lookPad;
 			briefing.pause_btn = pauseBtn;
 			briefing.briefing_panel = Host.Obj("Briefing Panel", hud.transform);
-			briefing.mission_number_text = Ui<Text>("Mission Number", briefing.briefing_panel.transform).gameObject;
-			briefing.mission_short_briefing = Ui<Text>("Short Briefing", briefing.briefing_panel.transform).gameObject;
-			briefing.mission_detail_briefing = Ui<Text>("Detail Briefing", briefing.briefing_panel.transform).gameObject;
-			briefing.TargetText = Ui<Text>("Target Text", briefing.briefing_panel.transform).gameObject;
-			briefing.score_text = Ui<Text>("Score Text", hud.transform);
+			briefing.mission_number_text = Host.Obj<Text>("Mission Number", briefing.briefing_panel.transform).gameObject;
+			briefing.mission_short_briefing = Host.Obj<Text>("Short Briefing", briefing.briefing_panel.transform).gameObject;
+			briefing.mission_detail_briefing = Host.Obj<Text>("Detail Briefing", briefing.briefing_panel.transform).gameObject;
+			briefing.TargetText = Host.Obj<Text>("Target Text", briefing.briefing_panel.transform).gameObject;
+			briefing.score_text = Host.Obj<Text>("Score Text", hud.transform);
 			briefing.tutorial_gameobject = Host.Obj("Tutorial", hud.transform, false);
 			briefing.short_briefing_strings = new string[LevelCount];
 			briefing.detail_briefing_strings = new string[LevelCount];
@@ -116,10 +114,10 @@ namespace Example
 			loading.ZoomSlider = zoom;
 			loading.MyScope = myScope;
 			loading.pause_btn = pauseBtn;
-			loading.whiteScreen = Ui<Image>("White Screen", hud.transform);
-			loading.ammos = Ui<Text>("Ammo Text", hud.transform);
+			loading.whiteScreen = Host.Obj<Image>("White Screen", hud.transform);
+			loading.ammos = Host.Obj<Text>("Ammo Text", hud.transform);
 			loading.ammo_white = new GameObject[4];
-			for (int i = 0; i < 4; i++) loading.ammo_white[i] = Ui<Image>("Bullet Icon " + i, hud.transform).gameObject;
+			for (int i = 0; i < 4; i++) loading.ammo_white[i] = Host.Obj<Image>("Bullet Icon " + i, hud.transform).gameObject;
 			loading.ReloadSound = Host.Obj("Reload Sound", null, false);
 
 			tutorial.Slider = zoom.gameObject;
@@ -128,12 +126,12 @@ namespace Example
 			tutorial.StealthButton = stealth.gameObject;
 			tutorial.look_touch_pad = lookPad;
 			tutorial.texts_of_aniamtions = new Text[3];
-			for (int i = 0; i < 3; i++) tutorial.texts_of_aniamtions[i] = Ui<Text>("Tutorial Text " + i, hud.transform);
+			for (int i = 0; i < 3; i++) tutorial.texts_of_aniamtions[i] = Host.Obj<Text>("Tutorial Text " + i, hud.transform);
 
 			zoomScript.MyGuns = myGuns;
 			zoomScript.ZoomSlider = zoom;
 			zoomScript.GunView = gunView.gameObject;
-			zoomScript.ZoomingText = Ui<Text>("Zooming Text", hud.transform);
+			zoomScript.ZoomingText = Host.Obj<Text>("Zooming Text", hud.transform);
 			zoomScript.ZoomImage = zoomImage;
 			zoomScript.Scr = loading;
 			zoomScript.FireButton = fire;
@@ -165,19 +163,19 @@ namespace Example
 			gameStat.FailPanel = failPanel;
 			gameStat.CanvasOfPanel = panels.gameObject;
 			gameStat.CFCanvas = canvas.gameObject;
-			gameStat.FailReason = Ui<Text>("Fail Reason", failPanel.transform);
-			gameStat.CompleteText = Ui<Text>("Complete Text", complete.transform);
-			gameStat.money_button = Ui<Button>("money_button", panels.transform).gameObject;
+			gameStat.FailReason = Host.Obj<Text>("Fail Reason", failPanel.transform);
+			gameStat.CompleteText = Host.Obj<Text>("Complete Text", complete.transform);
+			gameStat.money_button = Host.Obj<Button>("money_button", panels.transform).gameObject;
 			gameStat.GunView = gunView.gameObject;
 			gameStat.Scope = scope;
 			gameStat.StealthButton = stealth.gameObject;
 			gameStat.reward_panel = Host.Obj("Reward Panel", panels.transform, false);
-			gameStat.total_reward_mission_text = Ui<Text>("Total Reward Text", gameStat.reward_panel.transform);
-			gameStat.double_reward_text = Ui<Text>("Double Reward Text", gameStat.reward_panel.transform);
-			gameStat.cross_promo_banner_show_img = Ui<Image>("cross_promo_banner_show_img", complete.transform).gameObject;
-			gameStat.cross_promo_banner_show_img_fail = Ui<Image>("cross_promo_banner_show_img_fail", failPanel.transform).gameObject;
+			gameStat.total_reward_mission_text = Host.Obj<Text>("Total Reward Text", gameStat.reward_panel.transform);
+			gameStat.double_reward_text = Host.Obj<Text>("Double Reward Text", gameStat.reward_panel.transform);
+			gameStat.cross_promo_banner_show_img = Host.Obj<Image>("cross_promo_banner_show_img", complete.transform).gameObject;
+			gameStat.cross_promo_banner_show_img_fail = Host.Obj<Image>("cross_promo_banner_show_img_fail", failPanel.transform).gameObject;
 			gameStat.cross_promo_banner_imgs = new GameObject[3];
-			for (int i = 0; i < 3; i++) gameStat.cross_promo_banner_imgs[i] = Ui<Image>("cross_promo_banner_img" + i, panels.transform, false).gameObject;
+			for (int i = 0; i < 3; i++) gameStat.cross_promo_banner_imgs[i] = Host.Obj<Image>("cross_promo_banner_img" + i, panels.transform, false).gameObject;
 			gameStat.ban_promo_links = new[] { "https://promo.example/1", "https://promo.example/2", "https://promo.example/3" };
 			gameStat.fail_reason_statements = new string[LevelCount];
 			for (int i = 0; i < LevelCount; i++) gameStat.fail_reason_statements[i] = "Mission " + (i + 1) + " failed.";
@@ -188,10 +186,10 @@ namespace Example
 			score.EnemiesKilledReward = Row("Kill Reward", complete.transform);
 			score.HeadshotText = Row("Headshot Reward", complete.transform);
 			score.TotalText = Row("Total Reward", complete.transform);
-			score.double_reward_text1 = Ui<Text>("Double Reward 1", complete.transform).gameObject;
-			score.double_reward_text2 = Ui<Text>("Double Reward 2", complete.transform).gameObject;
-			score.NextButton = Ui<Button>("Next Button", complete.transform, false);
-			score.RestartButton = Ui<Button>("Restart Button", complete.transform, false);
+			score.double_reward_text1 = Host.Obj<Text>("Double Reward 1", complete.transform).gameObject;
+			score.double_reward_text2 = Host.Obj<Text>("Double Reward 2", complete.transform).gameObject;
+			score.NextButton = Host.Obj<Button>("Next Button", complete.transform, false);
+			score.RestartButton = Host.Obj<Button>("Restart Button", complete.transform, false);
 			score.LevelRewards = new int[LevelCount];
 			for (int i = 0; i < LevelCount; i++) score.LevelRewards[i] = 500 + 50 * i;
 
@@ -202,15 +200,15 @@ namespace Example
 			pause.FailPanel = failPanel;
 			pause.CompletePanel = complete;
 			pause.shop = Host.Obj("Shop", panels.transform, false);
-			pause.out_of_ammo = Ui<Text>("Out Of Ammo", hud.transform);
-			pause.coins_text = Ui<Text>("Coins Text", pausePanel.transform).gameObject;
-			pause.coins_text_fail = Ui<Text>("Coins Text Fail", failPanel.transform).gameObject;
-			pause.coins_complete = Ui<Text>("Coins Complete", complete.transform).gameObject;
-			pause.cross_promo_banner_show_img = Ui<Image>("pause_promo_banner_show_img", pausePanel.transform).gameObject;
+			pause.out_of_ammo = Host.Obj<Text>("Out Of Ammo", hud.transform);
+			pause.coins_text = Host.Obj<Text>("Coins Text", pausePanel.transform).gameObject;
+			pause.coins_text_fail = Host.Obj<Text>("Coins Text Fail", failPanel.transform).gameObject;
+			pause.coins_complete = Host.Obj<Text>("Coins Complete", complete.transform).gameObject;
+			pause.cross_promo_banner_show_img = Host.Obj<Image>("pause_promo_banner_show_img", pausePanel.transform).gameObject;
 			pause.cross_promo_banner_imgs = gameStat.cross_promo_banner_imgs;
 			pause.ban_promo_links = gameStat.ban_promo_links;
 			pause.rateus_panel = Host.Obj<Animator>("Rate Us Panel", panels.transform, false).gameObject;
-			pause.rate_us_txt = Ui<Text>("Rate Us Text", pause.rateus_panel.transform);
+			pause.rate_us_txt = Host.Obj<Text>("Rate Us Text", pause.rateus_panel.transform);
 			pause.white_stars = new GameObject[5];
 			for (int i = 0; i < 5; i++) pause.white_stars[i] = Host.Obj("White Star " + i, pause.rateus_panel.transform, false);
 
@@ -221,7 +219,7 @@ namespace Example
 			rules.gun2 = gun0;
 			rules.touch_canvas = canvas.gameObject;
 			rules.slide = zoom;
-			rules.bar_text = Ui<Text>("Bar Text", hud.transform);
+			rules.bar_text = Host.Obj<Text>("Bar Text", hud.transform);
 
 			// What stays blank: art, layout and Inspector data that the code only points at.
 			Host.Fill(player);
@@ -241,7 +239,7 @@ namespace Example
 		static Text Row(string name, Transform parent)
 		{
 			GameObject row = Host.Obj(name + " Row", parent, false);
-			return Ui<Text>(name, row.transform);
+			return Host.Obj<Text>(name, row.transform);
 		}
 
 		static GameObject WarningImage()
@@ -249,7 +247,7 @@ namespace Example
 			GameObject warning = Host.Obj("Warning Image", null, false);
 			GameObject panel = Host.Obj("Warning Panel", warning.transform);
 			Host.Obj("Warning Icon", panel.transform);
-			Ui<Text>("Warning Text", panel.transform);
+			Host.Obj<Text>("Warning Text", panel.transform);
 			Host.Obj("Fail Overlay", panel.transform, false);
 			return warning;
 		}

@@ -14,13 +14,15 @@ public class AS_BulletHiter : MonoBehaviour
     {
         if (RootObject == null)
         {
-            if (GetComponentInParent<DamageManager>() != null)
+            DamageManager manager = GetComponentInParent<DamageManager>();
+            damage_manager_1 manager_1 = GetComponentInParent<damage_manager_1>();
+            if (manager != null)
             {
-                RootObject = GetComponentInParent<DamageManager>().gameObject;
+                RootObject = manager.gameObject;
             }
-            else if (GetComponentInParent<damage_manager_1>() != null)
+            else if (manager_1 != null)
             {
-                RootObject = GetComponentInParent<damage_manager_1>().gameObject;
+                RootObject = manager_1.gameObject;
             }
             else
             {
