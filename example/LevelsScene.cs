@@ -8,20 +8,19 @@ namespace Example
 	/// <summary>Scene 2, "MyLevels": the gameplay scene. The objects the gameplay scripts find by name or tag
 	/// ("Weltarex Script", "Canvas Of Panels", "GunView", "Levels", the player, the guns), the mission briefing
 	/// with the level loader and the tutorial beside it, the CF2 rig, the result panels, and Levels[]: one
-	/// placeholder prefab per level holding mission_initial_work, the player's spawn as child 2 and one target.
-	/// The player stands at the origin looking along +z; each level's target stands TargetDistance ahead.</summary>
+	/// placeholder prefab per level holding mission_initial_work, the player's spawn as child 2, its targets and a
+	/// bystander. The player stands at the origin looking along +z; each level's first target stands TargetDistance
+	/// ahead.</summary>
 	public static class LevelsScene
 	{
 		public const int LevelCount = 49;
 		public const float TargetDistance = 30f;
+		public const float TargetAngle = 10f;
 
 		public static void Build()
 		{
 			// The ads manager of this scene gives way to the one kept from the menu, when there is one.
-			var ads = Host.Obj("ads_manager");
-			ads.AddComponent<_ads_manager>();
-			ads.AddComponent<InappPurchasing>();
-			Host.Fill(ads);
+			MenuScene.AdsManager();
 
 			// The player, its view and the two gun objects: "gun_used2" is gun 0, "gun_used" every other gun.
 			GameObject player = Host.Obj("Player", null, true, "Player");
@@ -319,17 +318,39 @@ namespace Example
 			return Engine.MakePrefab(root);
 		}
 
-		/// <summary>Level n's prefab: mission_initial_work; child 0 the target, child 1 its path, child 2 the player's
-		/// spawn. The target (tagged "floor" in the tutorial level, "Criminal" elsewhere) is a counted enemy: a thin
-		/// collider of its own (the legs, what the tutorial's aim looks for) with a head and a body hitbox standing
-		/// out in front of it.</summary>
+		/// <summary>How many enemies EnemyCounter counts for each level (1, the Inspector count, where it names none).</summary>
+		static readonly int[] Enemies =
+		{
+			1, 1, 1, 1, 3, 1, 1, 1, 2, 1, 1, 1, 3, 1, 1, 1, 2, 1, 1, 1, 3, 1, 1, 4, 2, 2, 3, 2, 5, 5, 1, 1, 1, 3, 4, 1, 1, 3,
+			1, 1, 8, 3, 1, 1, 4, 2, 5, 5, 6,
+		};
+
+		/// <summary>Level n's prefab: mission_initial_work; child 0 the first target, child 1 its path, child 2 the
+		/// player's spawn, then the level's other counted targets and one bystander, whose killing fails the mission.
+		/// The first target (tagged "floor" in the tutorial level, "Criminal" elsewhere) stands straight ahead, each
+		/// further one TargetAngle degrees further right, the bystander TargetAngle degrees left.</summary>
 		static GameObject Level(int n)
 		{
 			var level = new GameObject("Level " + (n + 1));
 			level.AddComponent<mission_initial_work>();
+			Character("Target " + (n + 1), level.transform, n == 0 ? "floor" : "Criminal", 0).AddComponent<DecreaseCounter>();
+			Host.Obj("Path", level.transform);
+			Host.Obj("Player Spawn", level.transform);
+			for (int k = 1; k < Enemies[n]; k++)
+			{
+				Character("Target " + (n + 1) + "-" + (k + 1), level.transform, "Criminal", k).AddComponent<DecreaseCounter>();
+			}
+			Character("Bystander " + (n + 1), level.transform, null, -1).AddComponent<FailDueToInnocentKill>();
+			return Engine.MakePrefab(level);
+		}
 
-			GameObject target = Host.Obj("Target " + (n + 1), level.transform, true, n == 0 ? "floor" : "Criminal");
-			target.transform.localPosition = new Vector3(0, 0, TargetDistance);
+		/// <summary>A character TargetDistance away, place times TargetAngle degrees right of straight ahead: a thin
+		/// collider of its own (the legs, what the tutorial's aim looks for) with a head and a body hitbox standing out
+		/// in front of it. Its hp is such that a body hit (x1) wounds and a head hit (x3) kills.</summary>
+		static GameObject Character(string name, Transform level, string tag, int place)
+		{
+			GameObject target = Host.Obj(name, level, true, tag);
+			target.transform.localPosition = Quaternion.Euler(0, place * TargetAngle, 0) * Vector3.forward * TargetDistance;
 			var capsule = target.AddComponent<CapsuleCollider>();
 			capsule.center = new Vector3(0, 0.95f, 0);
 			capsule.radius = 0.1f;
@@ -340,8 +361,7 @@ namespace Example
 			ai.points = new Transform[0];
 			ai.can_run = true;
 			ai.can_getscared = true;
-			target.AddComponent<DamageManager>();
-			target.AddComponent<DecreaseCounter>();
+			target.AddComponent<DamageManager>().hp = 200;
 
 			var head = Host.Obj<SphereCollider>("Head", target.transform);
 			head.transform.localPosition = new Vector3(0, 1.7f, 0);
@@ -353,10 +373,7 @@ namespace Example
 			body.gameObject.AddComponent<Hit_Body>();
 			Host.Obj("Weapon", target.transform);
 			Host.Obj("Blood", target.transform, false);
-
-			Host.Obj("Path", level.transform);
-			Host.Obj("Player Spawn", level.transform);
-			return Engine.MakePrefab(level);
+			return target;
 		}
 	}
 }

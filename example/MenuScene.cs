@@ -18,9 +18,10 @@ namespace Example
 
 		static readonly string[] Parts = { "Scope", "Muzzle", "Magazine", "Ammo" };
 
-		public static void Build()
+		/// <summary>The ads manager, kept across loads, with the rewarded-video panel it closes (child 1: loading).
+		/// Scenes 1 and 2 each hold one.</summary>
+		public static void AdsManager()
 		{
-			// The ads manager, kept across loads, with the rewarded-video panel it closes (child 1: loading).
 			var ads = Host.Obj("ads_manager");
 			var manager = ads.AddComponent<_ads_manager>();
 			manager.rewarded_panel = Host.Obj("rewarded_panel", ads.transform, false);
@@ -28,6 +29,11 @@ namespace Example
 			Host.Obj("rewarded_panel loading", manager.rewarded_panel.transform);
 			ads.AddComponent<InappPurchasing>().InappKeys = (string[])ProductIds.Clone();
 			Host.Fill(ads);
+		}
+
+		public static void Build()
+		{
+			AdsManager();
 
 			var cam = Host.Obj<Camera>("Main Camera", null, true, "MainCamera");
 			var follow = cam.gameObject.AddComponent<MyCameraFollow>();

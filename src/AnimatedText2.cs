@@ -18,8 +18,8 @@ public class AnimatedText2 : MonoBehaviour
     private void OnEnable()
     {
         // level_num falls back to 0 when unset, and the value must index into the Inspector array.
-        // OnEnable starts no typing, so the statement appears whole.
         text_short_desp.text = MissionStateMent[PlayerPrefs.GetInt("level_num", 0)];
+        StartCoroutine("typewriter_Effect_short_desp");
     }
 
 

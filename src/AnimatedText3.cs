@@ -76,6 +76,7 @@ public class AnimatedText3 : MonoBehaviour
 		mission_briefing.GetComponent<Text>().text = MissionStateMent[PlayerPrefs.GetInt("level_num", 0)];
 		// Cached here because the typewriter coroutine reads its starting text from this Text.
 		text_desp = mission_briefing.GetComponent<Text>();
+		StartCoroutine("typewriter_Effect");
 	}
 
 	IEnumerator typewriter_Effect()

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using ControlFreak2;
 
@@ -48,6 +49,7 @@ public class Gun : MonoBehaviour
 
     int shots_fired;
     bool head_shot_counted;
+    readonly HashSet<DamageManager> paid = new HashSet<DamageManager>();   // kills paid while their bullet flies
     GameObject shot_target;
 
     void Awake()
@@ -147,8 +149,9 @@ public class Gun : MonoBehaviour
         bool counted = counter != null && counter.enabled;
         bool head = hiter is Hit_Head || hiter is level_12_failed1;
         bool final_shot = false;
-        if (counted && kills(hiter, character))
+        if (counted && !paid.Contains(character) && kills(hiter, character))
         {
+            paid.Add(character);
             PlayerPrefs.SetInt("body_shot_score", PlayerPrefs.GetInt("body_shot_score") + KillReward);
             PlayerPrefs.SetInt("total_score", PlayerPrefs.GetInt("total_score") + KillReward);
             Behaviour_AI ai = character.GetComponent<Behaviour_AI>();
@@ -233,6 +236,7 @@ public class Gun : MonoBehaviour
         if (hiter is Hit_Body) mult = ((Hit_Body)hiter).DamageMult;
         if (hiter is level_12_failed) mult = ((level_12_failed)hiter).DamageMult;
         if (hiter is level_12_failed1) mult = ((level_12_failed1)hiter).DamageMult;
+        if (hiter is hit_body_1) mult = ((hit_body_1)hiter).DamageMult;
         AS_Bullet bullet = Bullet != null ? Bullet.GetComponent<AS_Bullet>() : null;
         int damage = bullet != null ? (int)(bullet.Damage * mult) : 0;
         return !(hiter is Hit_Normal) && character.hp <= damage;

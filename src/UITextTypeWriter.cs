@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -12,8 +13,19 @@ public class UITextTypeWriter : MonoBehaviour
     {
 
         txt = GetComponent<Text>();
-        // The original text is kept in story, and the field is left empty after Awake.
+        // The original text is kept in story and typed back into the emptied field.
         story = txt.text;
         txt.text = string.Empty;
+        StartCoroutine("PlayText");
+    }
+
+    // One character every 0.05 s, the pace of the tutorial's own typewriter.
+    IEnumerator PlayText()
+    {
+        foreach (char c in story)
+        {
+            txt.text += c;
+            yield return new WaitForSeconds(0.05f);
+        }
     }
 }

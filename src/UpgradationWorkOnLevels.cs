@@ -139,6 +139,10 @@ public class UpgradationWorkOnLevels : MonoBehaviour
 
     void BulletCountWork()
     {
-       
+        // As many icons as the magazine holds, as level_loading.wait_for_bullets refills them.
+        for (int i = 0; i < Scr.ammo_white.Length; i++)
+        {
+            Scr.ammo_white[i].SetActive(i < PlayerPrefs.GetInt("NumOfBullets"));
+        }
     }
 }

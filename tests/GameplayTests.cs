@@ -130,7 +130,7 @@ namespace Tests
 			Play();
 			Shoot(Head(9));
 			Engine.Run(0.2f);
-			Assert.Equal(100 - 3 * 100, Hp(9));
+			Assert.Equal(200 - 3 * 100, Hp(9));
 			Assert.True(Hit_Head.head_shot);
 			Assert.Equal(2, Gun.Var1);
 			Assert.Equal(1, Gun.HeadshotCounter);
@@ -150,17 +150,17 @@ namespace Tests
 			Play();
 			Zoom(1f);
 			DamageManager target = Target(1).GetComponent<DamageManager>();
-			Shoot(Head(1) + new Vector3(0, -0.5f, 0));
+			Shoot(Head(1));
 			Engine.Step();
 			Assert.Equal(4, Gun.Var1);
 			Assert.False(Gun.Active);
 			Assert.Equal(0.3f, Time.timeScale);
 			Assert.False(Named("GunView").GetComponent<Camera>().enabled);
-			Assert.Equal(100, target.hp);
+			Assert.Equal(200, target.hp);
 			Engine.Run(3f);
 			Assert.True(Shown("Impact"));
-			// The body hitbox (100), then the kill-cam's own blow on a "floor" target (100).
-			Assert.Equal(-100, target.hp);
+			// The head hitbox (300), then the kill-cam's own blow on a "floor" target (100).
+			Assert.Equal(-200, target.hp);
 			Assert.Null(Target(1));
 			Assert.True(Named("Bullet Camera").GetComponent<CameraShake>().enabled);
 			Assert.False(Named("Bullet Camera").GetComponent<bullet_follow_camera>().enabled);
