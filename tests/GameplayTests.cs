@@ -302,5 +302,120 @@ namespace Tests
 			Engine.Run(1f);
 			Assert.NotEqual(breathing, player.eulerAngles);
 		}
+
+		[Fact]
+		public void Job12_gun_0_starts_with_as_many_ammo_icons_as_its_magazine_holds()
+		{
+			PlayerPrefs.SetInt("gun", 0);
+			Open(3);
+			Engine.Run(1.1f);
+			Assert.True(Shown("Bullet Icon 0") && Shown("Bullet Icon 1"));
+			Assert.False(Shown("Bullet Icon 2") || Shown("Bullet Icon 3"));
+		}
+
+		[Fact]
+		public void Job13_mission_5_falls_to_three_kills_a_body_hit_only_wounds()
+		{
+			PlayerPrefs.SetInt("gun", 1);
+			Open(5);
+			Play();
+			Transform[] targets = { Target(5), GameObject.Find("Target 5-2").transform, GameObject.Find("Target 5-3").transform };
+			Shoot(targets[0].GetChild(1).position);
+			Engine.Run(0.2f);
+			Assert.Equal(100, targets[0].GetComponent<DamageManager>().hp);
+			Assert.Equal(0, PlayerPrefs.GetInt("total_score"));
+			foreach (Transform t in targets)
+			{
+				Shoot(t.GetChild(0).position);
+				Engine.Run(0.2f);
+			}
+			Engine.Run(8f);
+			Assert.Equal(0, EnemyCounter.instance.TotalEnemies);
+			Assert.True(Shown("Complete Panel"));
+			Assert.Equal(600, PlayerPrefs.GetInt("total_score"));
+		}
+
+		[Fact]
+		public void Job15_shooting_the_bystander_fails_the_mission()
+		{
+			Open(5);
+			Play();
+			Shoot(GameObject.Find("Bystander 5").transform.GetChild(0).position);
+			Engine.Run(4.5f);
+			Assert.True(Shown("Fail Panel"));
+			Assert.Equal(3, EnemyCounter.instance.TotalEnemies);
+		}
+
+		[Fact]
+		public void Job13_a_second_shot_before_the_bullet_lands_pays_the_kill_once()
+		{
+			Open(9);
+			Play();
+			Shoot(Head(9));
+			Engine.Run(0.05f);
+			Shoot(Head(9));
+			Engine.Run(0.2f);
+			Assert.Equal(100, PlayerPrefs.GetInt("body_shot_score"));
+			Assert.Equal(200, PlayerPrefs.GetInt("total_score"));
+		}
+
+		[Fact]
+		public void Job13_a_damage_manager_1_character_is_hit_counted_and_removed()
+		{
+			Open(9);
+			Play();
+			GameObject man = Example.Host.Obj("Man 1", GameObject.Find("Level 9(Clone)").transform, false);
+			man.transform.position = new Vector3(-3, 0, 20);
+			man.AddComponent<damage_manager_1>();
+			man.AddComponent<DecreaseCounter>();
+			Example.Host.Obj<BoxCollider>("Man 1 Body", man.transform).gameObject.AddComponent<hit_body_1>().transform.localPosition = new Vector3(0, 1.2f, 0);
+			man.SetActive(true);
+			Shoot(man.transform.GetChild(0).position);
+			Engine.Run(0.2f);
+			Assert.False(Named("Levels").GetComponent<LevelAIScript>().enabled);
+			Assert.Equal(100, PlayerPrefs.GetInt("body_shot_score"));
+			Assert.Equal(1, EnemyCounter.instance.TotalEnemies);
+			Engine.Run(0.5f);
+			Assert.Null(GameObject.Find("Man 1"));
+		}
+
+		[Fact]
+		public void Job16_scene_2s_own_ads_manager_pays_the_double_reward()
+		{
+			Open(3);
+			Play();
+			Shoot(Head(3));
+			Engine.Run(8f);
+			int coins = PlayerPrefs.GetInt("coins");
+			Tap("Weltarex Script", "double_rewrd_ad_function");
+			Assert.True(Shown("Reward Panel"));
+			Tap("Weltarex Script", "AddCoinsToReward");
+			Assert.Equal(coins + 800, PlayerPrefs.GetInt("coins"));
+		}
+
+		[Fact]
+		public void Job10_the_briefing_and_tutorial_typewriters_type_their_texts_out()
+		{
+			PlayerPrefs.SetInt("level_num", 1);
+			GameObject box = Example.Host.Obj("Box", null, false);
+			Text short_text = Example.Host.Obj<Text>("Short", box.transform);
+			var two = box.AddComponent<AnimatedText2>();
+			two.MissionStateMent = new[] { "", "Go <color=#FF0000>now</color>" };
+			two.text_short_desp = short_text;
+			var three = box.AddComponent<AnimatedText3>();
+			three.MissionStateMent = new string[49];
+			three.mission_briefing = Example.Host.Obj<Text>("Long", box.transform).gameObject;
+			Text tip = Example.Host.Obj<Text>("Tip", box.transform, false);
+			tip.text = "Zoom in";
+			tip.gameObject.AddComponent<UITextTypeWriter>();
+			box.SetActive(true);
+			tip.gameObject.SetActive(true);
+			Engine.Step();
+			Assert.True(short_text.text.Length < 4 && tip.text.Length < 3);
+			Engine.Run(4f);
+			Assert.Equal("Go <color=#FF0000>n</color><color=#FF0000>o</color><color=#FF0000>w</color>", short_text.text);
+			Assert.Equal("Zoom in", tip.text);
+			Assert.StartsWith("<color=#FF0000>戴</color><color=#FF0000>帽</color>", three.text_desp.text);
+		}
 	}
 }
