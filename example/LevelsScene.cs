@@ -51,9 +51,14 @@ namespace Example
 			// slider, stealth (hold breath) meter; its twelfth control is the bomb timer (Level36Work).
 			Canvas canvas = Host.Obj<Canvas>("CF2-Canvas", Host.Obj("CF2-FPP-Rig").transform);
 			GameObject cf = Host.Obj("CF2-Panel", canvas.transform);
-			GameObject fire = Host.Obj<TouchButton>("Fire Button", cf.transform).gameObject;
+			// The fire button shows only once the scripts show it (zoomed in, the tutorial's shoot step).
+			TouchButton fireBtn = Host.Obj<TouchButton>("Fire Button", cf.transform, false);
+			fireBtn.buttonName = "Fire1";
+			GameObject fire = fireBtn.gameObject;
 			GameObject lookPad = Host.Obj<TouchTrackPad>("Look Pad", cf.transform).gameObject;
-			GameObject pauseBtn = Host.Obj<Button>("Pause Button", cf.transform).gameObject;
+			TouchButton pauseTouch = Host.Obj<TouchButton>("Pause Button", cf.transform);
+			pauseTouch.buttonName = "Pause";
+			GameObject pauseBtn = pauseTouch.gameObject;
 			Slider zoom = Host.Obj<Slider>("Zoom Slider", cf.transform);
 			zoom.maxValue = 5;
 			GameObject zoomImage = Host.Obj("Zoom Image", cf.transform, false);

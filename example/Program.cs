@@ -10,7 +10,8 @@ namespace Example
 	///                                 a name with spaces goes in quotes: tap "Canvas Of Panels" next
 	///   slide OBJECT VALUE            moves the slider on the named object (e.g. the zoom slider)
 	///   key KEYCODE                   presses a key (e.g. key Escape) for one frame
-	///   cf2 BUTTON | cf2key KEYCODE   presses a ControlFreak2 touch button (e.g. cf2 Fire1) or key for one frame
+	///   cf2 BUTTON | cf2key KEYCODE   presses a ControlFreak2 touch button (e.g. cf2 Fire1) or key for one frame;
+	///                                 a button counts only while its on-screen control is shown
 	///   focus on|off                  the app regains or loses the screen (OnApplicationFocus)
 	///   wait SECONDS                  runs frames of 1/60 s for that long
 	///   prefs                         prints the saved preferences

@@ -128,6 +128,7 @@ namespace Tests
 			// Mission 9 counts two enemies, so its one target is not the last: an ordinary bullet, no kill-cam.
 			Open(9);
 			Play();
+			Zoom(1f);
 			Shoot(Head(9));
 			Engine.Run(0.2f);
 			Assert.Equal(100 - 3 * 100, Hp(9));
@@ -175,6 +176,7 @@ namespace Tests
 		{
 			Open(3);
 			Play();
+			Zoom(1f);
 			// As Level3Work does before the pickup: the character counts as an innocent.
 			Target(3).GetComponent<DecreaseCounter>().enabled = false;
 			Target(3).gameObject.AddComponent<FailDueToInnocentKill>();
@@ -198,6 +200,7 @@ namespace Tests
 			mission_initial_work.instance.score_based_level_check = true;
 			mission_initial_work.instance.score_required_val = 200;
 			Play();
+			Zoom(1f);
 			Shoot(Head(9));
 			Assert.Equal(4, Gun.Var1);
 			Engine.Run(8f);
@@ -213,6 +216,7 @@ namespace Tests
 			PlayerPrefs.SetInt("level_complete", 2);
 			Open(3);
 			Play();
+			Zoom(1f);
 			Shoot(Head(3));
 			Engine.Run(8f);
 			Assert.True(Shown("Complete Panel"));

@@ -1,6 +1,7 @@
 // Stands in for Control Freak 2 (namespace ControlFreak2), the touch-input asset: CF2Input answers only the
 // buttons and keys that the host or a test presses through PressButton, PressKey and HoldKey.
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 namespace ControlFreak2
@@ -25,11 +26,15 @@ namespace ControlFreak2
             lastFrame = Time.frameCount;
         }
 
-        /// <summary>Stand-in only: GetButtonDown(name) is true during the next frame.</summary>
+        /// <summary>Stand-in only: a touch on the control bound to name: GetButtonDown(name) is true during the
+        /// next frame, if such a control is shown and enabled.</summary>
         public static void PressButton(string name)
         {
             Sync();
-            buttonDownFrame[name] = Time.frameCount + 1;
+            if (Object.FindObjectsOfType<TouchButton>().Any(b => b.buttonName == name && b.isActiveAndEnabled))
+            {
+                buttonDownFrame[name] = Time.frameCount + 1;
+            }
         }
 
         /// <summary>Stand-in only: GetKey(key) is true during the next frame.</summary>

@@ -1,5 +1,5 @@
-// Stands in for Control Freak 2's on-screen touch controls (namespace ControlFreak2): only the flag the game
-// writes; nothing reads touches.
+// Stands in for Control Freak 2's on-screen touch controls (namespace ControlFreak2): the flag the game writes
+// and the CF2 button that a button is bound to; nothing reads touches.
 using UnityEngine;
 
 namespace ControlFreak2
@@ -12,6 +12,8 @@ namespace ControlFreak2
 
     public class TouchButton : TouchControl
     {
+        /// <summary>The CF2 button (as GetButtonDown reads it) that a press of this control sets.</summary>
+        public string buttonName;
     }
 
     public class TouchTrackPad : TouchControl

@@ -1,0 +1,45 @@
+using ControlFreak2;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>A CF2 button counts only while its control is shown.</summary>
+	public class AimInputTests : Game
+	{
+		/// <summary>Scene 2 on level index level, for a returning user (done 1: tutorials done) or a new one (0).</summary>
+		static void Open(int level, int done)
+		{
+			PlayerPrefs.SetInt("user", done);
+			foreach (string tutorial in new[] { "Tutorial_lvl1", "Tutorial_lvl2", "Tutorial_lvl3" }) PlayerPrefs.SetInt(tutorial, done);
+			PlayerPrefs.SetInt("level_num", level);
+			PlayerPrefs.SetInt("level_num1", level);
+			Load(2);
+		}
+
+		static void Zoom()
+		{
+			Named("Zoom Slider").GetComponent<Slider>().value = 1f;
+			Engine.Run(0.5f);
+		}
+
+		[Fact]
+		public void Fire1_counts_only_while_the_fire_button_is_shown()
+		{
+			Open(2, 1);
+			Tap("MissionBriefing", "briefing_panel_off");
+			Engine.Run(1.1f);
+			// Unzoomed, the fire button is hidden: the press neither fires nor spends a round.
+			CF2Input.PressButton("Fire1");
+			Engine.Step();
+			Assert.Empty(GameObject.FindGameObjectsWithTag("Bullet"));
+			Assert.True(Shown("Bullet Icon 1"));
+			Zoom();
+			CF2Input.PressButton("Fire1");
+			Engine.Step();
+			Assert.NotEmpty(GameObject.FindGameObjectsWithTag("Bullet"));
+			Assert.False(Shown("Bullet Icon 1"));
+		}
+	}
+}
