@@ -12,6 +12,7 @@ namespace Example
 	///   key KEYCODE                   presses a key (e.g. key Escape) for one frame
 	///   cf2 BUTTON | cf2key KEYCODE   presses a ControlFreak2 touch button (e.g. cf2 Fire1) or key for one frame;
 	///                                 a button counts only while its on-screen control is shown
+	///   look DX DY                    drags the look pad: turns the view DX degrees right and DY degrees up
 	///   focus on|off                  the app regains or loses the screen (OnApplicationFocus)
 	///   wait SECONDS                  runs frames of 1/60 s for that long
 	///   prefs                         prints the saved preferences
@@ -42,6 +43,7 @@ namespace Example
 					case "slide" when w.Length == 3: Host.Named(w[1]).GetComponent<UnityEngine.UI.Slider>().value = float.Parse(w[2], System.Globalization.CultureInfo.InvariantCulture); Engine.Step(); break;
 					case "key" when w.Length == 2: Input.PressKey(Enum.Parse<KeyCode>(w[1])); Engine.Run(2f / 60f); break;
 					case "cf2" when w.Length == 2: ControlFreak2.CF2Input.PressButton(w[1]); Engine.Step(); break;
+					case "look" when w.Length == 3: Host.Named("Look Pad").GetComponent<ControlFreak2.TouchTrackPad>().Drag(float.Parse(w[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(w[2], System.Globalization.CultureInfo.InvariantCulture)); Engine.Step(); break;
 					case "cf2key" when w.Length == 2: ControlFreak2.CF2Input.PressKey(Enum.Parse<KeyCode>(w[1])); Engine.Step(); break;
 					case "focus" when w.Length == 2: Engine.ApplicationFocus(w[1] == "on"); Engine.Step(); break;
 					case "wait" when w.Length == 2: Engine.Run(float.Parse(w[1], System.Globalization.CultureInfo.InvariantCulture)); break;

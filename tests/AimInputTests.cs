@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>A CF2 button counts only while its control is shown.</summary>
+	/// <summary>Jobs 11 and 12 as a user plays them: the look pad aims, and a CF2 button counts only while its control is shown.</summary>
 	public class AimInputTests : Game
 	{
 		/// <summary>Scene 2 on level index level, for a returning user (done 1: tutorials done) or a new one (0).</summary>
@@ -22,6 +22,29 @@ namespace Tests
 		{
 			Named("Zoom Slider").GetComponent<Slider>().value = 1f;
 			Engine.Run(0.5f);
+		}
+
+		[Fact]
+		public void The_look_pad_turns_the_view_once_unlocked_and_passes_the_tutorials_aim_step()
+		{
+			Open(0, 0);
+			var pad = Named("Look Pad").GetComponent<TouchTrackPad>();
+			Transform view = Named("Main Camera").transform;
+			pad.Drag(0f, -2f);
+			Engine.Step();
+			Assert.Equal(Quaternion.identity, view.localRotation);
+			Tap("MissionBriefing", "briefing_panel_off");
+			Engine.Run(2.6f);
+			Zoom();
+			Assert.True(Logged("Level_1_aim_v45"));
+			// Two degrees down from eye height rests on the target's legs, below its hitboxes.
+			pad.Drag(0f, -2f);
+			Engine.Run(0.1f);
+			Assert.True(Logged("Level_1_shoot_v45"));
+			Assert.True(Shown("Fire Button"));
+			pad.Drag(90f, 0f);
+			Engine.Step();
+			Assert.True(view.forward.x > 0.99f);
 		}
 
 		[Fact]

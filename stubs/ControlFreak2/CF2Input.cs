@@ -1,5 +1,6 @@
 // Stands in for Control Freak 2 (namespace ControlFreak2), the touch-input asset: CF2Input answers only the
-// buttons and keys that the host or a test presses through PressButton, PressKey and HoldKey.
+// buttons and keys that the host or a test presses through PressButton, PressKey and HoldKey, and the axes
+// that a touch control moves.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -13,6 +14,7 @@ namespace ControlFreak2
         private static readonly Dictionary<string, int> buttonDownFrame = new Dictionary<string, int>();
         private static readonly Dictionary<KeyCode, int> keyFrame = new Dictionary<KeyCode, int>();
         private static readonly HashSet<KeyCode> heldKeys = new HashSet<KeyCode>();
+        private static readonly Dictionary<string, (int frame, float value)> axes = new Dictionary<string, (int, float)>();
         private static int lastFrame;
 
         // Engine.Reset sets Time.frameCount back to 0; a frame count lower than the last one seen means the
@@ -35,6 +37,13 @@ namespace ControlFreak2
             {
                 buttonDownFrame[name] = Time.frameCount + 1;
             }
+        }
+
+        /// <summary>Stand-in only: GetAxis(name) reads value during the next frame.</summary>
+        internal static void MoveAxis(string name, float value)
+        {
+            Sync();
+            axes[name] = (Time.frameCount + 1, value);
         }
 
         /// <summary>Stand-in only: GetKey(key) is true during the next frame.</summary>
@@ -64,12 +73,19 @@ namespace ControlFreak2
             buttonDownFrame.Clear();
             keyFrame.Clear();
             heldKeys.Clear();
+            axes.Clear();
         }
 
         public static bool GetButtonDown(string buttonName)
         {
             Sync();
             return buttonDownFrame.TryGetValue(buttonName, out int frame) && frame == Time.frameCount;
+        }
+
+        public static float GetAxis(string axisName)
+        {
+            Sync();
+            return axes.TryGetValue(axisName, out var axis) && axis.frame == Time.frameCount ? axis.value : 0f;
         }
 
         public static bool GetKey(KeyCode keyCode)
