@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Sighting a Terrorist alerts the parent Enemy once, then this detector destroys itself.
+/// Sighting a Terrorist alerts the parent Enemy_2 once, then this detector destroys itself.
 /// </summary>
 public class DetectAndAlert1 : MonoBehaviour {
 
@@ -20,7 +20,7 @@ public class DetectAndAlert1 : MonoBehaviour {
         {
             
 
-                GetComponentInParent<Enemy> ().AlertEnemy ();
+                GetComponentInParent<Enemy_2> ().AlertEnemy ();
 
             // Destroying this object also ends its trigger, so a bullet cannot alert through it
             // afterwards.
@@ -33,7 +33,7 @@ public class DetectAndAlert1 : MonoBehaviour {
     void OnTriggerEnter(Collider col)
     {
         if (col.gameObject.tag == "Bullet") {
-            GetComponentInParent<Enemy> ().AlertEnemy ();
+            GetComponentInParent<Enemy_2> ().AlertEnemy ();
         }
     }
 

@@ -10,14 +10,14 @@ namespace Tests
 	/// test builds the objects that the script's fields and look-ups name, steps the engine and reads the result.</summary>
 	public class OlderScreensTests : Game
 	{
-		static GameObject Child(GameObject parent, string name, string tag = "Untagged")
+		internal static GameObject Child(GameObject parent, string name, string tag = "Untagged")
 		{
 			var g = new GameObject(name) { tag = tag };
 			g.transform.SetParent(parent.transform);
 			return g;
 		}
 
-		static GameObject Box(string name, string tag, Vector3 at, bool trigger = false)
+		internal static GameObject Box(string name, string tag, Vector3 at, bool trigger = false)
 		{
 			var g = new GameObject(name) { tag = tag };
 			g.transform.position = at;
@@ -26,7 +26,7 @@ namespace Tests
 		}
 
 		/// <summary>A soldier as the template level has them: agent, animator, audio, a sprite marker, Enemy.</summary>
-		static Enemy Soldier(Vector3 at, params Transform[] walk)
+		internal static Enemy Soldier(Vector3 at, params Transform[] walk)
 		{
 			GameObject go = Box("soldier", "Enemy", at);
 			go.AddComponent<NavMeshAgent>();

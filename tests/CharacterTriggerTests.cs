@@ -1,0 +1,34 @@
+using UnityEngine;
+using UnityEngine.AI;
+using Xunit;
+using static Tests.OlderScreensTests;
+
+namespace Tests
+{
+	/// <summary>Jobs 24 and 28: characters alerted by their detectors, halting to fire, and trigger zones that an
+	/// ordinary shot flies through, laid out as a level holds them.</summary>
+	public class CharacterTriggerTests : Game
+	{
+		[Fact]
+		public void Enemy_2_under_a_DetectAndAlert1_that_sights_a_Terrorist_chases_it()
+		{
+			Transform terrorist = null;
+			NavMeshAgent agent = null;
+			Engine.Build(() =>
+			{
+				Box("player", "Player", new Vector3(0, 0, -50));
+				terrorist = Box("terrorist", "Terrorist", new Vector3(0, 0, 150)).transform;
+				var guard = new GameObject("guard");
+				agent = guard.AddComponent<NavMeshAgent>();
+				guard.AddComponent<Animator>();
+				guard.AddComponent<Enemy_2>().WalkingPoint = new[] { guard.transform };
+				GameObject eye = Child(guard, "eye");
+				eye.transform.localPosition = new Vector3(0, 0, 3);
+				eye.AddComponent<DetectAndAlert1>().distance = 200;
+			});
+			Engine.Run(0.5f);
+			Assert.Equal(4f, agent.speed);
+			Assert.Equal(terrorist.position, agent.destination);
+		}
+	}
+}
