@@ -30,5 +30,21 @@ namespace Tests
 			Assert.Equal(4f, agent.speed);
 			Assert.Equal(terrorist.position, agent.destination);
 		}
+
+		[Fact]
+		public void An_alerted_Enemy_within_120_units_halts_to_fire()
+		{
+			Enemy e = null;
+			Engine.Build(() =>
+			{
+				Box("player", "Player", new Vector3(0, 0, 100));
+				new GameObject("aim") { tag = "Hit" };
+				e = Soldier(Vector3.zero);
+			});
+			Engine.Step();
+			e.AlertEnemy();
+			Engine.Run(0.1f);
+			Assert.Equal(0f, e.GetComponent<NavMeshAgent>().speed);
+		}
 	}
 }

@@ -10,7 +10,7 @@ namespace UnityEngine
 	public sealed class Animator : Behaviour
 	{
 		Dictionary<string, object> parameters = new Dictionary<string, object>();
-		string state = "Idle";
+		string state = "Idle", current = "Idle";
 
 		public float speed { get; set; } = 1f;
 
@@ -30,9 +30,11 @@ namespace UnityEngine
 		public float GetFloat(string name) => parameters.TryGetValue(name, out object v) && v is float f ? f : 0f;
 		public void SetInteger(string name, int value) => parameters[name] = value;
 		public int GetInteger(string name) => parameters.TryGetValue(name, out object v) && v is int i ? i : 0;
-		/// <summary>Stand-in: the current state is named after the last trigger, or the last bool still true.</summary>
-		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo(state);
+		/// <summary>Stand-in: the state of the frame's last animator pass, named after the last trigger, or the last bool
+		/// still true.</summary>
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo(current);
 		public void Play(string stateName) => state = stateName;
+		internal void Pass() => current = state;
 	}
 
 	public struct AnimatorStateInfo
