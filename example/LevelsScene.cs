@@ -269,6 +269,9 @@ namespace Example
 			var bullet = new GameObject("AS_Bullet 2");
 			bullet.tag = "Bullet";
 			bullet.AddComponent<AS_Bullet>();
+			var trigger = bullet.AddComponent<SphereCollider>();
+			trigger.isTrigger = true;
+			trigger.radius = 0.01f;
 			return Engine.MakePrefab(bullet);
 		}
 

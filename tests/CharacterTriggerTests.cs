@@ -46,5 +46,26 @@ namespace Tests
 			Engine.Run(0.1f);
 			Assert.Equal(0f, e.GetComponent<NavMeshAgent>().speed);
 		}
+
+		[Fact]
+		public void An_ordinary_shot_through_a_bullet_trigger_zone_sets_its_three_animators_running()
+		{
+			GameplayTests.Open(3);
+			GameplayTests.Play();
+			Vector3 sky = new Vector3(0, 50, 30);
+			var men = new Animator[3];
+			Engine.Build(() =>
+			{
+				GameObject zone = Box("zone", "Untagged", sky, true);
+				zone.GetComponent<BoxCollider>().size = new Vector3(10, 10, 10);
+				var talk = zone.AddComponent<bullet_trigger>();
+				talk.anim1 = men[0] = Child(zone, "man 1").AddComponent<Animator>();
+				talk.anim2 = men[1] = Child(zone, "man 2").AddComponent<Animator>();
+				talk.anim3 = men[2] = Child(zone, "man 3").AddComponent<Animator>();
+			});
+			GameplayTests.Shoot(sky);
+			Engine.Run(0.5f);
+			Assert.All(men, a => Assert.True(a.GetBool("turn_run_0")));
+		}
 	}
 }

@@ -9,7 +9,7 @@ namespace Tests
 	public class GameplayTests : Game
 	{
 		/// <summary>Opens mission n (one-based) for a returning user (tutorials done) or a new one.</summary>
-		static void Open(int n, bool returning = true)
+		internal static void Open(int n, bool returning = true)
 		{
 			int done = returning ? 1 : 0;
 			PlayerPrefs.SetInt("user", done);
@@ -22,7 +22,7 @@ namespace Tests
 		}
 
 		/// <summary>Closes the briefing and waits for the controls.</summary>
-		static void Play()
+		internal static void Play()
 		{
 			Tap("MissionBriefing", "briefing_panel_off");
 			Engine.Run(1.1f);
@@ -32,7 +32,7 @@ namespace Tests
 		static Vector3 Head(int n) => Target(n).GetChild(0).position;
 		static int Hp(int n) => Target(n).GetComponent<DamageManager>().hp;
 
-		static void Shoot(Vector3 at)
+		internal static void Shoot(Vector3 at)
 		{
 			Camera.main.transform.LookAt(at);
 			CF2Input.PressButton("Fire1");
