@@ -52,6 +52,7 @@ namespace Tests
 		{
 			GameplayTests.Open(3);
 			GameplayTests.Play();
+			GameplayTests.Zoom(1f);
 			Vector3 sky = new Vector3(0, 50, 30);
 			var men = new Animator[3];
 			Engine.Build(() =>

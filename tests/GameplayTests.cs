@@ -41,7 +41,7 @@ namespace Tests
 
 		static int Bullets() => System.Linq.Enumerable.Count(Engine.Objects(), g => g.name == "AS_Bullet 2(Clone)");
 
-		static void Zoom(float value)
+		internal static void Zoom(float value)
 		{
 			Named("Zoom Slider").GetComponent<Slider>().value = value;
 			Engine.Run(0.3f);

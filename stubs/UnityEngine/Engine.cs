@@ -157,7 +157,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>One frame of the player loop: Start, FixedUpdate and physics, Update, invokes, coroutines,
-		/// the animators' pass, LateUpdate, then destruction and scene loads.</summary>
+		/// LateUpdate, the animators' pass, then destruction and scene loads.</summary>
 		public static void Step(float dt = 1f / 60f)
 		{
 			// A load asked for between frames (by the host or a test) is done before the frame starts.
@@ -180,8 +180,8 @@ namespace UnityEngine
 			foreach (MonoBehaviour m in behaviours.ToList())
 				foreach (Coroutine co in m.coroutines.ToList())
 					if (!m.destroyed && co.Ready()) co.Step();
-			foreach (Animator a in FindObjects(typeof(Animator)).ToList()) if (a.isOn) a.Pass();
 			Each("LateUpdate");
+			foreach (Animator a in FindObjects(typeof(Animator)).ToList()) if (a.isOn) a.Pass();
 			foreach (var d in doomed.ToList()) if (d.due <= Time.time) { doomed.Remove(d); DestroyNow(d.obj); }
 			if (pendingScene != null) DoLoad();
 			Time.EndFrame();
