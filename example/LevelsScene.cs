@@ -354,7 +354,8 @@ namespace Example
 
 		/// <summary>A character TargetDistance away, place times TargetAngle degrees right of straight ahead: a thin
 		/// collider of its own (the legs, what the tutorial's aim looks for) with a head and a body hitbox standing out
-		/// in front of it. Its hp is such that a body hit (x1) wounds and a head hit (x3) kills.</summary>
+		/// in front of it. Its hp is such that a body hit (x1) wounds and a head hit (x3) kills, but for the tutorial's
+		/// target, which the kill-cam finishes after a shot at its legs.</summary>
 		static GameObject Character(string name, Transform level, string tag, int place)
 		{
 			GameObject target = Host.Obj(name, level, true, tag);
@@ -369,7 +370,8 @@ namespace Example
 			ai.points = new Transform[0];
 			ai.can_run = true;
 			ai.can_getscared = true;
-			target.AddComponent<DamageManager>().hp = 200;
+			// The kill-cam's own blow (bullet_follow_action) is 100 on the tutorial's "floor" target, 201 on a "Criminal".
+			target.AddComponent<DamageManager>().hp = tag == "floor" ? 100 : 200;
 
 			var head = Host.Obj<SphereCollider>("Head", target.transform);
 			head.transform.localPosition = new Vector3(0, 1.7f, 0);

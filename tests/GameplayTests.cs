@@ -151,17 +151,17 @@ namespace Tests
 			Play();
 			Zoom(1f);
 			DamageManager target = Target(1).GetComponent<DamageManager>();
-			Shoot(Head(1));
+			Shoot(Head(1) + new Vector3(0, -0.5f, 0));
 			Engine.Step();
 			Assert.Equal(4, Gun.Var1);
 			Assert.False(Gun.Active);
 			Assert.Equal(0.3f, Time.timeScale);
 			Assert.False(Named("GunView").GetComponent<Camera>().enabled);
-			Assert.Equal(200, target.hp);
+			Assert.Equal(100, target.hp);
 			Engine.Run(3f);
 			Assert.True(Shown("Impact"));
-			// The head hitbox (300), then the kill-cam's own blow on a "floor" target (100).
-			Assert.Equal(-200, target.hp);
+			// The body hitbox (100), then the kill-cam's own blow on a "floor" target (100).
+			Assert.Equal(-100, target.hp);
 			Assert.Null(Target(1));
 			Assert.True(Named("Bullet Camera").GetComponent<CameraShake>().enabled);
 			Assert.False(Named("Bullet Camera").GetComponent<bullet_follow_camera>().enabled);
