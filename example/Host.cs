@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 namespace Example
@@ -40,16 +42,39 @@ namespace Example
 		public static GameObject Named(string name)
 			=> Engine.Objects().FirstOrDefault(g => g.activeInHierarchy && g.name == name) ?? Engine.Objects().FirstOrDefault(g => g.name == name);
 
-		/// <summary>What a button does: calls the public handler method of a script on the named object, with
-		/// the arguments parsed to the handler's parameter types. Returns false when there is no such handler.</summary>
+		/// <summary>Handlers that only a button's onClick (wired by OnClick) or the store's answer reaches: a typed tap
+		/// does not call them. _ads_manager.InappSuccessArgs grants a purchase; only InappPurchasing calls it.</summary>
+		public static readonly HashSet<MethodInfo> Wired = new HashSet<MethodInfo> { typeof(_ads_manager).GetMethod(nameof(_ads_manager.InappSuccessArgs)) };
+
+		/// <summary>Wires the button's onClick to a script's handler with its arguments, as the Inspector does.</summary>
+		public static void OnClick(GameObject button, MonoBehaviour target, string handler, params object[] args)
+		{
+			MethodInfo info = target.GetType().GetMethod(handler);
+			Wired.Add(info);
+			button.GetComponent<UnityEngine.UI.Button>().onClick.AddListener(() => Engine.Call(target, info, args));
+		}
+
+		/// <summary>What a button does: with no handler, presses the Button on the named object (its onClick runs)
+		/// when it is shown and interactable; else calls the public handler method of a script on the named object,
+		/// with the arguments parsed to the handler's parameter types, unless it is Wired. Returns false when
+		/// nothing ran.</summary>
 		public static bool Tap(string objectName, string method, params string[] args)
 		{
 			GameObject go = Named(objectName);
 			if (go == null) { Console.WriteLine("no object named " + objectName); return false; }
+			if (method == null)
+			{
+				var button = go.GetComponent<UnityEngine.UI.Button>();
+				string refused = button == null ? "no button " + objectName : !go.activeInHierarchy ? objectName + " is not shown" : !button.interactable ? objectName + " is locked" : null;
+				if (refused != null) { Console.WriteLine(refused); return false; }
+				button.onClick.Invoke();
+				return true;
+			}
 			foreach (MonoBehaviour m in go.GetComponents<MonoBehaviour>())
 			{
 				var info = m.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
 				if (info == null) continue;
+				if (Wired.Contains(info)) { Console.WriteLine(method + " runs only from its button or the store"); return false; }
 				object[] values = info.GetParameters().Select((p, i) => Convert.ChangeType(args[i], p.ParameterType, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
 				Engine.Call(m, info, values);
 				return true;

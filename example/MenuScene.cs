@@ -159,6 +159,13 @@ namespace Example
 			shortDescription.text_short_desp = Host.Obj<Text>("mission_short_desp", description.transform);
 			shortDescription.MissionStateMent = Enumerable.Range(1, 49).Select(n => "Mission " + n + " briefing").ToArray();
 			levels.MissionDes = description;
+			// A level button picks its level and types its statement and short description.
+			for (int i = 0; i < 49; i++)
+			{
+				Host.OnClick(levels.Levels[i], levels, "set_level_number", i + 1);
+				Host.OnClick(levels.Levels[i], statement, "mission_heading", i);
+				Host.OnClick(levels.Levels[i], shortDescription, "typewriter_of_heading", i);
+			}
 			levels.RecommendationPanel = menu.RecommendPanel = Host.Obj("RecommendationPanel", lvl, false);
 			levels.RecText = Host.Obj<Text>("RecText", levels.RecommendationPanel.transform);
 			var icons = Host.Obj<IconHandler>("UpgradeIcons", lvl);

@@ -165,8 +165,7 @@ namespace Tests
 			Assert.False(levels[4].GetComponent<Button>().interactable);
 			Assert.True(Shown("DamageIcon"));
 
-			Tap("MainMenu", "set_level_number", "2");
-			Tap("MissionDes", "mission_heading", "1");
+			Tap("Level 2", null);
 			Engine.Run(3f);
 			var statement = Named("MissionDes").GetComponent<AnimatedText>();
 			Assert.Equal(Plain(statement.MissionStateMent[1]), Plain(statement.TextArea.text));

@@ -1,6 +1,18 @@
-// Stand-in for Unity's uGUI components (UnityEngine.UI): a plain replacement that keeps their values, not the
-// Unity engine. Nothing is drawn.
+// Stand-in for Unity's uGUI components (UnityEngine.UI) and the UnityEvent a Button's onClick is: a plain
+// replacement that keeps their values, not the Unity engine. Nothing is drawn.
 using System;
+
+namespace UnityEngine.Events
+{
+	public delegate void UnityAction();
+
+	public class UnityEvent
+	{
+		UnityAction calls;
+		public void AddListener(UnityAction call) { calls += call; }
+		public void Invoke() { calls?.Invoke(); }
+	}
+}
 
 namespace UnityEngine.UI
 {
@@ -62,7 +74,10 @@ namespace UnityEngine.UI
 		public bool interactable { get; set; } = true;
 	}
 
-	public class Button : Selectable { }
+	public class Button : Selectable
+	{
+		public Events.UnityEvent onClick { get; } = new Events.UnityEvent();
+	}
 
 	public class Slider : Selectable
 	{
