@@ -616,7 +616,7 @@ public class MainMenu : MonoBehaviour
 
 	public void OpenQuit()
 	{
-		Application.Quit();
+		QuitPanel.SetActive(value: true);
 	}
 
 	public void CloseQuit()
@@ -676,6 +676,8 @@ public class MainMenu : MonoBehaviour
 
 	public void RateUS()
 	{
+		rate_us_panel.SetActive(value: true);
+		rate_us_flag = true;
 	}
 
 	public void RateUS_close()
@@ -786,6 +788,8 @@ public class MainMenu : MonoBehaviour
 
 	public void open_gunoffer_panel(bool value)
 	{
+		MyLevelSelection.instance.guns_inap_offer_panel.SetActive(value);
+		BackString = (value ? "guns_iap_lvl_selection" : "LevelSelection");
 	}
 
 	public void privacy_policy()

@@ -293,16 +293,17 @@ public class UpgradationOfGuns : MonoBehaviour
                 if (Gun1Scopes[0].activeInHierarchy || Gun2Scopes[0].activeInHierarchy || Gun3Scopes[0].activeInHierarchy || Gun4Scopes[0].activeInHierarchy)
                 {
                     BuyButton.SetActive(false);
+                    EquipButton.SetActive(true);
                 }
                 // A tier counts as owned only when the saved level equals that tier's number. At
                 // any other level, Buy is offered and Equip is hidden.
                 if (Gun1Scopes[1].activeInHierarchy || Gun2Scopes[1].activeInHierarchy || Gun3Scopes[1].activeInHierarchy || Gun4Scopes[1].activeInHierarchy)
                 {
-                    // Only Buy is hidden in the owned case. Equip is left in whatever state it was
-                    // in before.
+                    // In the owned case Buy is hidden and Equip shown, as tier 0 shows it.
                     if (PlayerPrefs.GetInt("GunScope1") == 1)
                     {
                         BuyButton.SetActive(false);
+                        EquipButton.SetActive(true);
                     }
                     else
                     {
@@ -315,6 +316,7 @@ public class UpgradationOfGuns : MonoBehaviour
                     if (PlayerPrefs.GetInt("GunScope1") == 2)
                     {
                         BuyButton.SetActive(false);
+                        EquipButton.SetActive(true);
                     }
                     else
                     {
@@ -327,6 +329,7 @@ public class UpgradationOfGuns : MonoBehaviour
                     if (PlayerPrefs.GetInt("GunScope1") == 3)
                     {
                         BuyButton.SetActive(false);
+                        EquipButton.SetActive(true);
                     }
                     else
                     {
@@ -341,12 +344,14 @@ public class UpgradationOfGuns : MonoBehaviour
                 if (Gun1Muzzles[0].activeInHierarchy || Gun2Muzzles[0].activeInHierarchy || Gun3Muzzles[0].activeInHierarchy || Gun4Muzzles[0].activeInHierarchy)
                 {
                     BuyButton.SetActive(false);
+                    EquipButton.SetActive(true);
                 }
                 if (Gun1Muzzles[1].activeInHierarchy || Gun2Muzzles[1].activeInHierarchy || Gun3Muzzles[1].activeInHierarchy || Gun4Muzzles[1].activeInHierarchy)
                 {
                     if (PlayerPrefs.GetInt("GunMuzzle1") == 1)
                     {
                         BuyButton.SetActive(false);
+                        EquipButton.SetActive(true);
                     }
                     else
                     {
@@ -359,6 +364,7 @@ public class UpgradationOfGuns : MonoBehaviour
                     if (PlayerPrefs.GetInt("GunMuzzle1") == 2)
                     {
                         BuyButton.SetActive(false);
+                        EquipButton.SetActive(true);
                     }
                     else
                     {
@@ -371,6 +377,7 @@ public class UpgradationOfGuns : MonoBehaviour
                     if (PlayerPrefs.GetInt("GunMuzzle1") == 3)
                     {
                         BuyButton.SetActive(false);
+                        EquipButton.SetActive(true);
                     }
                     else
                     {
@@ -384,12 +391,14 @@ public class UpgradationOfGuns : MonoBehaviour
                 if (Gun1Magazines[0].activeInHierarchy || Gun2Magazines[0].activeInHierarchy || Gun3Magazines[0].activeInHierarchy || Gun4Magazines[0].activeInHierarchy)
                 {
                     BuyButton.SetActive(false);
+                    EquipButton.SetActive(true);
                 }
                 if (Gun1Magazines[1].activeInHierarchy || Gun2Magazines[1].activeInHierarchy || Gun3Magazines[1].activeInHierarchy || Gun4Magazines[1].activeInHierarchy)
                 {
                     if (PlayerPrefs.GetInt("GunMagazine1") == 1)
                     {
                         BuyButton.SetActive(false);
+                        EquipButton.SetActive(true);
                     }
                     else
                     {
@@ -402,6 +411,7 @@ public class UpgradationOfGuns : MonoBehaviour
                     if (PlayerPrefs.GetInt("GunMagazine1") == 2)
                     {
                         BuyButton.SetActive(false);
+                        EquipButton.SetActive(true);
                     }
                     else
                     {
@@ -414,6 +424,7 @@ public class UpgradationOfGuns : MonoBehaviour
                     if (PlayerPrefs.GetInt("GunMagazine1") == 3)
                     {
                         BuyButton.SetActive(false);
+                        EquipButton.SetActive(true);
                     }
                     else
                     {
@@ -427,12 +438,14 @@ public class UpgradationOfGuns : MonoBehaviour
                 if (Gun1Ammos[0].activeInHierarchy || Gun2Ammos[0].activeInHierarchy || Gun3Ammos[0].activeInHierarchy || Gun4Ammos[0].activeInHierarchy)
                 {
                     BuyButton.SetActive(false);
+                    EquipButton.SetActive(true);
                 }
                 if (Gun1Ammos[1].activeInHierarchy || Gun2Ammos[1].activeInHierarchy || Gun3Ammos[1].activeInHierarchy || Gun4Ammos[1].activeInHierarchy)
                 {
                     if (PlayerPrefs.GetInt("GunAmmo1") == 1)
                     {
                         BuyButton.SetActive(false);
+                        EquipButton.SetActive(true);
                     }
                     else
                     {
@@ -445,6 +458,7 @@ public class UpgradationOfGuns : MonoBehaviour
                     if (PlayerPrefs.GetInt("GunAmmo1") == 2)
                     {
                         BuyButton.SetActive(false);
+                        EquipButton.SetActive(true);
                     }
                     else
                     {
@@ -457,6 +471,7 @@ public class UpgradationOfGuns : MonoBehaviour
                     if (PlayerPrefs.GetInt("GunAmmo1") == 3)
                     {
                         BuyButton.SetActive(false);
+                        EquipButton.SetActive(true);
                     }
                     else
                     {

@@ -4,7 +4,8 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>Issue 9: taps that reach neither a locked level nor the store's grants.</summary>
+	/// <summary>Issue 9: the quit prompt, rate us, the level-selection gun offer, the Equip button, and taps that
+	/// reach neither a locked level nor the store's grants.</summary>
 	public class MenuGapsTests : Game
 	{
 		static void Menu(int levelComplete = 0)
@@ -14,6 +15,63 @@ namespace Tests
 			PlayerPrefs.SetInt("user_first_time", 1);
 			PlayerPrefs.SetInt("level_complete", levelComplete);
 			Load(1);
+		}
+
+		static void Escape()
+		{
+			Input.PressKey(KeyCode.Escape);
+			Engine.Run(2f / 60f);
+		}
+
+		[Fact]
+		public void Escape_on_the_main_menu_opens_the_quit_prompt_and_closes_it_again()
+		{
+			Menu();
+			Escape();
+			Assert.True(Shown("QuitPanel"));
+			Assert.False(Engine.QuitRequested);
+			Escape();
+			Assert.False(Shown("QuitPanel"));
+		}
+
+		[Fact]
+		public void Rate_us_opens_its_panel()
+		{
+			Menu();
+			Tap("MainMenu", "RateUS");
+			Assert.True(Shown("rate_us_panel"));
+			Assert.True(MainMenu.instance.rate_us_flag);
+		}
+
+		[Fact]
+		public void The_level_selection_gun_offer_opens_and_Back_asks_before_leaving_it()
+		{
+			Menu(10);
+			Tap("MainMenu", "Play");
+			Tap("GunSelection", "select_gun");
+			Tap("Level 6", null);
+			Tap("MainMenu", "open_gunoffer_panel", "true");
+			Assert.True(Shown("offer_gun2"));
+			Tap("MainMenu", "Back");
+			Assert.True(Shown("guns_inap_offer_panel_quit"));
+			Tap("MainMenu", "open_gunoffer_panel", "false");
+			Assert.False(Shown("guns_inap_offer_panel"));
+			Tap("MainMenu", "Back");
+			Assert.True(Shown("GunSelection"));
+		}
+
+		[Fact]
+		public void Going_back_from_a_tier_not_owned_to_the_gun_s_own_part_shows_Equip_again()
+		{
+			Menu();
+			Tap("MainMenu", "Play");
+			Tap("MainMenu", "UpgradeButtonWork");
+			Tap("MainMenu", "ScopeOpen");
+			Assert.False(Shown("EquipButton"));
+			Tap("MainMenu", "Right");
+			Tap("MainMenu", "Left");
+			Assert.True(Shown("Scope 1.0"));
+			Assert.True(Shown("EquipButton"));
 		}
 
 		[Fact]
