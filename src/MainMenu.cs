@@ -396,8 +396,7 @@ public class MainMenu : MonoBehaviour
 				}
 				else if (panelforquit[4].activeSelf && rate_us_flag)
 				{
-					gun_offer_flag = false;
-					gun_offer_off();
+					RateUS_close();
 				}
 			}
 			// Off the main menu, Escape behaves like the on-screen Back button.

@@ -35,12 +35,14 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Rate_us_opens_its_panel()
+		public void Rate_us_opens_its_panel_and_Escape_closes_it()
 		{
 			Menu();
 			Tap("MainMenu", "RateUS");
 			Assert.True(Shown("rate_us_panel"));
 			Assert.True(MainMenu.instance.rate_us_flag);
+			Escape();
+			Assert.False(Shown("rate_us_panel") || MainMenu.instance.rate_us_flag);
 		}
 
 		[Fact]
