@@ -1,6 +1,5 @@
 using ControlFreak2;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 namespace Tests
@@ -8,26 +7,10 @@ namespace Tests
 	/// <summary>Jobs 11 and 12 as a user plays them: the look pad aims, and a CF2 button counts only while its control is shown.</summary>
 	public class AimInputTests : Game
 	{
-		/// <summary>Scene 2 on level index level, for a returning user (done 1: tutorials done) or a new one (0).</summary>
-		static void Open(int level, int done)
-		{
-			PlayerPrefs.SetInt("user", done);
-			foreach (string tutorial in new[] { "Tutorial_lvl1", "Tutorial_lvl2", "Tutorial_lvl3" }) PlayerPrefs.SetInt(tutorial, done);
-			PlayerPrefs.SetInt("level_num", level);
-			PlayerPrefs.SetInt("level_num1", level);
-			Load(2);
-		}
-
-		static void Zoom()
-		{
-			Named("Zoom Slider").GetComponent<Slider>().value = 1f;
-			Engine.Run(0.5f);
-		}
-
 		[Fact]
 		public void The_look_pad_turns_the_view_once_unlocked_and_passes_the_tutorials_aim_step()
 		{
-			Open(0, 0);
+			GameplayTests.Open(1, returning: false);
 			var pad = Named("Look Pad").GetComponent<TouchTrackPad>();
 			Transform view = Named("Main Camera").transform;
 			pad.Drag(0f, -2f);
@@ -35,7 +18,8 @@ namespace Tests
 			Assert.Equal(Quaternion.identity, view.localRotation);
 			Tap("MissionBriefing", "briefing_panel_off");
 			Engine.Run(2.6f);
-			Zoom();
+			GameplayTests.Zoom(1f);
+			Engine.Run(0.2f);
 			Assert.True(Logged("Level_1_aim_v45"));
 			// Two degrees down from eye height rests on the target's legs, below its hitboxes.
 			pad.Drag(0f, -2f);
@@ -50,7 +34,7 @@ namespace Tests
 		[Fact]
 		public void Fire1_counts_only_while_the_fire_button_is_shown()
 		{
-			Open(2, 1);
+			GameplayTests.Open(3);
 			Tap("MissionBriefing", "briefing_panel_off");
 			Engine.Run(1.1f);
 			// Unzoomed, the fire button is hidden: the press neither fires nor spends a round.
@@ -58,7 +42,7 @@ namespace Tests
 			Engine.Step();
 			Assert.Empty(GameObject.FindGameObjectsWithTag("Bullet"));
 			Assert.True(Shown("Bullet Icon 1"));
-			Zoom();
+			GameplayTests.Zoom(1f);
 			CF2Input.PressButton("Fire1");
 			Engine.Step();
 			Assert.NotEmpty(GameObject.FindGameObjectsWithTag("Bullet"));
