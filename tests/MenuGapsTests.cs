@@ -8,15 +8,6 @@ namespace Tests
 	/// reach neither a locked level nor the store's grants.</summary>
 	public class MenuGapsTests : Game
 	{
-		static void Menu(int levelComplete = 0)
-		{
-			PlayerPrefs.SetInt("Tutorial_lvl1", 1);
-			PlayerPrefs.SetInt("user", 1);
-			PlayerPrefs.SetInt("user_first_time", 1);
-			PlayerPrefs.SetInt("level_complete", levelComplete);
-			Load(1);
-		}
-
 		static void Escape()
 		{
 			Input.PressKey(KeyCode.Escape);
@@ -26,7 +17,7 @@ namespace Tests
 		[Fact]
 		public void Escape_on_the_main_menu_opens_the_quit_prompt_and_closes_it_again()
 		{
-			Menu();
+			MenuJobsTests.Menu();
 			Escape();
 			Assert.True(Shown("QuitPanel"));
 			Assert.False(Engine.QuitRequested);
@@ -37,7 +28,7 @@ namespace Tests
 		[Fact]
 		public void Rate_us_opens_its_panel_and_Escape_closes_it()
 		{
-			Menu();
+			MenuJobsTests.Menu();
 			Tap("MainMenu", "RateUS");
 			Assert.True(Shown("rate_us_panel"));
 			Assert.True(MainMenu.instance.rate_us_flag);
@@ -48,7 +39,8 @@ namespace Tests
 		[Fact]
 		public void The_level_selection_gun_offer_opens_and_Back_asks_before_leaving_it()
 		{
-			Menu(10);
+			PlayerPrefs.SetInt("level_complete", 10);
+			MenuJobsTests.Menu();
 			Tap("MainMenu", "Play");
 			Tap("GunSelection", "select_gun");
 			Tap("Level 6", null);
@@ -65,7 +57,7 @@ namespace Tests
 		[Fact]
 		public void Going_back_from_a_tier_not_owned_to_the_gun_s_own_part_shows_Equip_again()
 		{
-			Menu();
+			MenuJobsTests.Menu();
 			Tap("MainMenu", "Play");
 			Tap("MainMenu", "UpgradeButtonWork");
 			Tap("MainMenu", "ScopeOpen");
@@ -79,7 +71,8 @@ namespace Tests
 		[Fact]
 		public void A_tap_presses_only_open_level_buttons_and_cannot_grant_a_purchase()
 		{
-			Menu(3);
+			PlayerPrefs.SetInt("level_complete", 3);
+			MenuJobsTests.Menu();
 			Tap("MainMenu", "Play");
 			Tap("GunSelection", "select_gun");
 			Assert.False(Host.Tap("Level 8", null));

@@ -12,7 +12,7 @@ namespace Tests
 	public class MenuJobsTests : Game
 	{
 		/// <summary>The menu as a returning player sees it: tutorial and welcome reward done.</summary>
-		static void Menu()
+		internal static void Menu()
 		{
 			PlayerPrefs.SetInt("Tutorial_lvl1", 1);
 			PlayerPrefs.SetInt("user", 1);
