@@ -42,9 +42,16 @@ namespace Example
 		public static GameObject Named(string name)
 			=> Engine.Objects().FirstOrDefault(g => g.activeInHierarchy && g.name == name) ?? Engine.Objects().FirstOrDefault(g => g.name == name);
 
-		/// <summary>Handlers that only a button's onClick (wired by OnClick) or the store's answer reaches: a typed tap
-		/// does not call them. _ads_manager.InappSuccessArgs grants a purchase; only InappPurchasing calls it.</summary>
-		public static readonly HashSet<MethodInfo> Wired = new HashSet<MethodInfo> { typeof(_ads_manager).GetMethod(nameof(_ads_manager.InappSuccessArgs)) };
+		/// <summary>Handlers that only a button's onClick (wired by OnClick) or the store's or the ad's answer reaches:
+		/// a typed tap does not call them. _ads_manager.InappSuccessArgs grants a purchase; only InappPurchasing calls
+		/// it. GetReward and the two GameStat handlers it calls pay a watched rewarded video.</summary>
+		public static readonly HashSet<MethodInfo> Wired = new HashSet<MethodInfo>
+		{
+			typeof(_ads_manager).GetMethod(nameof(_ads_manager.InappSuccessArgs)),
+			typeof(_ads_manager).GetMethod(nameof(_ads_manager.GetReward)),
+			typeof(GameStat).GetMethod(nameof(GameStat.AddCoinsToReward_complete_panel)),
+			typeof(GameStat).GetMethod(nameof(GameStat.skip_level_reward_return)),
+		};
 
 		/// <summary>Wires the button's onClick to a script's handler with its arguments, as the Inspector does.</summary>
 		public static void OnClick(GameObject button, MonoBehaviour target, string handler, params object[] args)
@@ -65,8 +72,7 @@ namespace Example
 			if (method == null)
 			{
 				var button = go.GetComponent<UnityEngine.UI.Button>();
-				string refused = button == null ? "no button " + objectName : !go.activeInHierarchy ? objectName + " is not shown" : !button.interactable ? objectName + " is locked" : null;
-				if (refused != null) { Console.WriteLine(refused); return false; }
+				if (Refused(go, button, "button")) return false;
 				button.onClick.Invoke();
 				return true;
 			}
@@ -74,13 +80,33 @@ namespace Example
 			{
 				var info = m.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
 				if (info == null) continue;
-				if (Wired.Contains(info)) { Console.WriteLine(method + " runs only from its button or the store"); return false; }
+				if (Wired.Contains(info)) { Console.WriteLine(method + " runs only from its button, the store or a watched video"); return false; }
 				object[] values = info.GetParameters().Select((p, i) => Convert.ChangeType(args[i], p.ParameterType, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
 				Engine.Call(m, info, values);
 				return true;
 			}
 			Console.WriteLine("no handler " + method + " on " + objectName);
 			return false;
+		}
+
+		/// <summary>Moves the slider on the named object when it is shown and interactable. Returns false when it
+		/// did not move.</summary>
+		public static bool Slide(string objectName, float value)
+		{
+			GameObject go = Named(objectName);
+			if (go == null) { Console.WriteLine("no object named " + objectName); return false; }
+			var slider = go.GetComponent<UnityEngine.UI.Slider>();
+			if (Refused(go, slider, "slider")) return false;
+			slider.value = value;
+			return true;
+		}
+
+		/// <summary>Says why a control can't be touched (missing, not shown or locked), and whether it can't.</summary>
+		static bool Refused(GameObject go, UnityEngine.UI.Selectable control, string kind)
+		{
+			string refused = control == null ? "no " + kind + " " + go.name : !go.activeInHierarchy ? go.name + " is not shown" : !control.interactable ? go.name + " is locked" : null;
+			if (refused != null) Console.WriteLine(refused);
+			return refused != null;
 		}
 	}
 }

@@ -50,10 +50,12 @@ namespace Example
 			// slider, stealth (hold breath) meter; its twelfth control is the bomb timer (Level36Work).
 			Canvas canvas = Host.Obj<Canvas>("CF2-Canvas", Host.Obj("CF2-FPP-Rig").transform);
 			GameObject cf = Host.Obj("CF2-Panel", canvas.transform);
-			// The fire button shows only once the scripts show it (zoomed in, the tutorial's shoot step).
-			TouchButton fireBtn = Host.Obj<TouchButton>("Fire Button", cf.transform, false);
+			// The fire button shows only once the scripts show it (zoomed in, the tutorial's shoot step). Its touch
+			// control sits inside it: LevelAIScript hides the control itself once the sniper is spotted, so showing
+			// the button again while zoomed doesn't bring it back.
+			GameObject fire = Host.Obj("Fire Button", cf.transform, false);
+			TouchButton fireBtn = Host.Obj<TouchButton>("Fire Control", fire.transform);
 			fireBtn.buttonName = "Fire1";
-			GameObject fire = fireBtn.gameObject;
 			GameObject lookPad = Host.Obj<TouchTrackPad>("Look Pad", cf.transform).gameObject;
 			TouchButton pauseTouch = Host.Obj<TouchButton>("Pause Button", cf.transform);
 			pauseTouch.buttonName = "Pause";
@@ -63,7 +65,7 @@ namespace Example
 			GameObject zoomImage = Host.Obj("Zoom Image", cf.transform, false);
 			Image stealth = Host.Obj<Image>("Stealth Button", cf.transform);
 			stealth.gameObject.AddComponent<Stealth_recovery>().stealth = stealth.gameObject;
-			levelAI.FireButton = fire;
+			levelAI.FireButton = fireBtn.gameObject;
 			levelAI.Player = player;
 
 			// The mission briefing, with the level loader and the tutorial beside it.
@@ -176,6 +178,7 @@ namespace Example
 			gameStat.reward_panel = Host.Obj("Reward Panel", panels.transform, false);
 			gameStat.total_reward_mission_text = Host.Obj<Text>("Total Reward Text", gameStat.reward_panel.transform);
 			gameStat.double_reward_text = Host.Obj<Text>("Double Reward Text", gameStat.reward_panel.transform);
+			Host.OnClick(Host.Obj<Button>("Collect Button", gameStat.reward_panel.transform).gameObject, gameStat, "AddCoinsToReward");
 			gameStat.cross_promo_banner_show_img = Host.Obj<Image>("cross_promo_banner_show_img", complete.transform).gameObject;
 			gameStat.cross_promo_banner_show_img_fail = Host.Obj<Image>("cross_promo_banner_show_img_fail", failPanel.transform).gameObject;
 			gameStat.cross_promo_banner_imgs = new GameObject[3];

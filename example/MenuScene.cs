@@ -215,6 +215,7 @@ namespace Example
 			upgrades.BuyButton = Host.Obj("BuyButton", up);
 			upgrades.EquipButton = Host.Obj("EquipButton", up);
 			upgrades.ConfirmPanel = Host.Obj("ConfirmPanel", up, false);
+			Host.OnClick(Host.Obj<Button>("ConfirmButton", upgrades.ConfirmPanel.transform).gameObject, upgrades, "ConfirmBuyPart");
 			upgrades.SorryPanel = menu.SorryPanel = Host.Obj("SorryPanel", canvas.transform, false);
 			upgrades.ClickSound = menu.ClickSound;
 			upgrades.SoundOfGunUpgrade = Engine.MakePrefab(new GameObject("SoundOfGunUpgrade"));

@@ -9,7 +9,8 @@ namespace Example
 	///   tap OBJECT HANDLER [ARG...]   calls a public handler of a script on the named object (a button press);
 	///                                 a name with spaces goes in quotes: tap "Canvas Of Panels" next
 	///   tap BUTTON                    presses a wired button when it is shown and interactable: tap "Level 2"
-	///   slide OBJECT VALUE            moves the slider on the named object (e.g. the zoom slider)
+	///   slide OBJECT VALUE            moves the slider on the named object (e.g. the zoom slider) when it is
+	///                                 shown and interactable
 	///   key KEYCODE                   presses a key (e.g. key Escape) for one frame
 	///   cf2 BUTTON | cf2key KEYCODE   presses a ControlFreak2 touch button (e.g. cf2 Fire1) or key for one frame;
 	///                                 a button counts only while its on-screen control is shown
@@ -41,7 +42,7 @@ namespace Example
 				switch (w[0])
 				{
 					case "tap" when w.Length >= 2: Host.Tap(w[1], w.Length > 2 ? w[2] : null, w.Skip(3).ToArray()); Engine.Step(); break;
-					case "slide" when w.Length == 3: Host.Named(w[1]).GetComponent<UnityEngine.UI.Slider>().value = float.Parse(w[2], System.Globalization.CultureInfo.InvariantCulture); Engine.Step(); break;
+					case "slide" when w.Length == 3: Host.Slide(w[1], float.Parse(w[2], System.Globalization.CultureInfo.InvariantCulture)); Engine.Step(); break;
 					case "key" when w.Length == 2: Input.PressKey(Enum.Parse<KeyCode>(w[1])); Engine.Run(2f / 60f); break;
 					case "cf2" when w.Length == 2: ControlFreak2.CF2Input.PressButton(w[1]); Engine.Step(); break;
 					case "look" when w.Length == 3: Host.Named("Look Pad").GetComponent<ControlFreak2.TouchTrackPad>().Drag(float.Parse(w[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(w[2], System.Globalization.CultureInfo.InvariantCulture)); Engine.Step(); break;

@@ -4,7 +4,8 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>Jobs 11 and 12 as a user plays them: the look pad aims, and a CF2 button counts only while its control is shown.</summary>
+	/// <summary>Jobs 11, 12 and 21 as a user plays them: the look pad aims, and a CF2 button or a slider counts only
+	/// while its control is shown.</summary>
 	public class AimInputTests : Game
 	{
 		[Fact]
@@ -32,9 +33,13 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Fire1_counts_only_while_the_fire_button_is_shown()
+		public void Fire1_and_the_zoom_slider_count_only_while_their_controls_are_shown()
 		{
 			GameplayTests.Open(3);
+			// The briefing hides the zoom slider: it can't be moved, so nothing zooms.
+			Assert.False(Example.Host.Slide("Zoom Slider", 1f));
+			Engine.Step();
+			Assert.False(Named("Gun").GetComponent<Gun>().Zooming);
 			Tap("MissionBriefing", "briefing_panel_off");
 			Engine.Run(1.1f);
 			// Unzoomed, the fire button is hidden: the press neither fires nor spends a round.
@@ -47,6 +52,26 @@ namespace Tests
 			Engine.Step();
 			Assert.NotEmpty(GameObject.FindGameObjectsWithTag("Bullet"));
 			Assert.False(Shown("Bullet Icon 1"));
+		}
+
+		[Fact]
+		public void A_sniper_spotted_on_mission_5_fires_no_more_while_zoomed_and_fails()
+		{
+			GameplayTests.Open(5);
+			GameplayTests.Play();
+			GameplayTests.Zoom(1f);
+			GameplayTests.Shoot(new Vector3(0, 50, 30));
+			Engine.Run(0.1f);
+			// Level5 hid the fire control; the zoom shows the button around it again.
+			Assert.True(Shown("Fire Button"));
+			Assert.False(Shown("Fire Control"));
+			Transform target = GameObject.Find("Target 5").transform;
+			GameplayTests.Shoot(target.GetChild(0).position);
+			Engine.Run(0.2f);
+			Assert.Equal(200, target.GetComponent<DamageManager>().hp);
+			Engine.Run(4f);
+			Assert.True(Shown("Fail Panel"));
+			Assert.False(Shown("Complete Panel"));
 		}
 	}
 }

@@ -43,7 +43,7 @@ namespace Tests
 
 		internal static void Zoom(float value)
 		{
-			Named("Zoom Slider").GetComponent<Slider>().value = value;
+			Assert.True(Example.Host.Slide("Zoom Slider", value));
 			Engine.Run(0.3f);
 		}
 
@@ -396,9 +396,15 @@ namespace Tests
 			Shoot(Head(3));
 			Engine.Run(8f);
 			int coins = PlayerPrefs.GetInt("coins");
+			// Only a watched video pays: its answers and the hidden panel's button refuse a typed tap.
+			Assert.False(Example.Host.Tap("Collect Button", null));
+			Assert.False(Example.Host.Tap("Weltarex Script", "AddCoinsToReward_complete_panel"));
+			Assert.False(Example.Host.Tap("Weltarex Script", "skip_level_reward_return"));
 			Tap("Weltarex Script", "double_rewrd_ad_function");
 			Assert.True(Shown("Reward Panel"));
-			Tap("Weltarex Script", "AddCoinsToReward");
+			Tap("Collect Button", null);
+			Assert.Equal(coins + 800, PlayerPrefs.GetInt("coins"));
+			Assert.False(Example.Host.Tap("ads_manager", "GetReward"));
 			Assert.Equal(coins + 800, PlayerPrefs.GetInt("coins"));
 		}
 

@@ -199,7 +199,7 @@ namespace Tests
 			Tap("MainMenu", "BuyPart");
 			Assert.True(Shown("ConfirmPanel"));
 			Assert.False(Shown("BuyArrow"));
-			Tap("MainMenu", "ConfirmBuyPart");
+			Tap("ConfirmButton", null);
 			Assert.Equal(1000, Coins);
 			Assert.Equal(2, PlayerPrefs.GetInt("GunScope1"));
 			Assert.False(Shown("BuyButton"));
@@ -213,6 +213,9 @@ namespace Tests
 			Tap("MainMenu", "BuyPart");
 			Assert.True(Shown("SorryPanel"));
 			Assert.False(Shown("ConfirmPanel"));
+			// Buying is confirmed only from the open ConfirmPanel's button.
+			Assert.False(Example.Host.Tap("ConfirmButton", null));
+			Assert.False(Example.Host.Tap("MainMenu", "ConfirmBuyPart"));
 			Assert.Equal(1000, Coins);
 		}
 
@@ -226,12 +229,12 @@ namespace Tests
 			Tap("MainMenu", "UpgradeButtonWork");
 			Tap("MainMenu", "ScopeOpen");
 			Tap("MainMenu", "BuyPart");
-			Tap("MainMenu", "ConfirmBuyPart");
+			Tap("ConfirmButton", null);
 			Assert.Equal(3, PlayerPrefs.GetInt("GunScope1"));
 			Assert.False(Shown("BuyButton"));
 			Tap("MainMenu", "MuzzleOpen");
 			Tap("MainMenu", "BuyPart");
-			Tap("MainMenu", "ConfirmBuyPart");
+			Tap("ConfirmButton", null);
 			Assert.Equal(9000, Coins);
 			Tap("MainMenu", "Equip");
 			Assert.Equal("1.1.4", UpgradationOfGuns.DummyScope);
