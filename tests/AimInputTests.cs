@@ -65,10 +65,9 @@ namespace Tests
 			// Level5 hid the fire control; the zoom shows the button around it again.
 			Assert.True(Shown("Fire Button"));
 			Assert.False(Shown("Fire Control"));
-			Transform target = GameObject.Find("Target 5").transform;
-			GameplayTests.Shoot(target.GetChild(0).position);
+			GameplayTests.Shoot(GameplayTests.Head(5));
 			Engine.Run(0.2f);
-			Assert.Equal(200, target.GetComponent<DamageManager>().hp);
+			Assert.Equal(200, GameplayTests.Hp(5));
 			Engine.Run(4f);
 			Assert.True(Shown("Fail Panel"));
 			Assert.False(Shown("Complete Panel"));

@@ -29,8 +29,8 @@ namespace Tests
 		}
 
 		static Transform Target(int n) => GameObject.Find("Target " + n)?.transform;
-		static Vector3 Head(int n) => Target(n).GetChild(0).position;
-		static int Hp(int n) => Target(n).GetComponent<DamageManager>().hp;
+		internal static Vector3 Head(int n) => Target(n).GetChild(0).position;
+		internal static int Hp(int n) => Target(n).GetComponent<DamageManager>().hp;
 
 		internal static void Shoot(Vector3 at)
 		{
