@@ -130,14 +130,13 @@ public class UpgradationOfGuns : MonoBehaviour
         {
             GunName.text = gunnames[active_gun_val];
 
-            // Only levels 0 and 1 are handled. At level 2 or 3 no branch runs, and the bar keeps
-            // whatever it last showed.
+            // Only levels 0 and 1 have their own values. Levels 2 and 3 show the level 1 values.
             if (PlayerPrefs.GetInt("GunAmmo1") == 0)
             {
                 Damage.transform.GetChild(0).GetChild(0).gameObject.GetComponent<Image>().fillAmount = 0.3f;
                 Damage.transform.GetChild(1).gameObject.GetComponent<Text>().text = "45%";
             }
-            else if (PlayerPrefs.GetInt("GunAmmo1") == 1)
+            else if (PlayerPrefs.GetInt("GunAmmo1") >= 1)
             {
                 Damage.transform.GetChild(0).GetChild(0).gameObject.GetComponent<Image>().fillAmount = 0.35f;
                 Damage.transform.GetChild(1).gameObject.GetComponent<Text>().text = "60%";
@@ -148,7 +147,7 @@ public class UpgradationOfGuns : MonoBehaviour
                 Range.transform.GetChild(0).GetChild(0).gameObject.GetComponent<Image>().fillAmount = 0.35f;
                 Range.transform.GetChild(1).gameObject.GetComponent<Text>().text = "25 ft";
             }
-            else if (PlayerPrefs.GetInt("GunMuzzle1") == 1)
+            else if (PlayerPrefs.GetInt("GunMuzzle1") >= 1)
             {
                 Range.transform.GetChild(0).GetChild(0).gameObject.GetComponent<Image>().fillAmount = 0.48f;
                 Range.transform.GetChild(1).gameObject.GetComponent<Text>().text = "50 ft";
@@ -159,7 +158,7 @@ public class UpgradationOfGuns : MonoBehaviour
                 MaxZoom.transform.GetChild(0).GetChild(0).gameObject.GetComponent<Image>().fillAmount = 0.5f;
                 MaxZoom.transform.GetChild(1).gameObject.GetComponent<Text>().text = "1x";
             }
-            else if (PlayerPrefs.GetInt("GunScope1") == 1)
+            else if (PlayerPrefs.GetInt("GunScope1") >= 1)
             {
                 MaxZoom.transform.GetChild(0).GetChild(0).gameObject.GetComponent<Image>().fillAmount = 0.6f;
                 MaxZoom.transform.GetChild(1).gameObject.GetComponent<Text>().text = "3x";
@@ -170,7 +169,7 @@ public class UpgradationOfGuns : MonoBehaviour
                 Stability.transform.GetChild(0).GetChild(0).gameObject.GetComponent<Image>().fillAmount = 0.2f;
                 Stability.transform.GetChild(1).gameObject.GetComponent<Text>().text = "2";
             }
-            else if (PlayerPrefs.GetInt("GunMagazine1") == 1)
+            else if (PlayerPrefs.GetInt("GunMagazine1") >= 1)
             {
                 Stability.transform.GetChild(0).GetChild(0).gameObject.GetComponent<Image>().fillAmount = 0.3f;
                 Stability.transform.GetChild(1).gameObject.GetComponent<Text>().text = "3";
@@ -999,11 +998,11 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 SorryPanel.SetActive(true);
             }
-            if (Gun3Scopes[1].activeInHierarchy && PlayerPrefs.GetInt("coins") >= ScopePrice)
+            if ((Gun3Scopes[1].activeInHierarchy || Gun4Scopes[1].activeInHierarchy) && PlayerPrefs.GetInt("coins") >= ScopePrice)
             {
                 ConfirmPanel.SetActive(true);
             }
-            else if (Gun3Scopes[1].activeInHierarchy)
+            else if (Gun3Scopes[1].activeInHierarchy || Gun4Scopes[1].activeInHierarchy)
             {
                 SorryPanel.SetActive(true);
             }
@@ -1025,11 +1024,11 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 SorryPanel.SetActive(true);
             }
-            if (Gun3Scopes[2].activeInHierarchy && PlayerPrefs.GetInt("coins") >= (ScopePrice * 2.25f))
+            if ((Gun3Scopes[2].activeInHierarchy || Gun4Scopes[2].activeInHierarchy) && PlayerPrefs.GetInt("coins") >= (ScopePrice * 2.25f))
             {
                 ConfirmPanel.SetActive(true);
             }
-            else if (Gun3Scopes[2].activeInHierarchy)
+            else if (Gun3Scopes[2].activeInHierarchy || Gun4Scopes[2].activeInHierarchy)
             {
                 SorryPanel.SetActive(true);
             }
@@ -1050,11 +1049,11 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 SorryPanel.SetActive(true);
             }
-            if (Gun3Scopes[3].activeInHierarchy && PlayerPrefs.GetInt("coins") >= (ScopePrice * 3.5f))
+            if ((Gun3Scopes[3].activeInHierarchy || Gun4Scopes[3].activeInHierarchy) && PlayerPrefs.GetInt("coins") >= (ScopePrice * 3.5f))
             {
                 ConfirmPanel.SetActive(true);
             }
-            else if (Gun3Scopes[3].activeInHierarchy)
+            else if (Gun3Scopes[3].activeInHierarchy || Gun4Scopes[3].activeInHierarchy)
             {
                 SorryPanel.SetActive(true);
             }
@@ -1077,11 +1076,11 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 SorryPanel.SetActive(true);
             }
-            if (Gun3Muzzles[1].activeInHierarchy && PlayerPrefs.GetInt("coins") >= MuzzlePrice)
+            if ((Gun3Muzzles[1].activeInHierarchy || Gun4Muzzles[1].activeInHierarchy) && PlayerPrefs.GetInt("coins") >= MuzzlePrice)
             {
                 ConfirmPanel.SetActive(true);
             }
-            else if (Gun3Muzzles[1].activeInHierarchy)
+            else if (Gun3Muzzles[1].activeInHierarchy || Gun4Muzzles[1].activeInHierarchy)
             {
                 SorryPanel.SetActive(true);
             }
@@ -1101,11 +1100,11 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 SorryPanel.SetActive(true);
             }
-            if (Gun3Muzzles[2].activeInHierarchy && PlayerPrefs.GetInt("coins") >= MuzzlePrice * 2)
+            if ((Gun3Muzzles[2].activeInHierarchy || Gun4Muzzles[2].activeInHierarchy) && PlayerPrefs.GetInt("coins") >= MuzzlePrice * 2)
             {
                 ConfirmPanel.SetActive(true);
             }
-            else if (Gun3Muzzles[2].activeInHierarchy)
+            else if (Gun3Muzzles[2].activeInHierarchy || Gun4Muzzles[2].activeInHierarchy)
             {
                 SorryPanel.SetActive(true);
             }
@@ -1125,11 +1124,11 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 SorryPanel.SetActive(true);
             }
-            if (Gun3Muzzles[3].activeInHierarchy && PlayerPrefs.GetInt("coins") >= MuzzlePrice * 3)
+            if ((Gun3Muzzles[3].activeInHierarchy || Gun4Muzzles[3].activeInHierarchy) && PlayerPrefs.GetInt("coins") >= MuzzlePrice * 3)
             {
                 ConfirmPanel.SetActive(true);
             }
-            else if (Gun3Muzzles[3].activeInHierarchy)
+            else if (Gun3Muzzles[3].activeInHierarchy || Gun4Muzzles[3].activeInHierarchy)
             {
                 SorryPanel.SetActive(true);
             }
@@ -1152,11 +1151,11 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 SorryPanel.SetActive(true);
             }
-            if (Gun3Magazines[1].activeInHierarchy && PlayerPrefs.GetInt("coins") >= MagazinePrice)
+            if ((Gun3Magazines[1].activeInHierarchy || Gun4Magazines[1].activeInHierarchy) && PlayerPrefs.GetInt("coins") >= MagazinePrice)
             {
                 ConfirmPanel.SetActive(true);
             }
-            else if (Gun3Magazines[1].activeInHierarchy)
+            else if (Gun3Magazines[1].activeInHierarchy || Gun4Magazines[1].activeInHierarchy)
             {
                 SorryPanel.SetActive(true);
             }
@@ -1176,11 +1175,11 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 SorryPanel.SetActive(true);
             }
-            if (Gun3Magazines[2].activeInHierarchy && PlayerPrefs.GetInt("coins") >= MagazinePrice * 2)
+            if ((Gun3Magazines[2].activeInHierarchy || Gun4Magazines[2].activeInHierarchy) && PlayerPrefs.GetInt("coins") >= MagazinePrice * 2)
             {
                 ConfirmPanel.SetActive(true);
             }
-            else if (Gun3Magazines[2].activeInHierarchy)
+            else if (Gun3Magazines[2].activeInHierarchy || Gun4Magazines[2].activeInHierarchy)
             {
                 SorryPanel.SetActive(true);
             }
@@ -1200,11 +1199,11 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 SorryPanel.SetActive(true);
             }
-            if (Gun3Magazines[3].activeInHierarchy && PlayerPrefs.GetInt("coins") >= MagazinePrice * 3)
+            if ((Gun3Magazines[3].activeInHierarchy || Gun4Magazines[3].activeInHierarchy) && PlayerPrefs.GetInt("coins") >= MagazinePrice * 3)
             {
                 ConfirmPanel.SetActive(true);
             }
-            else if (Gun3Magazines[3].activeInHierarchy)
+            else if (Gun3Magazines[3].activeInHierarchy || Gun4Magazines[3].activeInHierarchy)
             {
                 SorryPanel.SetActive(true);
             }
@@ -1227,11 +1226,11 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 SorryPanel.SetActive(true);
             }
-            if (Gun3Ammos[1].activeInHierarchy && PlayerPrefs.GetInt("coins") >= AmmoPrice)
+            if ((Gun3Ammos[1].activeInHierarchy || Gun4Ammos[1].activeInHierarchy) && PlayerPrefs.GetInt("coins") >= AmmoPrice)
             {
                 ConfirmPanel.SetActive(true);
             }
-            else if (Gun3Ammos[1].activeInHierarchy)
+            else if (Gun3Ammos[1].activeInHierarchy || Gun4Ammos[1].activeInHierarchy)
             {
                 SorryPanel.SetActive(true);
             }
@@ -1251,11 +1250,11 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 SorryPanel.SetActive(true);
             }
-            if (Gun3Ammos[2].activeInHierarchy && PlayerPrefs.GetInt("coins") >= AmmoPrice * 2)
+            if ((Gun3Ammos[2].activeInHierarchy || Gun4Ammos[2].activeInHierarchy) && PlayerPrefs.GetInt("coins") >= AmmoPrice * 2)
             {
                 ConfirmPanel.SetActive(true);
             }
-            else if (Gun3Ammos[2].activeInHierarchy)
+            else if (Gun3Ammos[2].activeInHierarchy || Gun4Ammos[2].activeInHierarchy)
             {
                 SorryPanel.SetActive(true);
             }
@@ -1275,11 +1274,11 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 SorryPanel.SetActive(true);
             }
-            if (Gun3Ammos[3].activeInHierarchy && PlayerPrefs.GetInt("coins") >= AmmoPrice * 3)
+            if ((Gun3Ammos[3].activeInHierarchy || Gun4Ammos[3].activeInHierarchy) && PlayerPrefs.GetInt("coins") >= AmmoPrice * 3)
             {
                 ConfirmPanel.SetActive(true);
             }
-            else if (Gun3Ammos[3].activeInHierarchy)
+            else if (Gun3Ammos[3].activeInHierarchy || Gun4Ammos[3].activeInHierarchy)
             {
                 SorryPanel.SetActive(true);
             }
@@ -1305,20 +1304,20 @@ public class UpgradationOfGuns : MonoBehaviour
             GameObject.Find("Tutorial BG").SetActive(false);
         if (Dummy == "Scope")
         {
-            if (Gun1Scopes[1].activeInHierarchy || Gun2Scopes[1].activeInHierarchy || Gun3Scopes[1].activeInHierarchy)
+            if (Gun1Scopes[1].activeInHierarchy || Gun2Scopes[1].activeInHierarchy || Gun3Scopes[1].activeInHierarchy || Gun4Scopes[1].activeInHierarchy)
             {
                 // The saved value is the tier number (1, 2 or 3). Update, the Open methods and
                 // gun_stats read it back through the same key.
                 PlayerPrefs.SetInt("GunScope1", 1);
                 PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - ScopePrice);
             }
-            if (Gun1Scopes[2].activeInHierarchy || Gun2Scopes[2].activeInHierarchy || Gun3Scopes[2].activeInHierarchy)
+            if (Gun1Scopes[2].activeInHierarchy || Gun2Scopes[2].activeInHierarchy || Gun3Scopes[2].activeInHierarchy || Gun4Scopes[2].activeInHierarchy)
             {
                 PlayerPrefs.SetInt("GunScope1", 2);
                 // The cast truncates the float product: (int)(4000 × 2.25f) = 9000 coins deducted.
                 PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - (int)(ScopePrice * 2.25f));
             }
-            if (Gun1Scopes[3].activeInHierarchy || Gun2Scopes[3].activeInHierarchy || Gun3Scopes[3].activeInHierarchy)
+            if (Gun1Scopes[3].activeInHierarchy || Gun2Scopes[3].activeInHierarchy || Gun3Scopes[3].activeInHierarchy || Gun4Scopes[3].activeInHierarchy)
             {
                 PlayerPrefs.SetInt("GunScope1", 3);
                 // (int)(4000 × 3.5f) = 14000 coins deducted.
@@ -1331,18 +1330,18 @@ public class UpgradationOfGuns : MonoBehaviour
         }
         if (Dummy == "Muzzle")
         {
-            if (Gun1Muzzles[1].activeInHierarchy || Gun2Muzzles[1].activeInHierarchy || Gun3Muzzles[1].activeInHierarchy)
+            if (Gun1Muzzles[1].activeInHierarchy || Gun2Muzzles[1].activeInHierarchy || Gun3Muzzles[1].activeInHierarchy || Gun4Muzzles[1].activeInHierarchy)
             {
                 PlayerPrefs.SetInt("GunMuzzle1", 1);
                 PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - MuzzlePrice);
             }
-            if (Gun1Muzzles[2].activeInHierarchy || Gun2Muzzles[2].activeInHierarchy || Gun3Muzzles[2].activeInHierarchy)
+            if (Gun1Muzzles[2].activeInHierarchy || Gun2Muzzles[2].activeInHierarchy || Gun3Muzzles[2].activeInHierarchy || Gun4Muzzles[2].activeInHierarchy)
             {
                 PlayerPrefs.SetInt("GunMuzzle1", 2);
                 // Tier 2 muzzle costs 7000 × 2 = 14000 coins.
                 PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - (MuzzlePrice * 2));
             }
-            if (Gun1Muzzles[3].activeInHierarchy || Gun2Muzzles[3].activeInHierarchy || Gun3Muzzles[3].activeInHierarchy)
+            if (Gun1Muzzles[3].activeInHierarchy || Gun2Muzzles[3].activeInHierarchy || Gun3Muzzles[3].activeInHierarchy || Gun4Muzzles[3].activeInHierarchy)
             {
                 PlayerPrefs.SetInt("GunMuzzle1", 3);
                 PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - (MuzzlePrice * 3));
@@ -1352,18 +1351,18 @@ public class UpgradationOfGuns : MonoBehaviour
         }
         if (Dummy == "Magazine")
         {
-            if (Gun1Magazines[1].activeInHierarchy || Gun2Magazines[1].activeInHierarchy || Gun3Magazines[1].activeInHierarchy)
+            if (Gun1Magazines[1].activeInHierarchy || Gun2Magazines[1].activeInHierarchy || Gun3Magazines[1].activeInHierarchy || Gun4Magazines[1].activeInHierarchy)
             {
                 PlayerPrefs.SetInt("GunMagazine1", 1);
                 PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - MagazinePrice);
             }
-            if (Gun1Magazines[2].activeInHierarchy || Gun2Magazines[2].activeInHierarchy || Gun3Magazines[2].activeInHierarchy)
+            if (Gun1Magazines[2].activeInHierarchy || Gun2Magazines[2].activeInHierarchy || Gun3Magazines[2].activeInHierarchy || Gun4Magazines[2].activeInHierarchy)
             {
                 PlayerPrefs.SetInt("GunMagazine1", 2);
                 // Tier 2 magazine costs 5000 × 2 = 10000 coins.
                 PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - (MagazinePrice * 2));
             }
-            if (Gun1Magazines[3].activeInHierarchy || Gun2Magazines[3].activeInHierarchy || Gun3Magazines[3].activeInHierarchy)
+            if (Gun1Magazines[3].activeInHierarchy || Gun2Magazines[3].activeInHierarchy || Gun3Magazines[3].activeInHierarchy || Gun4Magazines[3].activeInHierarchy)
             {
                 PlayerPrefs.SetInt("GunMagazine1", 3);
                 PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - (MagazinePrice * 3));
@@ -1373,18 +1372,18 @@ public class UpgradationOfGuns : MonoBehaviour
         }
         if (Dummy == "Ammo")
         {
-            if (Gun1Ammos[1].activeInHierarchy || Gun2Ammos[1].activeInHierarchy || Gun3Ammos[1].activeInHierarchy)
+            if (Gun1Ammos[1].activeInHierarchy || Gun2Ammos[1].activeInHierarchy || Gun3Ammos[1].activeInHierarchy || Gun4Ammos[1].activeInHierarchy)
             {
                 PlayerPrefs.SetInt("GunAmmo1", 1);
                 PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - AmmoPrice);
             }
-            if (Gun1Ammos[2].activeInHierarchy || Gun2Ammos[2].activeInHierarchy || Gun3Ammos[2].activeInHierarchy)
+            if (Gun1Ammos[2].activeInHierarchy || Gun2Ammos[2].activeInHierarchy || Gun3Ammos[2].activeInHierarchy || Gun4Ammos[2].activeInHierarchy)
             {
                 PlayerPrefs.SetInt("GunAmmo1", 2);
                 // Tier 2 ammo costs 8000 × 2 = 16000 coins.
                 PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - (AmmoPrice * 2));
             }
-            if (Gun1Ammos[3].activeInHierarchy || Gun2Ammos[3].activeInHierarchy || Gun3Ammos[3].activeInHierarchy)
+            if (Gun1Ammos[3].activeInHierarchy || Gun2Ammos[3].activeInHierarchy || Gun3Ammos[3].activeInHierarchy || Gun4Ammos[3].activeInHierarchy)
             {
                 PlayerPrefs.SetInt("GunAmmo1", 3);
                 PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - (AmmoPrice * 3));

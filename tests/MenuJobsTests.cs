@@ -242,6 +242,32 @@ namespace Tests
 		}
 
 		[Fact]
+		public void Gun_4_buys_and_equips_a_scope_and_gun_1_with_a_tier_3_part_shows_its_own_stats()
+		{
+			PlayerPrefs.SetInt("gun", 3);
+			PlayerPrefs.SetInt("Gun4", 1);
+			PlayerPrefs.SetInt("GunAmmo1", 3);
+			PlayerPrefs.SetInt("coins", 5000);
+			Menu();
+			Tap("MainMenu", "Play");
+			Tap("MainMenu", "UpgradeButtonWork");
+			Tap("MainMenu", "ScopeOpen");
+			Tap("MainMenu", "Right");
+			Assert.True(Shown("Scope 4.1"));
+			Tap("MainMenu", "BuyPart");
+			Assert.True(Shown("ConfirmPanel"));
+			Tap("ConfirmButton", null);
+			Assert.Equal(1000, Coins);
+			Assert.Equal(1, PlayerPrefs.GetInt("GunScope1"));
+			Tap("MainMenu", "Equip");
+			Assert.Equal("4.1.2", UpgradationOfGuns.DummyScope);
+
+			for (int i = 0; i < 3; i++) Tap("GunSelection", "previous_gun");
+			Tap("MainMenu", "UpgradeButtonWork");
+			Assert.Equal("60%", Upgrades.Damage.transform.GetChild(1).GetComponent<Text>().text);
+		}
+
+		[Fact]
 		public void The_gun_offer_popup_shows_offers_for_guns_not_owned_at_level_num_6_and_11()
 		{
 			PlayerPrefs.SetInt("Gun3", 1);
