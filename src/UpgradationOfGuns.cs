@@ -511,8 +511,8 @@ public class UpgradationOfGuns : MonoBehaviour
     /// </summary>
     public void ScopeOpen()
     {
-        // Any exception in here is caught and dropped without a message. Every step after the
-        // failing one is left undone.
+        // Any exception in here is caught and logged. Every step after the failing one is left
+        // undone.
         try
         {
             // These are separate ifs, but each tests a different value of the same saved level, so
@@ -609,15 +609,15 @@ public class UpgradationOfGuns : MonoBehaviour
             // Tints the button whose name equals the new Dummy.
             buton_pressed_color();
         }
-        catch(System.Exception)
-        { }
+        catch(System.Exception e)
+        { Debug.LogException(e); }
     }
     /// <summary>
     /// Muzzle version of ScopeOpen. Tier prices are 7000, 14000 and 21000.
     /// </summary>
     public void MuzzleOpen()
     {
-        // Exceptions are swallowed as in ScopeOpen, leaving the steps after the failure undone.
+        // Exceptions are logged as in ScopeOpen, leaving the steps after the failure undone.
         try
         {
             if (PlayerPrefs.GetInt("GunMuzzle1") == 0)
@@ -696,8 +696,8 @@ public class UpgradationOfGuns : MonoBehaviour
             #endregion NewWale
             buton_pressed_color();
         }
-        catch(System.Exception)
-        {}
+        catch(System.Exception e)
+        { Debug.LogException(e); }
     }
     /// <summary>
     /// Magazine version of ScopeOpen. Tier prices are 5000, 10000 and 15000.
@@ -779,8 +779,8 @@ public class UpgradationOfGuns : MonoBehaviour
             #endregion NewWale
             buton_pressed_color();
         }
-        catch(System.Exception)
-        {}
+        catch(System.Exception e)
+        { Debug.LogException(e); }
     }
     /// <summary>
     /// Ammo version of ScopeOpen. Tier prices are 8000, 16000 and 24000.
@@ -864,8 +864,8 @@ public class UpgradationOfGuns : MonoBehaviour
             #endregion NewWale
             buton_pressed_color();
         }
-        catch(System.Exception)
-        {}
+        catch(System.Exception e)
+        { Debug.LogException(e); }
     }
 
     /// <summary>
