@@ -13,9 +13,9 @@ public class EscapeButtonWork : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // The key repeats while held: flag comes back after 0.1 s, so a long press calls Back or
-        // OpenQuit again.
-        if (Input.GetKey(KeyCode.Escape) && flag)
+        // Only the frame the key goes down counts, so a long press calls Back or OpenQuit once;
+        // flag comes back after 0.1 s.
+        if (Input.GetKeyDown(KeyCode.Escape) && flag)
         {
             flag = false;
             // On the main menu Escape opens the quit prompt; on any other panel it goes back.

@@ -73,5 +73,20 @@ namespace Tests
 			Tap("MainMenu", "YesQuit");
 			Assert.True(Engine.QuitRequested);
 		}
+
+		[Fact]
+		public void Escape_held_on_level_selection_goes_back_one_panel_while_held()
+		{
+			MenuJobsTests.Menu();
+			Tap("MainMenu", "Play");
+			Tap("GunSelection", "select_gun");
+			for (int frame = 0; frame < 30; frame++)
+			{
+				Input.PressKey(KeyCode.Escape);
+				Engine.Step();
+			}
+			Assert.True(Shown("GunSelection"));
+			Assert.False(Shown("QuitPanel"));
+		}
 	}
 }
