@@ -102,17 +102,17 @@ public class IconHandler : MonoBehaviour
                 MagazineIcon.SetActive(true);
                 MagazineIcon.transform.position = Pos1.position;
 
-                // Both saved states take the same steps, so the stored magazine value does not
-                // change what this block shows.
+                // A stored 1 lights child 1 and hides child 2; a 0, which is also the PlayerPrefs
+                // default, lights child 2 and hides child 1.
                 if (PlayerPrefs.GetInt("GunMagazine1") == 1)
                 {
-                    MagazineIcon.transform.GetChild(2).gameObject.SetActive(true);
+                    MagazineIcon.transform.GetChild(1).gameObject.SetActive(true);
                     MagazineIcon.transform.GetChild(2).gameObject.SetActive(false);
                 }
                 else if (PlayerPrefs.GetInt("GunMagazine1") == 0)
                 {
                     MagazineIcon.transform.GetChild(2).gameObject.SetActive(true);
-                    MagazineIcon.transform.GetChild(2).gameObject.SetActive(false);
+                    MagazineIcon.transform.GetChild(1).gameObject.SetActive(false);
                 }
 
 
@@ -145,11 +145,11 @@ public class IconHandler : MonoBehaviour
                 RangeIcon.SetActive(true);
                 RangeIcon.transform.position = Pos2.position;
 
-                // When "GunMuzzle1" is 1, child 2 ends up hidden; when it is 0 or unset it is
-                // shown; other values leave it unchanged.
+                // When "GunMuzzle1" is 1, child 1 is lit and child 2 hidden; when it is 0 or unset
+                // child 2 is shown; other values leave them unchanged.
                 if (PlayerPrefs.GetInt("GunMuzzle1") == 1)
                 {
-                    RangeIcon.transform.GetChild(2).gameObject.SetActive(true);
+                    RangeIcon.transform.GetChild(1).gameObject.SetActive(true);
                     RangeIcon.transform.GetChild(2).gameObject.SetActive(false);
                 }
                 else if (PlayerPrefs.GetInt("GunMuzzle1") == 0)
@@ -336,8 +336,8 @@ public class IconHandler : MonoBehaviour
                 DamageIcon.SetActive(false);
             }
 
-            // This block does not switch DamageIcon off, so if it was shown earlier it stays
-            // visible beside these two icons.
+            // This block switches DamageIcon off too, so one shown earlier does not stay at the
+            // magazine's slot.
             if (PlayerPrefs.GetInt("level_complete") == 15)
             {
                 MagazineIcon.SetActive(true);
@@ -350,6 +350,7 @@ public class IconHandler : MonoBehaviour
                 ZoomIcon.transform.GetChild(1).gameObject.SetActive(true);
 
                 RangeIcon.SetActive(false);
+                DamageIcon.SetActive(false);
             }
 
             if (PlayerPrefs.GetInt("level_complete") == 16)

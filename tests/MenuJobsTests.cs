@@ -185,6 +185,21 @@ namespace Tests
 		}
 
 		[Fact]
+		public void At_4_completed_levels_the_magazine_icon_lights_the_image_of_its_saved_tier()
+		{
+			PlayerPrefs.SetInt("level_complete", 4);
+			foreach (int tier in new[] { 0, 1 })
+			{
+				PlayerPrefs.SetInt("GunMagazine1", tier);
+				Menu();
+				Tap("MainMenu", "Play");
+				Tap("GunSelection", "select_gun");
+				Assert.True(Shown("MagazineIcon"));
+				Assert.Equal(new[] { tier == 1, tier == 0 }, new[] { Shown("MagazineIcon 1"), Shown("MagazineIcon 2") });
+			}
+		}
+
+		[Fact]
 		public void Buying_scope_tier_2_takes_its_price_shows_it_owned_and_equips_it_and_too_few_coins_shows_sorry()
 		{
 			PlayerPrefs.SetInt("GunScope1", 1);
