@@ -273,10 +273,14 @@ public class _ads_manager : MonoBehaviour {
             if (_name == gameObject.GetComponent<InappPurchasing>().InappKeys[0])
             {
                 // The flag is stored before any UI work, so the purchase persists even when a
-                // button reference below throws and the catch ends the method.
+                // button reference below throws and the catch ends the method. The menu's buttons
+                // exist only in build index 1, as for key 5 below.
                 PlayerPrefs.SetInt("RemoveAds", 1);
-                MainMenu.instance.remove_ads_btn1.SetActive(false);
-                MainMenu.instance.remove_ads_btn2.SetActive(false);
+                if (SceneManager.GetActiveScene().buildIndex == 1)
+                {
+                    MainMenu.instance.remove_ads_btn1.SetActive(false);
+                    MainMenu.instance.remove_ads_btn2.SetActive(false);
+                }
                 DestroyBanner();
             }
             if (_name == gameObject.GetComponent<InappPurchasing>().InappKeys[1])
@@ -294,8 +298,11 @@ public class _ads_manager : MonoBehaviour {
             if (_name == gameObject.GetComponent<InappPurchasing>().InappKeys[4])
             {
                 PlayerPrefs.SetInt("RemoveAds", 1);
-                MainMenu.instance.remove_ads_btn1.SetActive(false);
-                MainMenu.instance.remove_ads_btn2.SetActive(false);
+                if (SceneManager.GetActiveScene().buildIndex == 1)
+                {
+                    MainMenu.instance.remove_ads_btn1.SetActive(false);
+                    MainMenu.instance.remove_ads_btn2.SetActive(false);
+                }
                 DestroyBanner();
                 PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") + 10000);
             }

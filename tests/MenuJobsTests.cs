@@ -123,6 +123,17 @@ namespace Tests
 		}
 
 		[Fact]
+		public void A_purchase_approved_in_a_mission_with_no_menu_grants_its_coins_and_removes_the_banner()
+		{
+			PlayerPrefs.SetInt("coins", 500);
+			GameplayTests.Open(1);
+			Stores.Store.ApproveNextPurchaseForTest();
+			Tap("Weltarex Script", "in_app_15000_noads");
+			Assert.Equal(10500, Coins);
+			Assert.True(Logged("AdMob: banner Banner at Top destroyed"));
+		}
+
+		[Fact]
 		public void Gun_selection_shows_and_steps_guns_and_a_locked_gun_leads_to_the_shop_or_its_purchase()
 		{
 			Menu();
