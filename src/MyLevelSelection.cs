@@ -359,7 +359,7 @@ public class MyLevelSelection : MonoBehaviour
 	{
 		// Opens the upgrade screen on the part matching the hint; the number of Right calls steps
 		// to the tier, 1 to 3. Several matches can all run in one call.
-		if (PlayerPrefs.GetInt("GunScope1") == 0 && PlayerPrefs.GetInt("level_complete") >= 2)
+		if (PlayerPrefs.GetInt("GunScope1") == 0 && PlayerPrefs.GetInt("level_complete") >= 3)
 		{
 			base.gameObject.GetComponent<UpgradationOfGuns>().Guns[0].SetActive(true);
 			base.gameObject.GetComponent<UpgradationOfGuns>().ScopeOpen();

@@ -772,7 +772,7 @@ public class _ads_manager : MonoBehaviour {
     }
     public void test_FullBanner()
     {
-        _show_admob_Banner_new(AdPosition.TopRight, AdSize.MediumRectangle);
+        _show_admob_Banner_new(AdPosition.TopRight, AdSize.FullBanner);
     }
     public void test_MediumRectangle()
     {

@@ -22,6 +22,7 @@ namespace GoogleMobileAds.Api
     {
         public static readonly AdSize Banner = new AdSize("Banner");
         public static readonly AdSize MediumRectangle = new AdSize("MediumRectangle");
+        public static readonly AdSize FullBanner = new AdSize("FullBanner");
         public static readonly AdSize SmartBanner = new AdSize("SmartBanner");
 
         private readonly string name;
