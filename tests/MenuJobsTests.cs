@@ -123,6 +123,17 @@ namespace Tests
 		}
 
 		[Fact]
+		public void A_purchase_approved_in_a_mission_with_no_menu_grants_its_coins_and_removes_the_banner()
+		{
+			PlayerPrefs.SetInt("coins", 500);
+			GameplayTests.Open(1);
+			Stores.Store.ApproveNextPurchaseForTest();
+			Tap("Weltarex Script", "in_app_15000_noads");
+			Assert.Equal(10500, Coins);
+			Assert.True(Logged("AdMob: banner Banner at Top destroyed"));
+		}
+
+		[Fact]
 		public void Gun_selection_shows_and_steps_guns_and_a_locked_gun_leads_to_the_shop_or_its_purchase()
 		{
 			Menu();
@@ -182,6 +193,21 @@ namespace Tests
 			Assert.True(Shown("LoadingCanvas"));
 			Engine.Run(1.6f);
 			Assert.True(Logged("[scene] loaded 2 \"MyLevels\""));
+		}
+
+		[Fact]
+		public void At_4_completed_levels_the_magazine_icon_lights_the_image_of_its_saved_tier()
+		{
+			PlayerPrefs.SetInt("level_complete", 4);
+			foreach (int tier in new[] { 0, 1 })
+			{
+				PlayerPrefs.SetInt("GunMagazine1", tier);
+				Menu();
+				Tap("MainMenu", "Play");
+				Tap("GunSelection", "select_gun");
+				Assert.True(Shown("MagazineIcon"));
+				Assert.Equal(new[] { tier == 1, tier == 0 }, new[] { Shown("MagazineIcon 1"), Shown("MagazineIcon 2") });
+			}
 		}
 
 		[Fact]
