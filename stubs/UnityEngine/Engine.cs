@@ -586,7 +586,8 @@ namespace UnityEngine
 		static HashSet<KeyCode> next = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
 		static List<Touch> nextTouches = new List<Touch>(), now = new List<Touch>();
 
-		/// <summary>Stand-in API: the key goes down in the next frame and up in the one after.</summary>
+		/// <summary>Stand-in API: the key goes down in the next frame and up in the one after; pressed again before
+		/// each frame, it is held down.</summary>
 		public static void PressKey(KeyCode key) => next.Add(key);
 		/// <summary>Stand-in API: a touch seen in the next frame.</summary>
 		public static void AddTouch(Touch touch) => nextTouches.Add(touch);
@@ -606,8 +607,8 @@ namespace UnityEngine
 		}
 
 		public static bool GetKey(KeyCode key) => down.Contains(key);
-		public static bool GetKeyDown(KeyCode key) => down.Contains(key);
-		public static bool GetKeyUp(KeyCode key) => up.Contains(key);
+		public static bool GetKeyDown(KeyCode key) => down.Contains(key) && !up.Contains(key);
+		public static bool GetKeyUp(KeyCode key) => up.Contains(key) && !down.Contains(key);
 		public static int touchCount => now.Count;
 		public static Touch[] touches => now.ToArray();
 		public static Touch GetTouch(int index) => now[index];
