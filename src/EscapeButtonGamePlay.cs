@@ -14,10 +14,12 @@ public class EscapeButtonGamePlay : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // GetKey stays true while the key is held, so flag blocks input for 0.1 s after each
-        // toggle; a longer hold toggles again.
-        if (Input.GetKey(KeyCode.Escape))
+        // GetKeyDown is true only in the frame the key goes down, so a held key toggles once. flag,
+        // set again on each press, keeps the toggle to one per frame: the 0.1 s re-arm below does not
+        // run while pause_game holds the time scale at 0.
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
+            flag = true;
             if (PauseFlag && flag)
             {
                 gameObject.GetComponent<GameStat>().PauseFun();

@@ -112,6 +112,8 @@ public class pause_game : MonoBehaviour {
             // Indexes gun by the "gun" pref, so the array must cover every gun value.
             gun[PlayerPrefs.GetInt("gun")].Zooming = false;
             pause_canvas.SetActive(true);
+            // Play stops behind the pause menu; resume_game and the panel's exits set it back to 1.
+            Time.timeScale = 0;
 
             touch.enabled = false;
             IndicatorViewer.StopTracking();

@@ -240,6 +240,17 @@ namespace Tests
 			Assert.True(Shown("Pause Panel"));
 			Assert.False(Named("CF2-Canvas").GetComponent<Canvas>().enabled);
 			Assert.True(Logged("IndicatorViewer: tracking stopped"));
+			// Play stops behind the pause menu.
+			Assert.Equal(0f, Time.timeScale);
+			Engine.Run(0.2f);
+			// Escape held for a third of a second resumes once.
+			for (int i = 0; i < 20; i++) { Input.PressKey(KeyCode.Escape); Engine.Step(); }
+			Engine.Step();
+			Assert.False(Shown("Pause Panel"));
+			Assert.Equal(1f, Time.timeScale);
+			CF2Input.PressButton("Pause");
+			Engine.Step();
+			Assert.True(pause_game.instance.PauseFlag);
 			Engine.Run(0.2f);
 			CF2Input.PressButton("Pause");
 			Engine.Step();
