@@ -20,12 +20,13 @@ public class TutorialLevel : MonoBehaviour
     void Start()
     {
         instance = this;
-        flag = true;
+        flag = false;
         flag2 = true;
-        // The tutorial runs only on level 0 for a new user. The trackpad is locked until the zoom
-        // step finishes.
+        // The tutorial runs only on level 0 for a new user, and only there flag arms its zoom step.
+        // The trackpad is locked until the zoom step finishes.
         if (PlayerPrefs.GetInt("level_num") == 0 && PlayerPrefs.GetInt("user") == 0)
         {
+            flag = true;
             Invoke("SetTutorial", 1.5f);
             Invoke("ObjectFalse", 0.2f);
             look_touch_pad.GetComponent<ControlFreak2.TouchTrackPad>().cantBeControlledDirectly = true;

@@ -268,6 +268,13 @@ namespace Tests
 		[Fact]
 		public void Job18_the_first_mission_teaches_zoom_aim_and_fire_and_then_counts_as_done()
 		{
+			// Another mission zoomed past half runs no tutorial step.
+			Open(2, returning: false);
+			Play();
+			Zoom(1f);
+			Engine.Run(0.2f);
+			Assert.False(Logged("Level_1_aim_v45"));
+
 			Open(1, returning: false);
 			Play();
 			Assert.False(Shown("Pause Button"));
