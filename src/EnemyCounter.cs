@@ -268,9 +268,9 @@ public class EnemyCounter : MonoBehaviour
             }
             else if (mission_initial_work.instance.headshot && mission_initial_work.instance.running_killing)
             {
-                // The combined mission requires an exact headshot count, while headshot-only
-                // accepts more. With a range of 3, 4 headshots fail here but pass below.
-                if (Gun.HeadshotCounter == mission_initial_work.instance.head_shot_range && !Gun.Active && Gun.running_killing_counter == mission_initial_work.instance.running_killing_number)
+                // Like the headshot-only and running-only missions below, more than required
+                // headshots or running kills also pass.
+                if (Gun.HeadshotCounter >= mission_initial_work.instance.head_shot_range && !Gun.Active && Gun.running_killing_counter >= mission_initial_work.instance.running_killing_number)
                 {
                     gameObject.GetComponent<GameStat>().CompleteFun();
                     print("comp headshot");

@@ -359,6 +359,25 @@ namespace Tests
 		}
 
 		[Fact]
+		public void Job15_a_headshot_and_running_mission_completes_with_more_headshots_than_asked()
+		{
+			PlayerPrefs.SetInt("gun", 1);
+			Open(5);
+			mission_initial_work.instance.headshot = mission_initial_work.instance.running_killing = true;
+			mission_initial_work.instance.head_shot_range = 2;
+			Play();
+			Zoom(1f);
+			foreach (string t in new[] { "Target 5", "Target 5-2", "Target 5-3" })
+			{
+				Shoot(GameObject.Find(t).transform.GetChild(0).position);
+				Engine.Run(0.2f);
+			}
+			Engine.Run(8f);
+			Assert.Equal(3, Gun.HeadshotCounter);
+			Assert.True(Shown("Complete Panel"));
+		}
+
+		[Fact]
 		public void Job15_shooting_the_bystander_fails_the_mission()
 		{
 			Open(5);
