@@ -30,7 +30,8 @@ public class level_12_failed1 : AS_BulletHiter {
         }
         AddAudio(hit.point);
         base.OnHit(hit, bullet);
-        // Written on every hit with no guard, replacing any result stored before.
-        PlayerPrefs.SetString("level_failed_complete", "complete");
+        // Written on every hit, unless a failure (the bomb hit, level_12_failed) is stored already.
+        if (PlayerPrefs.GetString("level_failed_complete") != "failed")
+            PlayerPrefs.SetString("level_failed_complete", "complete");
     }
 }

@@ -404,6 +404,35 @@ namespace Tests
 		}
 
 		[Fact]
+		public void Job13_a_target_hit_as_the_shot_bomb_blows_leaves_the_mission_failed()
+		{
+			Open(9);
+			Play();
+			Zoom(1f);
+			Vector3 eye = Camera.main.transform.position;
+			Vector3 At(float angle, float distance) => eye + Quaternion.Euler(0, angle, 0) * Vector3.forward * distance;
+			GameObject bomb = Example.Host.Obj<BoxCollider>("Bomb", null, false).gameObject;
+			bomb.transform.position = At(-30, 57.5f);
+			bomb.AddComponent<level_12_failed>();
+			GameObject man = Example.Host.Obj("Man", null, false);
+			man.AddComponent<DamageManager>();
+			GameObject head = Example.Host.Obj<SphereCollider>("Man Head", man.transform).gameObject;
+			head.AddComponent<level_12_failed1>();
+			head.transform.position = At(-40, 27.5f);
+			bomb.SetActive(true);
+			man.SetActive(true);
+			Engine.Step();
+			// The far bomb's bullet and the near target's, fired 0.1 s later, land in the same frame.
+			Shoot(bomb.transform.position);
+			Engine.Run(0.08f);
+			Shoot(head.transform.position);
+			Engine.Run(2f);
+			Assert.True(level_12_failed.hit_bomb);
+			Assert.Equal(1, PlayerPrefs.GetInt("failed_counter"));
+			Assert.Equal(0, PlayerPrefs.GetInt("try_counter"));
+		}
+
+		[Fact]
 		public void Job13_a_damage_manager_1_character_is_hit_counted_and_removed()
 		{
 			Open(9);
