@@ -20,14 +20,14 @@ public class Level5Work : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
     {
-        // Fires when one or two enemies remain; the else branch re-arms Flag on the next frame, so
-        // firing can start again every other frame.
+        // Fires once when one or two enemies remain; the else branch arms Flag only outside that
+        // range (before, and once no enemy is left, which ends the drain).
         if (EnemyCounter.instance.TotalEnemies < 3 && EnemyCounter.instance.TotalEnemies > 0 && Flag)
         {
             StartFiring1();
             Flag = false;
         }
-        else if (!Flag)
+        else if (!Flag && (EnemyCounter.instance.TotalEnemies >= 3 || EnemyCounter.instance.TotalEnemies <= 0))
         {
             Flag = true;
         }

@@ -156,6 +156,20 @@ namespace Tests
 					Assert.Null(FailReason());
 				}
 			}
+
+			// Mission 5's last two criminals open fire once and drain 0.2 a frame.
+			Play(4);
+			Level5Work five = null;
+			Engine.Build(() =>
+			{
+				Obj("Criminal").AddComponent<Animator>().gameObject.tag = "Criminal";
+				five = Obj("script_obj").AddComponent<Level5Work>();
+			});
+			Engine.Step();
+			EnemyCounter.instance.TotalEnemies = 2;
+			Engine.Run(1f);
+			Assert.Equal(100f - 0.2f * 60, five.PlayerHealth, 2);
+			Assert.True(Anim(GameObject.FindGameObjectWithTag("Criminal"), "Shoot"));
 		}
 
 		[Fact]
