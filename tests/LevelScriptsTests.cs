@@ -297,8 +297,11 @@ namespace Tests
 		{
 			Level3Work work = null;
 			Behaviour_AI target = null;
+			MyTween tween = null;
 			Engine.Build(() =>
 			{
+				tween = Obj("Tween").AddComponent<MyTween>();
+				tween.to = new Vector3(0, 0, 10);
 				var level = Obj("Level 3").AddComponent<mission_initial_work>();
 				work = Obj("script_obj").AddComponent<Level3Work>();
 				Behaviour_AI dogWalker = Man("Dog Walker", level.transform);
@@ -332,6 +335,7 @@ namespace Tests
 			Assert.True(work.RealBag2.activeSelf && !work.RealBag.activeSelf);
 			Assert.True(Anim(target, "Walk") && !Anim(target, "Pick"));
 			Assert.True(Anim(work.Dog, "Run") && !Anim(work.Dog, "Barking"));
+			Assert.Equal(10f, tween.transform.position.z, 2);
 		}
 
 		[Fact]
