@@ -4,6 +4,8 @@ public class SwipeDetector : MonoBehaviour {
 	
 	private Vector2 fingerDown;
 	private Vector2 fingerUp;
+	// The finger whose gesture fingerUp and fingerDown follow, -1 while none is down.
+	private int swipeFinger = -1;
 
 	public GameObject Gun;
 
@@ -24,12 +26,16 @@ public class SwipeDetector : MonoBehaviour {
 	void Update () {
 
 		foreach (Touch touch in Input.touches) {
-			if (touch.phase == TouchPhase.Began) {
+			if (touch.phase == TouchPhase.Began && (swipeFinger < 0 || touch.fingerId == swipeFinger)) {
 				// fingerUp holds the start point of the current gesture, and checkSwipe moves it
 				// forward after each swipe it detects.
+				swipeFinger = touch.fingerId;
 				fingerUp = touch.position;
 				fingerDown = touch.position;
 			}
+			// Another finger on the screen (a button, say) is no part of the gesture.
+			if (touch.fingerId != swipeFinger)
+				continue;
 			
 			//Detects swipe while finger is still moving on screen
 			if (touch.phase == TouchPhase.Moved) {
@@ -46,6 +52,8 @@ public class SwipeDetector : MonoBehaviour {
 				fingerDown = touch.position;
 				checkSwipe();
 			}
+			if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
+				swipeFinger = -1;
 		}
 	}
 	

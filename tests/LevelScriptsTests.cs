@@ -366,6 +366,14 @@ namespace Tests
 			Assert.True(gun.IsPlaying("Gun Left"));
 			Swipe(0, -100);
 			Assert.True(gun.IsPlaying("Gun Down"));
+			// A second finger (a button) put down below the swiping one, which moves on a little: no swipe.
+			Engine.Run(1.1f);
+			Input.AddTouch(new Touch { phase = TouchPhase.Began, position = new Vector2(600, 300) });
+			Engine.Step();
+			Input.AddTouch(new Touch { fingerId = 1, phase = TouchPhase.Began, position = new Vector2(600, 100) });
+			Input.AddTouch(new Touch { phase = TouchPhase.Moved, position = new Vector2(610, 300) });
+			Engine.Step();
+			Assert.False(gun.isPlaying);
 		}
 	}
 }
