@@ -108,8 +108,10 @@ public class Behaviour_AI : MonoBehaviour
 
             }
 }
-        catch (System.Exception)
+        catch (System.Exception e)
         {
+            // A missing agent or patrol point stops the patrol; the log says why.
+            Debug.LogException(e);
         }
     }
     public void idle_fun()
@@ -202,8 +204,9 @@ public class Behaviour_AI : MonoBehaviour
         }
 
         // OnMuzzle and OffMuzzle schedule each other: the flash shows for 0.15 s, then stays off
-        // for 1 s. Each call starts another chain.
-        Invoke("OnMuzzle", 1f);
+        // for 1 s, until death. A call while that chain runs starts no second one.
+        if (!IsInvoking("OnMuzzle") && !IsInvoking("OffMuzzle"))
+            Invoke("OnMuzzle", 1f);
 
         anim.SetBool("Shoot", true);
     }
@@ -226,7 +229,8 @@ public class Behaviour_AI : MonoBehaviour
             gun_mine_2.SetActive(true);
         }
 
-        Invoke("OnMuzzle", 1f);
+        if (!IsInvoking("OnMuzzle") && !IsInvoking("OffMuzzle"))
+            Invoke("OnMuzzle", 1f);
 
         anim.SetBool("Shoot", true);
     }
@@ -324,16 +328,20 @@ public class Behaviour_AI : MonoBehaviour
     }
     void OnMuzzle()
     {
-        // gun_mine must be assigned and have a child at index 0.
-        gun_mine.transform.GetChild(0).gameObject.SetActive(true);
+        // gun_mine must be assigned and have a child at index 0; once shoot_at_player_fun2 has
+        // swapped in gun_mine_2, that gun's child flashes.
+        GameObject gun = gun_mine.activeSelf || gun_mine_2 == null ? gun_mine : gun_mine_2;
+        gun.transform.GetChild(0).gameObject.SetActive(true);
 
         Invoke("OffMuzzle", .15f);
     }
 
     void OffMuzzle()
     {
-        gun_mine.transform.GetChild(0).gameObject.SetActive(false);
-        Invoke("OnMuzzle", 1f);
+        GameObject gun = gun_mine.activeSelf || gun_mine_2 == null ? gun_mine : gun_mine_2;
+        gun.transform.GetChild(0).gameObject.SetActive(false);
+        if (!death)
+            Invoke("OnMuzzle", 1f);
     }
 
 

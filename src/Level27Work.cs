@@ -90,13 +90,15 @@ public class Level27Work : MonoBehaviour
 
     void BlueMuzzleOff()
     {
+        // The flash goes off in any case; only the next shot waits on health, shooter and Var1.
+        if(BlueMuzzle)
+            BlueMuzzle.SetActive(false);
         if(PlayerHealth > 0f)
         {
             if(BlueShirt)
             {
                 if(Gun.Var1!=4)
                 {
-                    BlueMuzzle.SetActive(false);
                     Invoke("MuzzleOnBlue",1.0f);
                 }
             }
@@ -124,6 +126,9 @@ public class Level27Work : MonoBehaviour
     }
     void GreyMuzzleOff()
     {
+        // The flash goes off in any case; only the next shot waits on health, shooter and Var1.
+        if(GreyMuzzle)
+            GreyMuzzle.SetActive(false);
         if(PlayerHealth > 0f)
         {
             if(GreyShirt)
@@ -131,7 +136,6 @@ public class Level27Work : MonoBehaviour
 
                 if(Gun.Var1!=4)
                 {
-                    GreyMuzzle.SetActive(false);
                     Invoke("MuzzleOnGrey",1.0f);
                 }
                  

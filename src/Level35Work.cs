@@ -123,9 +123,9 @@ public class Level35Work : MonoBehaviour
         Chair1.SetActive(false);
         Chair2.SetActive(true);
         DecreaseHealth = false;
-        // TargetGreen is used without a null test, so StartFiring2–4 require Green to still be
-        // alive.
-        TargetGreen.GetComponent<Animator>().SetBool("Nervous",true);
+        // Green, when still alive, turns nervous (as in StartFiring3 and 4).
+        if(TargetGreen)
+            TargetGreen.GetComponent<Animator>().SetBool("Nervous",true);
         if(TargetOrange)
         {
                 
@@ -149,7 +149,8 @@ public class Level35Work : MonoBehaviour
         Chair1.SetActive(false);
         Chair2.SetActive(true);
         DecreaseHealth = false;
-        TargetGreen.GetComponent<Animator>().SetBool("Nervous",true);
+        if(TargetGreen)
+            TargetGreen.GetComponent<Animator>().SetBool("Nervous",true);
         if(TargetBlack)
         {
                 
@@ -175,7 +176,8 @@ public class Level35Work : MonoBehaviour
         Chair1.SetActive(false);
         Chair2.SetActive(true);
         DecreaseHealth = false;
-        TargetGreen.GetComponent<Animator>().SetBool("Nervous",true);
+        if(TargetGreen)
+            TargetGreen.GetComponent<Animator>().SetBool("Nervous",true);
         if(TargetBlack)
         {
                 TargetBlack.GetComponent<Animator>().SetBool("Firing Rifle",true);

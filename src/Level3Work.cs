@@ -90,7 +90,7 @@ public class Level3Work : MonoBehaviour
 
     void DoWork2()
     {
-        if (!just_run && Gun.Var1 != 1)
+        if (RealTarget && !just_run && Gun.Var1 != 1)
         {
             RealTarget.GetComponent<Behaviour_AI>().walk_fun();
             RealTarget.GetComponent<Animator>().SetBool("Walk", true);
