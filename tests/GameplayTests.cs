@@ -240,6 +240,17 @@ namespace Tests
 			Assert.True(Shown("Pause Panel"));
 			Assert.False(Named("CF2-Canvas").GetComponent<Canvas>().enabled);
 			Assert.True(Logged("IndicatorViewer: tracking stopped"));
+			// Play stops behind the pause menu.
+			Assert.Equal(0f, Time.timeScale);
+			Engine.Run(0.2f);
+			// Escape held for a third of a second resumes once.
+			for (int i = 0; i < 20; i++) { Input.PressKey(KeyCode.Escape); Engine.Step(); }
+			Engine.Step();
+			Assert.False(Shown("Pause Panel"));
+			Assert.Equal(1f, Time.timeScale);
+			CF2Input.PressButton("Pause");
+			Engine.Step();
+			Assert.True(pause_game.instance.PauseFlag);
 			Engine.Run(0.2f);
 			CF2Input.PressButton("Pause");
 			Engine.Step();
@@ -257,6 +268,13 @@ namespace Tests
 		[Fact]
 		public void Job18_the_first_mission_teaches_zoom_aim_and_fire_and_then_counts_as_done()
 		{
+			// Another mission zoomed past half runs no tutorial step.
+			Open(2, returning: false);
+			Play();
+			Zoom(1f);
+			Engine.Run(0.2f);
+			Assert.False(Logged("Level_1_aim_v45"));
+
 			Open(1, returning: false);
 			Play();
 			Assert.False(Shown("Pause Button"));
@@ -341,6 +359,25 @@ namespace Tests
 		}
 
 		[Fact]
+		public void Job15_a_headshot_and_running_mission_completes_with_more_headshots_than_asked()
+		{
+			PlayerPrefs.SetInt("gun", 1);
+			Open(5);
+			mission_initial_work.instance.headshot = mission_initial_work.instance.running_killing = true;
+			mission_initial_work.instance.head_shot_range = 2;
+			Play();
+			Zoom(1f);
+			foreach (string t in new[] { "Target 5", "Target 5-2", "Target 5-3" })
+			{
+				Shoot(GameObject.Find(t).transform.GetChild(0).position);
+				Engine.Run(0.2f);
+			}
+			Engine.Run(8f);
+			Assert.Equal(3, Gun.HeadshotCounter);
+			Assert.True(Shown("Complete Panel"));
+		}
+
+		[Fact]
 		public void Job15_shooting_the_bystander_fails_the_mission()
 		{
 			Open(5);
@@ -364,6 +401,35 @@ namespace Tests
 			Engine.Run(0.2f);
 			Assert.Equal(100, PlayerPrefs.GetInt("body_shot_score"));
 			Assert.Equal(200, PlayerPrefs.GetInt("total_score"));
+		}
+
+		[Fact]
+		public void Job13_a_target_hit_as_the_shot_bomb_blows_leaves_the_mission_failed()
+		{
+			Open(9);
+			Play();
+			Zoom(1f);
+			Vector3 eye = Camera.main.transform.position;
+			Vector3 At(float angle, float distance) => eye + Quaternion.Euler(0, angle, 0) * Vector3.forward * distance;
+			GameObject bomb = Example.Host.Obj<BoxCollider>("Bomb", null, false).gameObject;
+			bomb.transform.position = At(-30, 57.5f);
+			bomb.AddComponent<level_12_failed>();
+			GameObject man = Example.Host.Obj("Man", null, false);
+			man.AddComponent<DamageManager>();
+			GameObject head = Example.Host.Obj<SphereCollider>("Man Head", man.transform).gameObject;
+			head.AddComponent<level_12_failed1>();
+			head.transform.position = At(-40, 27.5f);
+			bomb.SetActive(true);
+			man.SetActive(true);
+			Engine.Step();
+			// The far bomb's bullet and the near target's, fired 0.1 s later, land in the same frame.
+			Shoot(bomb.transform.position);
+			Engine.Run(0.08f);
+			Shoot(head.transform.position);
+			Engine.Run(2f);
+			Assert.True(level_12_failed.hit_bomb);
+			Assert.Equal(1, PlayerPrefs.GetInt("failed_counter"));
+			Assert.Equal(0, PlayerPrefs.GetInt("try_counter"));
 		}
 
 		[Fact]

@@ -156,6 +156,20 @@ namespace Tests
 					Assert.Null(FailReason());
 				}
 			}
+
+			// Mission 5's last two criminals open fire once and drain 0.2 a frame.
+			Play(4);
+			Level5Work five = null;
+			Engine.Build(() =>
+			{
+				Obj("Criminal").AddComponent<Animator>().gameObject.tag = "Criminal";
+				five = Obj("script_obj").AddComponent<Level5Work>();
+			});
+			Engine.Step();
+			EnemyCounter.instance.TotalEnemies = 2;
+			Engine.Run(1f);
+			Assert.Equal(100f - 0.2f * 60, five.PlayerHealth, 2);
+			Assert.True(Anim(GameObject.FindGameObjectWithTag("Criminal"), "Shoot"));
 		}
 
 		[Fact]
@@ -283,8 +297,11 @@ namespace Tests
 		{
 			Level3Work work = null;
 			Behaviour_AI target = null;
+			MyTween tween = null;
 			Engine.Build(() =>
 			{
+				tween = Obj("Tween").AddComponent<MyTween>();
+				tween.to = new Vector3(0, 0, 10);
 				var level = Obj("Level 3").AddComponent<mission_initial_work>();
 				work = Obj("script_obj").AddComponent<Level3Work>();
 				Behaviour_AI dogWalker = Man("Dog Walker", level.transform);
@@ -318,6 +335,7 @@ namespace Tests
 			Assert.True(work.RealBag2.activeSelf && !work.RealBag.activeSelf);
 			Assert.True(Anim(target, "Walk") && !Anim(target, "Pick"));
 			Assert.True(Anim(work.Dog, "Run") && !Anim(work.Dog, "Barking"));
+			Assert.Equal(10f, tween.transform.position.z, 2);
 		}
 
 		[Fact]
@@ -348,6 +366,14 @@ namespace Tests
 			Assert.True(gun.IsPlaying("Gun Left"));
 			Swipe(0, -100);
 			Assert.True(gun.IsPlaying("Gun Down"));
+			// A second finger (a button) put down below the swiping one, which moves on a little: no swipe.
+			Engine.Run(1.1f);
+			Input.AddTouch(new Touch { phase = TouchPhase.Began, position = new Vector2(600, 300) });
+			Engine.Step();
+			Input.AddTouch(new Touch { fingerId = 1, phase = TouchPhase.Began, position = new Vector2(600, 100) });
+			Input.AddTouch(new Touch { phase = TouchPhase.Moved, position = new Vector2(610, 300) });
+			Engine.Step();
+			Assert.False(gun.isPlaying);
 		}
 	}
 }
