@@ -33,8 +33,8 @@ public class gun_upgrade : MonoBehaviour
     public follow_camera foc;
 
     /// <summary>
-    /// Static, so it persists across scene loads. Start clears it so Update reloads the part index
-    /// once per visit.
+    /// Static, so it persists across scene loads. Start and every rebuild of the part arrays clear
+    /// it so Update reloads the part index and count.
     /// </summary>
     public static bool temp;
 
@@ -178,6 +178,7 @@ public class gun_upgrade : MonoBehaviour
                 ammo[i].gameObject.SetActive(false);
             }
             ammo[PlayerPrefs.GetInt("gun_ammo_purchase" + PlayerPrefs.GetInt("gun").ToString())].gameObject.SetActive(true);
+            temp = false;
         }
     }
 
@@ -496,7 +497,8 @@ public class gun_upgrade : MonoBehaviour
             Left_gun();
         }
 
-        // Runs once after a category flag turns on; temp blocks it until Start clears it again.
+        // Runs once after a category flag turns on; temp blocks it until the part arrays are rebuilt
+        // or a category is chosen again.
         // The index comes from the per-gun "gun_scope_" style key, which defaults to 0 when unset.
         if (follow_camera.scope_bool && !temp)
         {
