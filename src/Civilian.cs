@@ -44,8 +44,8 @@ public class Civilian : MonoBehaviour
     {
         if (other.CompareTag("WalkPoint"))
         {
-            // A state can't be both Fire and Run, so this check always passes.
-            if (!(EnemyAnim.GetCurrentAnimatorStateInfo(0).IsName("Fire")) || !(EnemyAnim.GetCurrentAnimatorStateInfo(0).IsName("Run")))
+            // In the Fire, Run or RunT (fleeing) state the civilian passes walk points without stopping.
+            if (!(EnemyAnim.GetCurrentAnimatorStateInfo(0).IsName("Fire")) && !(EnemyAnim.GetCurrentAnimatorStateInfo(0).IsName("Run")) && !(EnemyAnim.GetCurrentAnimatorStateInfo(0).IsName("RunT")))
             {
                 StartCoroutine("StopAndMOveToNextPoint");
             }
@@ -97,6 +97,7 @@ public class Civilian : MonoBehaviour
     public void EnemyHit()
     {
         StopCoroutine("StopAndMOveToNextPoint");
+        StopCoroutine("Anim1");
         FollowPlayer = false;
         EnemyAnim.enabled = false;
         GetComponent<AudioSource>().volume = 1f;
@@ -116,6 +117,9 @@ public class Civilian : MonoBehaviour
 		if(flag)
 		{
 			flag = false;
+			// A stop at a walk point ends here, so its end does not send the civilian back on patrol.
+			StopCoroutine("StopAndMOveToNextPoint");
+			EnemyAnim.SetBool("Idle", false);
 			EnemyAnim.SetBool("Run",true);
 			naveagent.enabled = false;
 			StartCoroutine("Anim1");

@@ -48,6 +48,42 @@ namespace Tests
 		}
 
 		[Fact]
+		public void A_Civilian_alerted_at_its_post_runs_past_a_walk_point_to_its_Running_point_and_one_killed_meanwhile_stays_put()
+		{
+			Civilian Townsman(Vector3 at, Transform post)
+			{
+				GameObject go = Box("civilian", "Untagged", at);
+				go.AddComponent<NavMeshAgent>();
+				go.AddComponent<Animator>();
+				go.AddComponent<AudioSource>();
+				var c = go.AddComponent<Civilian>();
+				c.WalkingPoint = new[] { post };
+				c.Running = Box("refuge", "Running", at + new Vector3(0, 0, 40), true).transform;
+				return c;
+			}
+			Civilian runner = null, victim = null;
+			Engine.Build(() =>
+			{
+				new GameObject("player") { tag = "Player" };
+				runner = Townsman(Vector3.zero, Box("post", "WalkPoint", Vector3.zero, true).transform);   // stops at its post
+				Box("walk", "WalkPoint", new Vector3(0, 0, 10), true);
+				victim = Townsman(new Vector3(100, 0, 0), new GameObject("post").transform);
+			});
+			Engine.Step();
+			runner.AlertEnemy();
+			victim.AlertEnemy();
+			Engine.Run(0.5f);
+			victim.EnemyHit();   // shot before its 1 s reaction is over
+			Vector3 fell = victim.transform.position;
+			Engine.Run(4f);
+			NavMeshAgent agent = runner.GetComponent<NavMeshAgent>();
+			Assert.True(agent.enabled && runner.transform.position.z > 11f);
+			Assert.Equal(runner.Running.position, agent.destination);
+			Assert.False(victim.GetComponent<NavMeshAgent>().enabled);
+			Assert.Equal(fell, victim.transform.position);
+		}
+
+		[Fact]
 		public void An_ordinary_shot_through_a_bullet_trigger_zone_sets_its_three_animators_running()
 		{
 			GameplayTests.Open(3);
