@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Alerts the parent Enemy when its forward ray sees the Player or when a bullet enters its
+/// Alerts the parent Enemy when its forward ray first sees the Player or when a bullet enters its
 /// trigger.
 /// </summary>
 public class DetectAndAlert : MonoBehaviour {
@@ -25,6 +25,9 @@ public class DetectAndAlert : MonoBehaviour {
             {
 
                 GetComponentInParent<Enemy> ().AlertEnemy ();
+                // One sighting starts the chase; the detector then stops casting, so the Enemy fires once
+                // and not every frame.
+                enabled = false;
             }
         }
 

@@ -190,7 +190,7 @@ namespace Tests
 			Assert.True(agent.enabled);
 			Assert.Equal(4f, agent.speed);
 			Assert.Equal(player.position, agent.destination);
-			Assert.Contains(Engine.Objects(), g => g.name == "bullet(Clone)");
+			Assert.Single(Engine.Objects(), g => g.name == "bullet(Clone)");   // one shot on sighting, not one a frame
 			float away = Vector3.Distance(e.transform.position, player.position);
 			Engine.Run(1f);
 			Assert.True(Vector3.Distance(e.transform.position, player.position) < away - 3.5f);
