@@ -342,33 +342,34 @@ public class gun_upgrade : MonoBehaviour
     }
 
     /// <summary>
-    /// Each upgrade button moves the camera to its part, shows the stored part and sets stop_cam.
+    /// Each upgrade button moves the camera to its part, shows this gun's stored part and sets
+    /// stop_cam.
     /// </summary>
     public void Scope_Upgrade()
     {
         foc.scope_follow();
-        scope[PlayerPrefs.GetInt("Scope_purchased")].gameObject.SetActive(true);
+        scope[PlayerPrefs.GetInt("gun_scope_purchase" + PlayerPrefs.GetInt("gun").ToString())].gameObject.SetActive(true);
         follow_camera.stop_cam = true;
     }
 
     public void Muzzle_Upgrade()
     {
         foc.muzzle_follow();
-        muzzle[PlayerPrefs.GetInt("Muzzle_purchased")].gameObject.SetActive(true);
+        muzzle[PlayerPrefs.GetInt("gun_muzzle_purchase" + PlayerPrefs.GetInt("gun").ToString())].gameObject.SetActive(true);
         follow_camera.stop_cam = true;
     }
 
     public void Magazine_Upgrade()
     {
         foc.magazine_follow();
-        magazine[PlayerPrefs.GetInt("Magazine_purchased")].gameObject.SetActive(true);
+        magazine[PlayerPrefs.GetInt("gun_magazine_purchase" + PlayerPrefs.GetInt("gun").ToString())].gameObject.SetActive(true);
         follow_camera.stop_cam = true;
     }
 
     public void Ammo_Upgrade()
     {
         foc.bullet_follow();
-        ammo[PlayerPrefs.GetInt("Ammo_purchased")].gameObject.SetActive(true);
+        ammo[PlayerPrefs.GetInt("gun_ammo_purchase" + PlayerPrefs.GetInt("gun").ToString())].gameObject.SetActive(true);
         follow_camera.stop_cam = true;
     }
 
@@ -499,32 +500,33 @@ public class gun_upgrade : MonoBehaviour
 
         // Runs once after a category flag turns on; temp blocks it until the part arrays are rebuilt
         // or a category is chosen again.
-        // The index comes from the per-gun "gun_scope_" style key, which defaults to 0 when unset.
+        // The index comes from the per-gun "gun_scope_purchase" style key of the part shown, which
+        // defaults to 0 when unset.
         if (follow_camera.scope_bool && !temp)
         {
             IDii = scope.Length;
-            IDii = PlayerPrefs.GetInt("gun_scope_" + PlayerPrefs.GetInt("gun").ToString());
+            IDii = PlayerPrefs.GetInt("gun_scope_purchase" + PlayerPrefs.GetInt("gun").ToString());
             parts = scope.Length;
             temp = true;
         }
         else if (follow_camera.muzzle_bool && !temp)
         {
             IDii = muzzle.Length;
-            IDii = PlayerPrefs.GetInt("gun_muzzle_" + PlayerPrefs.GetInt("gun").ToString());
+            IDii = PlayerPrefs.GetInt("gun_muzzle_purchase" + PlayerPrefs.GetInt("gun").ToString());
             parts = muzzle.Length;
             temp = true;
         }
         else if (follow_camera.magazine_bool && !temp)
         {
             IDii = magazine.Length;
-            IDii = PlayerPrefs.GetInt("gun_magazine_" + PlayerPrefs.GetInt("gun").ToString());
+            IDii = PlayerPrefs.GetInt("gun_magazine_purchase" + PlayerPrefs.GetInt("gun").ToString());
             parts = magazine.Length;
             temp = true;
         }
         else if (follow_camera.ammo_bool && !temp)
         {
             IDii = ammo.Length;
-            IDii = PlayerPrefs.GetInt("gun_ammo_" + PlayerPrefs.GetInt("gun").ToString());
+            IDii = PlayerPrefs.GetInt("gun_ammo_purchase" + PlayerPrefs.GetInt("gun").ToString());
             parts = ammo.Length;
             temp = true;
         }
