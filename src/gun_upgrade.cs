@@ -300,9 +300,8 @@ public class gun_upgrade : MonoBehaviour
         {
             IDii++;
 
-            // Only parts below the new index are hidden. This is enough when moving right one step
-            // from a state where only the previous part was visible.
-            for (int i = 0; i < IDii; i++)
+            // Hides every part of the current category, then shows only the one at the new index.
+            for (int i = 0; i < parts; i++)
             {
                 if (follow_camera.scope_bool)
                 {
