@@ -202,6 +202,7 @@ public class gun_upgrade : MonoBehaviour
             gunn = GameObject.FindGameObjectWithTag("gun_in");
 
             Get_gun_refrences();
+            All_Upgrade_bars();
         }
 
         if (PlayerPrefs.GetInt("gun_purchase_" + IDi.ToString()) == 0)
@@ -280,6 +281,7 @@ public class gun_upgrade : MonoBehaviour
             gunn = GameObject.FindGameObjectWithTag("gun_in");
 
             Get_gun_refrences();
+            All_Upgrade_bars();
         }
         if (PlayerPrefs.GetInt("gun_purchase_" + IDi.ToString()) == 0)
         {

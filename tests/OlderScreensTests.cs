@@ -219,6 +219,7 @@ namespace Tests
 		{
 			PlayerPrefs.SetInt("gun", 2);
 			PlayerPrefs.SetInt("coins", 15000);
+			PlayerPrefs.SetInt("gun_scope_purchase2", 1);   // gun 2 shows its second scope
 			gun_upgrade shop = null;
 			GameObject upgrade = null;
 			Engine.Build(() =>
@@ -231,7 +232,11 @@ namespace Tests
 				shop.guns = Enumerable.Range(0, 4).Select(i =>
 				{
 					GameObject g = Child(holder, "gun" + i, "gun_in");
-					foreach (string part in new[] { "scope", "muzzle", "magazine", "ammo" }) Child(Child(g, part, part), part + "0");
+					foreach (string part in new[] { "scope", "muzzle", "magazine", "ammo" })
+					{
+						GameObject set = Child(g, part, part);
+						for (int k = 0; k < (part == "scope" ? 6 - i : 1); k++) Child(set, part + k);   // gun i has 6 - i scopes
+					}
 					g.SetActive(false);
 					return g;
 				}).ToArray();
@@ -269,10 +274,24 @@ namespace Tests
 			Engine.Run(1f);
 			Vector3 scope = GameObject.FindGameObjectWithTag("scope").transform.position;
 			Assert.True(Vector3.Distance(shop.foc.transform.position, scope + shop.foc.offset) < 0.01f);
+			bool[] Scopes() => shop.scope.Select(t => t.gameObject.activeSelf).ToArray();
+			shop.Scope_Upgrade();
+			Engine.Step();
+			Assert.Equal(new[] { false, true, false, false }, Scopes());
+			shop.Right_Parts();   // the cursor starts at the scope shown
+			shop.Right_Parts();
+			Assert.Equal(new[] { false, false, false, true }, Scopes());
+			shop.Scope_Upgrade();   // shows the stored scope again beside the one browsed to
+			Engine.Step();
+			shop.Right_Parts();
+			Assert.Equal(new[] { false, false, true, false }, Scopes());
 
 			shop.Right_gun();
 			Engine.Step();
 			Assert.Equal("PKM", shop.Name.text);
+			Assert.Equal("90%", shop.Damage.transform.GetChild(4).GetComponent<Text>().text);
+			shop.Left_Parts();   // gun 3 has fewer scopes, its stored one first
+			Assert.Equal(new[] { true, false, false }, Scopes());
 			Assert.Equal("20000", shop.buy_btn.GetComponentInChildren<Text>().text);
 			shop.Buy_Gun();
 			Assert.Equal(5000, PlayerPrefs.GetInt("coins"));
