@@ -33,8 +33,8 @@ public class gun_upgrade : MonoBehaviour
     public follow_camera foc;
 
     /// <summary>
-    /// Static, so it persists across scene loads. Start clears it so Update reloads the part index
-    /// once per visit.
+    /// Static, so it persists across scene loads. Start and every rebuild of the part arrays clear
+    /// it so Update reloads the part index and count.
     /// </summary>
     public static bool temp;
 
@@ -178,6 +178,7 @@ public class gun_upgrade : MonoBehaviour
                 ammo[i].gameObject.SetActive(false);
             }
             ammo[PlayerPrefs.GetInt("gun_ammo_purchase" + PlayerPrefs.GetInt("gun").ToString())].gameObject.SetActive(true);
+            temp = false;
         }
     }
 
@@ -201,6 +202,7 @@ public class gun_upgrade : MonoBehaviour
             gunn = GameObject.FindGameObjectWithTag("gun_in");
 
             Get_gun_refrences();
+            All_Upgrade_bars();
         }
 
         if (PlayerPrefs.GetInt("gun_purchase_" + IDi.ToString()) == 0)
@@ -279,6 +281,7 @@ public class gun_upgrade : MonoBehaviour
             gunn = GameObject.FindGameObjectWithTag("gun_in");
 
             Get_gun_refrences();
+            All_Upgrade_bars();
         }
         if (PlayerPrefs.GetInt("gun_purchase_" + IDi.ToString()) == 0)
         {
@@ -299,9 +302,8 @@ public class gun_upgrade : MonoBehaviour
         {
             IDii++;
 
-            // Only parts below the new index are hidden. This is enough when moving right one step
-            // from a state where only the previous part was visible.
-            for (int i = 0; i < IDii; i++)
+            // Hides every part of the current category, then shows only the one at the new index.
+            for (int i = 0; i < parts; i++)
             {
                 if (follow_camera.scope_bool)
                 {
@@ -341,33 +343,34 @@ public class gun_upgrade : MonoBehaviour
     }
 
     /// <summary>
-    /// Each upgrade button moves the camera to its part, shows the stored part and sets stop_cam.
+    /// Each upgrade button moves the camera to its part, shows this gun's stored part and sets
+    /// stop_cam.
     /// </summary>
     public void Scope_Upgrade()
     {
         foc.scope_follow();
-        scope[PlayerPrefs.GetInt("Scope_purchased")].gameObject.SetActive(true);
+        scope[PlayerPrefs.GetInt("gun_scope_purchase" + PlayerPrefs.GetInt("gun").ToString())].gameObject.SetActive(true);
         follow_camera.stop_cam = true;
     }
 
     public void Muzzle_Upgrade()
     {
         foc.muzzle_follow();
-        muzzle[PlayerPrefs.GetInt("Muzzle_purchased")].gameObject.SetActive(true);
+        muzzle[PlayerPrefs.GetInt("gun_muzzle_purchase" + PlayerPrefs.GetInt("gun").ToString())].gameObject.SetActive(true);
         follow_camera.stop_cam = true;
     }
 
     public void Magazine_Upgrade()
     {
         foc.magazine_follow();
-        magazine[PlayerPrefs.GetInt("Magazine_purchased")].gameObject.SetActive(true);
+        magazine[PlayerPrefs.GetInt("gun_magazine_purchase" + PlayerPrefs.GetInt("gun").ToString())].gameObject.SetActive(true);
         follow_camera.stop_cam = true;
     }
 
     public void Ammo_Upgrade()
     {
         foc.bullet_follow();
-        ammo[PlayerPrefs.GetInt("Ammo_purchased")].gameObject.SetActive(true);
+        ammo[PlayerPrefs.GetInt("gun_ammo_purchase" + PlayerPrefs.GetInt("gun").ToString())].gameObject.SetActive(true);
         follow_camera.stop_cam = true;
     }
 
@@ -496,33 +499,35 @@ public class gun_upgrade : MonoBehaviour
             Left_gun();
         }
 
-        // Runs once after a category flag turns on; temp blocks it until Start clears it again.
-        // The index comes from the per-gun "gun_scope_" style key, which defaults to 0 when unset.
+        // Runs once after a category flag turns on; temp blocks it until the part arrays are rebuilt
+        // or a category is chosen again.
+        // The index comes from the per-gun "gun_scope_purchase" style key of the part shown, which
+        // defaults to 0 when unset.
         if (follow_camera.scope_bool && !temp)
         {
             IDii = scope.Length;
-            IDii = PlayerPrefs.GetInt("gun_scope_" + PlayerPrefs.GetInt("gun").ToString());
+            IDii = PlayerPrefs.GetInt("gun_scope_purchase" + PlayerPrefs.GetInt("gun").ToString());
             parts = scope.Length;
             temp = true;
         }
         else if (follow_camera.muzzle_bool && !temp)
         {
             IDii = muzzle.Length;
-            IDii = PlayerPrefs.GetInt("gun_muzzle_" + PlayerPrefs.GetInt("gun").ToString());
+            IDii = PlayerPrefs.GetInt("gun_muzzle_purchase" + PlayerPrefs.GetInt("gun").ToString());
             parts = muzzle.Length;
             temp = true;
         }
         else if (follow_camera.magazine_bool && !temp)
         {
             IDii = magazine.Length;
-            IDii = PlayerPrefs.GetInt("gun_magazine_" + PlayerPrefs.GetInt("gun").ToString());
+            IDii = PlayerPrefs.GetInt("gun_magazine_purchase" + PlayerPrefs.GetInt("gun").ToString());
             parts = magazine.Length;
             temp = true;
         }
         else if (follow_camera.ammo_bool && !temp)
         {
             IDii = ammo.Length;
-            IDii = PlayerPrefs.GetInt("gun_ammo_" + PlayerPrefs.GetInt("gun").ToString());
+            IDii = PlayerPrefs.GetInt("gun_ammo_purchase" + PlayerPrefs.GetInt("gun").ToString());
             parts = ammo.Length;
             temp = true;
         }
