@@ -516,12 +516,14 @@ public class UpgradationOfGuns : MonoBehaviour
         try
         {
             // These are separate ifs, but each tests a different value of the same saved level, so
-            // at most one runs. At level 3 none runs: no tier is shown and the price text is left
-            // unchanged.
+            // at most one runs; it shows the next tier alone, hiding one browsed before. At level 3
+            // none runs: no tier is shown and the price text is left unchanged.
             if (PlayerPrefs.GetInt("GunScope1") == 0)
             {
                 Gun1Scopes[0].SetActive(false);
                 Gun1Scopes[1].SetActive(true);
+                Gun1Scopes[2].SetActive(false);
+                Gun1Scopes[3].SetActive(false);
                 // Scope prices by tier: 4000, then 4000 × 2.25 = 9000, then 4000 × 3.5 = 14000.
                 PriceOfPart.text = (ScopePrice).ToString();
             }
@@ -530,6 +532,7 @@ public class UpgradationOfGuns : MonoBehaviour
                 Gun1Scopes[0].SetActive(false);
                 Gun1Scopes[1].SetActive(false);
                 Gun1Scopes[2].SetActive(true);
+                Gun1Scopes[3].SetActive(false);
                 // The float product 9000f prints as "9000", so no decimal point appears in the
                 // label.
                 PriceOfPart.text = (ScopePrice * 2.25f).ToString();
@@ -624,6 +627,8 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 Gun1Muzzles[0].SetActive(false);
                 Gun1Muzzles[1].SetActive(true);
+                Gun1Muzzles[2].SetActive(false);
+                Gun1Muzzles[3].SetActive(false);
                 PriceOfPart.text = (MuzzlePrice).ToString();
             }
             if (PlayerPrefs.GetInt("GunMuzzle1") == 1)
@@ -631,6 +636,7 @@ public class UpgradationOfGuns : MonoBehaviour
                 Gun1Muzzles[0].SetActive(false);
                 Gun1Muzzles[1].SetActive(false);
                 Gun1Muzzles[2].SetActive(true);
+                Gun1Muzzles[3].SetActive(false);
                 PriceOfPart.text = (MuzzlePrice * 2).ToString();
             }
             if (PlayerPrefs.GetInt("GunMuzzle1") == 2)
@@ -710,6 +716,8 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 Gun1Magazines[0].SetActive(false);
                 Gun1Magazines[1].SetActive(true);
+                Gun1Magazines[2].SetActive(false);
+                Gun1Magazines[3].SetActive(false);
                 PriceOfPart.text = (MagazinePrice).ToString();
             }
             if (PlayerPrefs.GetInt("GunMagazine1") == 1)
@@ -717,6 +725,7 @@ public class UpgradationOfGuns : MonoBehaviour
                 Gun1Magazines[0].SetActive(false);
                 Gun1Magazines[1].SetActive(false);
                 Gun1Magazines[2].SetActive(true);
+                Gun1Magazines[3].SetActive(false);
                 PriceOfPart.text = (MagazinePrice * 2).ToString();
             }
             if (PlayerPrefs.GetInt("GunMagazine1") == 2)
@@ -793,6 +802,8 @@ public class UpgradationOfGuns : MonoBehaviour
             {
                 Gun1Ammos[0].SetActive(false);
                 Gun1Ammos[1].SetActive(true);
+                Gun1Ammos[2].SetActive(false);
+                Gun1Ammos[3].SetActive(false);
                 PriceOfPart.text = (AmmoPrice).ToString();
             }
             if (PlayerPrefs.GetInt("GunAmmo1") == 1)
@@ -800,6 +811,7 @@ public class UpgradationOfGuns : MonoBehaviour
                 Gun1Ammos[0].SetActive(false);
                 Gun1Ammos[1].SetActive(false);
                 Gun1Ammos[2].SetActive(true);
+                Gun1Ammos[3].SetActive(false);
                 PriceOfPart.text = (AmmoPrice * 2).ToString();
             }
             if (PlayerPrefs.GetInt("GunAmmo1") == 2)
@@ -909,30 +921,31 @@ public class UpgradationOfGuns : MonoBehaviour
         if (Dummy == "Scope" && k < Scopes.Length - 1)
         {
             Instantiate(ClickSound);
-            // The old entry is hidden before the new one is shown, so only one preview of the
-            // category is visible at a time.
-            Scopes[k].SetActive(false);
+            // Every entry is hidden before the new one is shown, so only one preview of the
+            // category is visible at a time, also when an Open method showed a tier while the
+            // index stayed 0.
+            foreach (GameObject part in Scopes) part.SetActive(false);
             k++;
             Scopes[k].SetActive(true);
         }
         if (Dummy == "Muzzle" && l < Muzzles.Length - 1)
         {
             Instantiate(ClickSound);
-            Muzzles[l].SetActive(false);
+            foreach (GameObject part in Muzzles) part.SetActive(false);
             l++;
             Muzzles[l].SetActive(true);
         }
         if (Dummy == "Magazine" && m < Magazines.Length - 1)
         {
             Instantiate(ClickSound);
-            Magazines[m].SetActive(false);
+            foreach (GameObject part in Magazines) part.SetActive(false);
             m++;
             Magazines[m].SetActive(true);
         }
         if (Dummy == "Ammo" && n < Ammos.Length - 1)
         {
             Instantiate(ClickSound);
-            Ammos[n].SetActive(false);
+            foreach (GameObject part in Ammos) part.SetActive(false);
             n++;
             Ammos[n].SetActive(true);
         }
@@ -946,28 +959,28 @@ public class UpgradationOfGuns : MonoBehaviour
         if (Dummy == "Scope" && k > 0)
         {
             Instantiate(ClickSound);
-            Scopes[k].SetActive(false);
+            foreach (GameObject part in Scopes) part.SetActive(false);
             k--;
             Scopes[k].SetActive(true);
         }
         if (Dummy == "Muzzle" && l > 0)
         {
             Instantiate(ClickSound);
-            Muzzles[l].SetActive(false);
+            foreach (GameObject part in Muzzles) part.SetActive(false);
             l--;
             Muzzles[l].SetActive(true);
         }
         if (Dummy == "Magazine" && m > 0)
         {
             Instantiate(ClickSound);
-            Magazines[m].SetActive(false);
+            foreach (GameObject part in Magazines) part.SetActive(false);
             m--;
             Magazines[m].SetActive(true);
         }
         if (Dummy == "Ammo" && n > 0)
         {
             Instantiate(ClickSound);
-            Ammos[n].SetActive(false);
+            foreach (GameObject part in Ammos) part.SetActive(false);
             n--;
             Ammos[n].SetActive(true);
         }

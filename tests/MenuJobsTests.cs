@@ -220,6 +220,13 @@ namespace Tests
 			Tap("MainMenu", "UpgradeButtonWork");
 			Tap("MainMenu", "ScopeOpen");
 			Assert.True(Shown("Scope 1.2"));
+			// Browsing shows one tier at a time, and opening the category again shows the next tier alone.
+			Tap("MainMenu", "Right");
+			Assert.True(Shown("Scope 1.1") && !Shown("Scope 1.2"));
+			for (int i = 0; i < 2; i++) Tap("MainMenu", "Right");
+			Tap("MainMenu", "MuzzleOpen");
+			Tap("MainMenu", "ScopeOpen");
+			Assert.True(Shown("Scope 1.2") && !Shown("Scope 1.3"));
 			Assert.Equal("9000", Upgrades.PriceOfPart.text);
 			Assert.True(Shown("BuyButton"));
 			Tap("MainMenu", "BuyPart");
