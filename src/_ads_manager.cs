@@ -348,11 +348,14 @@ public class _ads_manager : MonoBehaviour {
             }
             if (_name == gameObject.GetComponent<InappPurchasing>().InappKeys[7])
             {
-                // Saved first, so the unlock survives if either MainMenu.instance or
-                // GameStat.instance is missing in the current scene.
+                // Saved first, so the unlock survives if GameStat.instance is missing in the
+                // current scene. The menu's buttons exist only in build index 1, as for key 5.
                 PlayerPrefs.SetInt("Gun2", 1);
+                if (SceneManager.GetActiveScene().buildIndex == 1)
+                {
                  MainMenu.instance.special_gun2_noads_btn1.SetActive(false);
                  MainMenu.instance.special_gun2_noads_btn2.SetActive(false);
+                }
                 GameStat.instance.special_gun2_noads_btn1.SetActive(false);
 
                 GameStat.instance.special_gun2_noads_btn_fail.SetActive(false);

@@ -131,6 +131,12 @@ namespace Tests
 			Tap("Weltarex Script", "in_app_15000_noads");
 			Assert.Equal(10500, Coins);
 			Assert.True(Logged("AdMob: banner Banner at Top destroyed"));
+			PlayerPrefs.SetInt("level_complete", 10);
+			GameStat.instance.special_gun2_noads_btn_pause.SetActive(true); // offered while Gun2 is not owned
+			Stores.Store.ApproveNextPurchaseForTest();
+			Tap("Weltarex Script", "in_app_special_gun2");
+			Assert.Equal(1, PlayerPrefs.GetInt("Gun2"));
+			Assert.False(GameStat.instance.special_gun2_noads_btn_pause.activeSelf);
 		}
 
 		[Fact]
