@@ -326,20 +326,20 @@ public class Behaviour_AI : MonoBehaviour
             agent.speed = 0;
         }
     }
+    // gun_mine must be assigned and have a child at index 0; once shoot_at_player_fun2 has
+    // swapped in gun_mine_2, that gun's child flashes.
+    GameObject FlashingGun => gun_mine.activeSelf || gun_mine_2 == null ? gun_mine : gun_mine_2;
+
     void OnMuzzle()
     {
-        // gun_mine must be assigned and have a child at index 0; once shoot_at_player_fun2 has
-        // swapped in gun_mine_2, that gun's child flashes.
-        GameObject gun = gun_mine.activeSelf || gun_mine_2 == null ? gun_mine : gun_mine_2;
-        gun.transform.GetChild(0).gameObject.SetActive(true);
+        FlashingGun.transform.GetChild(0).gameObject.SetActive(true);
 
         Invoke("OffMuzzle", .15f);
     }
 
     void OffMuzzle()
     {
-        GameObject gun = gun_mine.activeSelf || gun_mine_2 == null ? gun_mine : gun_mine_2;
-        gun.transform.GetChild(0).gameObject.SetActive(false);
+        FlashingGun.transform.GetChild(0).gameObject.SetActive(false);
         if (!death)
             Invoke("OnMuzzle", 1f);
     }
