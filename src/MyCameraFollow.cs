@@ -14,8 +14,8 @@ public class MyCameraFollow : MonoBehaviour
 	{
 		if (target)
 		{
-			base.transform.position = target.position + offset;
-			base.transform.LookAt(target);
+			transform.position = target.position + offset;
+			transform.LookAt(target);
 		}
 	}
 }

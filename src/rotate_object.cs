@@ -10,6 +10,6 @@ public class rotate_object : MonoBehaviour
 
 	private void Update()
 	{
-		base.transform.Rotate(0f, speed * Time.deltaTime, 0f);
+		transform.Rotate(0f, speed * Time.deltaTime, 0f);
 	}
 }
