@@ -4,7 +4,7 @@ using UnityEngine.UI;
 /// <summary>
 /// Upgrade screen for the selected gun. It previews part tiers, shows their prices, checks the
 /// saved "coins" balance, writes bought tiers to PlayerPrefs and publishes the equipped parts
-/// through the static Dummy* strings.
+/// through the static Equipped* strings.
 /// </summary>
 public class UpgradationOfGuns : MonoBehaviour
 {
@@ -48,10 +48,10 @@ public class UpgradationOfGuns : MonoBehaviour
     /// "2.3.4" is gun 2, part 3 (magazine), fourth entry. Being static, they keep their values
     /// across scene loads.
     /// </summary>
-    public static string DummyScope;
-    public static string DummyMuzzle;
-    public static string DummyMagazine;
-    public static string DummyAmmo;
+    public static string EquippedScope;
+    public static string EquippedMuzzle;
+    public static string EquippedMagazine;
+    public static string EquippedAmmo;
 
     //-------------New UI
     public GameObject Damage;
@@ -95,10 +95,10 @@ public class UpgradationOfGuns : MonoBehaviour
     {
         // Part numbers are 1 for scope, 2 for muzzle, 3 for magazine and 4 for ammo. These match
         // the codes MyFun writes.
-        DummyScope = "1.1.1";
-        DummyMuzzle = "1.2.1";
-        DummyMagazine = "1.3.1";
-        DummyAmmo = "1.4.1";
+        EquippedScope = "1.1.1";
+        EquippedMuzzle = "1.2.1";
+        EquippedMagazine = "1.3.1";
+        EquippedAmmo = "1.4.1";
         // All four preview indices start at the first child of their part array.
         k = 0; l = 0; m = 0; n = 0;
 
@@ -1435,7 +1435,7 @@ public class UpgradationOfGuns : MonoBehaviour
         gameObject.GetComponent<MainMenu>().Back();
     }
     /// <summary>
-    /// Builds the static Dummy* codes from whichever gun and tier previews are active. A tier other
+    /// Builds the static Equipped* codes from whichever gun and tier previews are active. A tier other
     /// than 0 is recorded only when its saved level check passes; otherwise it falls back to tier
     /// 1, as in "1.1.1".
     /// </summary>
@@ -1450,122 +1450,122 @@ public class UpgradationOfGuns : MonoBehaviour
             // tier whose condition holds.
             if (Gun1Scopes[0].activeInHierarchy)
             {
-                DummyScope = "1.1.1";
+                EquippedScope = "1.1.1";
             }
             if (Gun1Scopes[1].activeInHierarchy && PlayerPrefs.GetInt("GunScope1") == 1)
             {
-                DummyScope = "1.1.2";
+                EquippedScope = "1.1.2";
             }
             else if (Gun1Scopes[1].activeInHierarchy)
             {
-                DummyScope = "1.1.1";
+                EquippedScope = "1.1.1";
             }
             if (Gun1Scopes[2].activeInHierarchy && PlayerPrefs.GetInt("GunScope1") == 2)
             {
-                DummyScope = "1.1.3";
+                EquippedScope = "1.1.3";
             }
             else if (Gun1Scopes[2].activeInHierarchy)
             {
-                DummyScope = "1.1.1";
+                EquippedScope = "1.1.1";
             }
             if (Gun1Scopes[3].activeInHierarchy && PlayerPrefs.GetInt("GunScope1") == 3)
             {
-                DummyScope = "1.1.4";
+                EquippedScope = "1.1.4";
             }
             else if (Gun1Scopes[3].activeInHierarchy)
             {
-                DummyScope = "1.1.1";
+                EquippedScope = "1.1.1";
             }
 
             #endregion ScopeValueEnds
             #region MuzzleValue
             if (Gun1Muzzles[0].activeInHierarchy)
             {
-                DummyMuzzle = "1.2.1";
+                EquippedMuzzle = "1.2.1";
             }
             if (Gun1Muzzles[1].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle1") == 1)
             {
-                DummyMuzzle = "1.2.2";
+                EquippedMuzzle = "1.2.2";
             }
             else if (Gun1Muzzles[1].activeInHierarchy)
             {
-                DummyMuzzle = "1.2.1";
+                EquippedMuzzle = "1.2.1";
             }
             if (Gun1Muzzles[2].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle1") == 2)
             {
-                DummyMuzzle = "1.2.3";
+                EquippedMuzzle = "1.2.3";
             }
             else if (Gun1Muzzles[2].activeInHierarchy)
             {
-                DummyMuzzle = "1.2.1";
+                EquippedMuzzle = "1.2.1";
             }
             if (Gun1Muzzles[3].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle1") == 3)
             {
-                DummyMuzzle = "1.2.4";
+                EquippedMuzzle = "1.2.4";
             }
             else if (Gun1Muzzles[3].activeInHierarchy)
             {
-                DummyMuzzle = "1.2.1";
+                EquippedMuzzle = "1.2.1";
             }
             #endregion MuzzleValueEnds
             #region MagazineValue
             if (Gun1Magazines[0].activeInHierarchy)
             {
-                DummyMagazine = "1.3.1";
+                EquippedMagazine = "1.3.1";
             }
             if (Gun1Magazines[1].activeInHierarchy && PlayerPrefs.GetInt("GunMagazine1") == 1)
             {
-                DummyMagazine = "1.3.2";
+                EquippedMagazine = "1.3.2";
             }
             else if (Gun1Magazines[1].activeInHierarchy)
             {
-                DummyMagazine = "1.3.1";
+                EquippedMagazine = "1.3.1";
             }
             if (Gun1Magazines[2].activeInHierarchy && PlayerPrefs.GetInt("GunMagazine1") == 2)
             {
-                DummyMagazine = "1.3.3";
+                EquippedMagazine = "1.3.3";
             }
             else if (Gun1Magazines[2].activeInHierarchy)
             {
-                DummyMagazine = "1.3.1";
+                EquippedMagazine = "1.3.1";
             }
             if (Gun1Magazines[3].activeInHierarchy && PlayerPrefs.GetInt("GunMagazine1") == 3)
             {
-                DummyMagazine = "1.3.4";
+                EquippedMagazine = "1.3.4";
             }
             else if (Gun1Magazines[3].activeInHierarchy)
             {
-                DummyMagazine = "1.3.1";
+                EquippedMagazine = "1.3.1";
             }
             #endregion MagazineValueEnds
             #region AmmoValue
             if (Gun1Ammos[0].activeInHierarchy)
             {
-                DummyAmmo = "1.4.1";
+                EquippedAmmo = "1.4.1";
             }
             if (Gun1Ammos[1].activeInHierarchy && PlayerPrefs.GetInt("GunAmmo1") == 1)
             {
-                DummyAmmo = "1.4.2";
+                EquippedAmmo = "1.4.2";
             }
             else if (Gun1Ammos[1].activeInHierarchy)
             {
-                DummyAmmo = "1.4.1";
+                EquippedAmmo = "1.4.1";
             }
             if (Gun1Ammos[2].activeInHierarchy && PlayerPrefs.GetInt("GunAmmo1") == 2)
             {
-                DummyAmmo = "1.4.3";
+                EquippedAmmo = "1.4.3";
             }
             else if (Gun1Ammos[2].activeInHierarchy)
             {
-                DummyAmmo = "1.4.1";
+                EquippedAmmo = "1.4.1";
             }
             if (Gun1Ammos[3].activeInHierarchy && PlayerPrefs.GetInt("GunAmmo1") == 3)
             {
-                DummyAmmo = "1.4.4";
+                EquippedAmmo = "1.4.4";
             }
             else if (Gun1Ammos[3].activeInHierarchy)
             {
-                DummyAmmo = "1.4.1";
+                EquippedAmmo = "1.4.1";
             }
             #endregion AmmoValueEnds
         }
@@ -1576,121 +1576,121 @@ public class UpgradationOfGuns : MonoBehaviour
             // Gun 2 uses the same rules as gun 1, with codes beginning "2.".
             if (Gun2Scopes[0].activeInHierarchy)
             {
-                DummyScope = "2.1.1";
+                EquippedScope = "2.1.1";
             }
             if (Gun2Scopes[1].activeInHierarchy && PlayerPrefs.GetInt("GunScope1") == 1)
             {
-                DummyScope = "2.1.2";
+                EquippedScope = "2.1.2";
             }
             else if (Gun2Scopes[1].activeInHierarchy)
             {
-                DummyScope = "2.1.1";
+                EquippedScope = "2.1.1";
             }
             if (Gun2Scopes[2].activeInHierarchy && PlayerPrefs.GetInt("GunScope1") == 2)
             {
-                DummyScope = "2.1.3";
+                EquippedScope = "2.1.3";
             }
             else if (Gun2Scopes[2].activeInHierarchy)
             {
-                DummyScope = "2.1.1";
+                EquippedScope = "2.1.1";
             }
             if (Gun2Scopes[3].activeInHierarchy && PlayerPrefs.GetInt("GunScope1") == 3)
             {
-                DummyScope = "2.1.4";
+                EquippedScope = "2.1.4";
             }
             else if (Gun2Scopes[3].activeInHierarchy)
             {
-                DummyScope = "2.1.1";
+                EquippedScope = "2.1.1";
             }
             #endregion ScopeValueEnd
             #region MuzzleValue
             if (Gun2Muzzles[0].activeInHierarchy)
             {
-                DummyMuzzle = "2.2.1";
+                EquippedMuzzle = "2.2.1";
             }
             if (Gun2Muzzles[1].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle1") == 1)
             {
-                DummyMuzzle = "2.2.2";
+                EquippedMuzzle = "2.2.2";
             }
             else if (Gun2Muzzles[1].activeInHierarchy)
             {
-                DummyMuzzle = "2.2.1";
+                EquippedMuzzle = "2.2.1";
             }
             if (Gun2Muzzles[2].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle1") == 2)
             {
-                DummyMuzzle = "2.2.3";
+                EquippedMuzzle = "2.2.3";
             }
             else if (Gun2Muzzles[2].activeInHierarchy)
             {
-                DummyMuzzle = "2.2.1";
+                EquippedMuzzle = "2.2.1";
             }
             if (Gun2Muzzles[3].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle1") == 3)
             {
-                DummyMuzzle = "2.2.4";
+                EquippedMuzzle = "2.2.4";
             }
             else if (Gun2Muzzles[3].activeInHierarchy)
             {
-                DummyMuzzle = "2.2.1";
+                EquippedMuzzle = "2.2.1";
             }
             #endregion MuzzleValueEnds
             #region MagazineValue
             if (Gun2Magazines[0].activeInHierarchy)
             {
-                DummyMagazine = "2.3.1";
+                EquippedMagazine = "2.3.1";
             }
             if (Gun2Magazines[1].activeInHierarchy && PlayerPrefs.GetInt("GunMagazine1") == 1)
             {
-                DummyMagazine = "2.3.2";
+                EquippedMagazine = "2.3.2";
             }
             else if (Gun2Magazines[1].activeInHierarchy)
             {
-                DummyMagazine = "2.3.1";
+                EquippedMagazine = "2.3.1";
             }
             if (Gun2Magazines[2].activeInHierarchy && PlayerPrefs.GetInt("GunMagazine1") == 2)
             {
-                DummyMagazine = "2.3.3";
+                EquippedMagazine = "2.3.3";
             }
             else if (Gun2Magazines[2].activeInHierarchy)
             {
-                DummyMagazine = "2.3.1";
+                EquippedMagazine = "2.3.1";
             }
             if (Gun2Magazines[3].activeInHierarchy && PlayerPrefs.GetInt("GunMagazine1") == 3)
             {
-                DummyMagazine = "2.3.4";
+                EquippedMagazine = "2.3.4";
             }
             else if (Gun2Magazines[3].activeInHierarchy)
             {
-                DummyMagazine = "2.3.1";
+                EquippedMagazine = "2.3.1";
             }
             #endregion MagazineValueEnds
             #region AmmoValue
             if (Gun2Ammos[0].activeInHierarchy)
             {
-                DummyAmmo = "2.4.1";
+                EquippedAmmo = "2.4.1";
             }
             if (Gun2Ammos[1].activeInHierarchy && PlayerPrefs.GetInt("GunAmmo1") == 1)
             {
-                DummyAmmo = "2.4.2";
+                EquippedAmmo = "2.4.2";
             }
             else if (Gun2Ammos[1].activeInHierarchy)
             {
-                DummyAmmo = "2.4.1";
+                EquippedAmmo = "2.4.1";
             }
             if (Gun2Ammos[2].activeInHierarchy && PlayerPrefs.GetInt("GunAmmo1") == 2)
             {
-                DummyAmmo = "2.4.3";
+                EquippedAmmo = "2.4.3";
             }
             else if (Gun2Ammos[2].activeInHierarchy)
             {
-                DummyAmmo = "2.4.1";
+                EquippedAmmo = "2.4.1";
             }
             if (Gun2Ammos[3].activeInHierarchy && PlayerPrefs.GetInt("GunAmmo1") == 3)
             {
-                DummyAmmo = "2.4.4";
+                EquippedAmmo = "2.4.4";
             }
             else if (Gun2Ammos[3].activeInHierarchy)
             {
-                DummyAmmo = "2.4.1";
+                EquippedAmmo = "2.4.1";
             }
             #endregion AmmoValueEnds
         }
@@ -1701,121 +1701,121 @@ public class UpgradationOfGuns : MonoBehaviour
             // Gun 3 uses the same rules, with codes beginning "3.".
             if (Gun3Scopes[0].activeInHierarchy)
             {
-                DummyScope = "3.1.1";
+                EquippedScope = "3.1.1";
             }
             if (Gun3Scopes[1].activeInHierarchy && PlayerPrefs.GetInt("GunScope1") == 1)
             {
-                DummyScope = "3.1.2";
+                EquippedScope = "3.1.2";
             }
             else if (Gun3Scopes[1].activeInHierarchy)
             {
-                DummyScope = "3.1.1";
+                EquippedScope = "3.1.1";
             }
             if (Gun3Scopes[2].activeInHierarchy && PlayerPrefs.GetInt("GunScope1") == 2)
             {
-                DummyScope = "3.1.3";
+                EquippedScope = "3.1.3";
             }
             else if (Gun3Scopes[2].activeInHierarchy)
             {
-                DummyScope = "3.1.1";
+                EquippedScope = "3.1.1";
             }
             if (Gun3Scopes[3].activeInHierarchy && PlayerPrefs.GetInt("GunScope1") == 3)
             {
-                DummyScope = "3.1.4";
+                EquippedScope = "3.1.4";
             }
             else if (Gun3Scopes[3].activeInHierarchy)
             {
-                DummyScope = "3.1.1";
+                EquippedScope = "3.1.1";
             }
             #endregion ScopeValueEnd
             #region MuzzleValue
             if (Gun3Muzzles[0].activeInHierarchy)
             {
-                DummyMuzzle = "3.2.1";
+                EquippedMuzzle = "3.2.1";
             }
             if (Gun3Muzzles[1].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle1") == 1)
             {
-                DummyMuzzle = "3.2.2";
+                EquippedMuzzle = "3.2.2";
             }
             else if (Gun3Muzzles[1].activeInHierarchy)
             {
-                DummyMuzzle = "3.2.1";
+                EquippedMuzzle = "3.2.1";
             }
             if (Gun3Muzzles[2].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle1") == 2)
             {
-                DummyMuzzle = "3.2.3";
+                EquippedMuzzle = "3.2.3";
             }
             else if (Gun3Muzzles[2].activeInHierarchy)
             {
-                DummyMuzzle = "3.2.1";
+                EquippedMuzzle = "3.2.1";
             }
             if (Gun3Muzzles[3].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle1") == 3)
             {
-                DummyMuzzle = "3.2.4";
+                EquippedMuzzle = "3.2.4";
             }
             else if (Gun3Muzzles[3].activeInHierarchy)
             {
-                DummyMuzzle = "3.2.1";
+                EquippedMuzzle = "3.2.1";
             }
             #endregion MuzzleValueEnds
             #region MagazineValue
             if (Gun3Magazines[0].activeInHierarchy)
             {
-                DummyMagazine = "3.3.1";
+                EquippedMagazine = "3.3.1";
             }
             if (Gun3Magazines[1].activeInHierarchy && PlayerPrefs.GetInt("GunMagazine1") == 1)
             {
-                DummyMagazine = "3.3.2";
+                EquippedMagazine = "3.3.2";
             }
             else if (Gun3Magazines[1].activeInHierarchy)
             {
-                DummyMagazine = "3.3.1";
+                EquippedMagazine = "3.3.1";
             }
             if (Gun3Magazines[2].activeInHierarchy && PlayerPrefs.GetInt("GunMagazine1") == 2)
             {
-                DummyMagazine = "3.3.3";
+                EquippedMagazine = "3.3.3";
             }
             else if (Gun3Magazines[2].activeInHierarchy)
             {
-                DummyMagazine = "3.3.1";
+                EquippedMagazine = "3.3.1";
             }
             if (Gun3Magazines[3].activeInHierarchy && PlayerPrefs.GetInt("GunMagazine1") == 3)
             {
-                DummyMagazine = "3.3.4";
+                EquippedMagazine = "3.3.4";
             }
             else if (Gun3Magazines[3].activeInHierarchy)
             {
-                DummyMagazine = "3.3.1";
+                EquippedMagazine = "3.3.1";
             }
             #endregion MagazineValueEnds
             #region AmmoValue
             if (Gun3Ammos[0].activeInHierarchy)
             {
-                DummyAmmo = "3.4.1";
+                EquippedAmmo = "3.4.1";
             }
             if (Gun3Ammos[1].activeInHierarchy && PlayerPrefs.GetInt("GunAmmo1") == 1)
             {
-                DummyAmmo = "3.4.2";
+                EquippedAmmo = "3.4.2";
             }
             else if (Gun3Ammos[1].activeInHierarchy)
             {
-                DummyAmmo = "3.4.1";
+                EquippedAmmo = "3.4.1";
             }
             if (Gun3Ammos[2].activeInHierarchy && PlayerPrefs.GetInt("GunAmmo1") == 2)
             {
-                DummyAmmo = "3.4.3";
+                EquippedAmmo = "3.4.3";
             }
             else if (Gun3Ammos[2].activeInHierarchy)
             {
-                DummyAmmo = "3.4.1";
+                EquippedAmmo = "3.4.1";
             }
             if (Gun3Ammos[3].activeInHierarchy && PlayerPrefs.GetInt("GunAmmo1") == 3)
             {
-                DummyAmmo = "3.4.4";
+                EquippedAmmo = "3.4.4";
             }
             else if (Gun3Ammos[3].activeInHierarchy)
             {
-                DummyAmmo = "3.4.1";
+                EquippedAmmo = "3.4.1";
             }
             #endregion AmmoValueEnds
         }
@@ -1826,121 +1826,121 @@ public class UpgradationOfGuns : MonoBehaviour
             // Gun 4 uses the same rules, with codes beginning "4.".
             if (Gun4Scopes[0].activeInHierarchy)
             {
-                DummyScope = "4.1.1";
+                EquippedScope = "4.1.1";
             }
             if (Gun4Scopes[1].activeInHierarchy && PlayerPrefs.GetInt("GunScope1") == 1)
             {
-                DummyScope = "4.1.2";
+                EquippedScope = "4.1.2";
             }
             else if (Gun4Scopes[1].activeInHierarchy)
             {
-                DummyScope = "4.1.1";
+                EquippedScope = "4.1.1";
             }
             if (Gun4Scopes[2].activeInHierarchy && PlayerPrefs.GetInt("GunScope1") == 2)
             {
-                DummyScope = "4.1.3";
+                EquippedScope = "4.1.3";
             }
             else if (Gun4Scopes[2].activeInHierarchy)
             {
-                DummyScope = "4.1.1";
+                EquippedScope = "4.1.1";
             }
             if (Gun4Scopes[3].activeInHierarchy && PlayerPrefs.GetInt("GunScope1") == 3)
             {
-                DummyScope = "4.1.4";
+                EquippedScope = "4.1.4";
             }
             else if (Gun4Scopes[3].activeInHierarchy)
             {
-                DummyScope = "4.1.1";
+                EquippedScope = "4.1.1";
             }
             #endregion ScopeValueEnd
             #region MuzzleValue
             if (Gun4Muzzles[0].activeInHierarchy)
             {
-                DummyMuzzle = "4.2.1";
+                EquippedMuzzle = "4.2.1";
             }
             if (Gun4Muzzles[1].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle1") == 1)
             {
-                DummyMuzzle = "4.2.2";
+                EquippedMuzzle = "4.2.2";
             }
             else if (Gun4Muzzles[1].activeInHierarchy)
             {
-                DummyMuzzle = "4.2.1";
+                EquippedMuzzle = "4.2.1";
             }
             if (Gun4Muzzles[2].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle1") == 2)
             {
-                DummyMuzzle = "4.2.3";
+                EquippedMuzzle = "4.2.3";
             }
             else if (Gun4Muzzles[2].activeInHierarchy)
             {
-                DummyMuzzle = "4.2.1";
+                EquippedMuzzle = "4.2.1";
             }
             if (Gun4Muzzles[3].activeInHierarchy && PlayerPrefs.GetInt("GunMuzzle1") == 3)
             {
-                DummyMuzzle = "4.2.4";
+                EquippedMuzzle = "4.2.4";
             }
             else if (Gun4Muzzles[3].activeInHierarchy)
             {
-                DummyMuzzle = "4.2.1";
+                EquippedMuzzle = "4.2.1";
             }
             #endregion MuzzleValueEnds
             #region MagazineValue
             if (Gun4Magazines[0].activeInHierarchy)
             {
-                DummyMagazine = "4.3.1";
+                EquippedMagazine = "4.3.1";
             }
             if (Gun4Magazines[1].activeInHierarchy && PlayerPrefs.GetInt("GunMagazine1") == 1)
             {
-                DummyMagazine = "4.3.2";
+                EquippedMagazine = "4.3.2";
             }
             else if (Gun4Magazines[1].activeInHierarchy)
             {
-                DummyMagazine = "4.3.1";
+                EquippedMagazine = "4.3.1";
             }
             if (Gun4Magazines[2].activeInHierarchy && PlayerPrefs.GetInt("GunMagazine1") == 2)
             {
-                DummyMagazine = "4.3.3";
+                EquippedMagazine = "4.3.3";
             }
             else if (Gun4Magazines[2].activeInHierarchy)
             {
-                DummyMagazine = "4.3.1";
+                EquippedMagazine = "4.3.1";
             }
             if (Gun4Magazines[3].activeInHierarchy && PlayerPrefs.GetInt("GunMagazine1") == 3)
             {
-                DummyMagazine = "4.3.4";
+                EquippedMagazine = "4.3.4";
             }
             else if (Gun4Magazines[3].activeInHierarchy)
             {
-                DummyMagazine = "4.3.1";
+                EquippedMagazine = "4.3.1";
             }
             #endregion MagazineValueEnds
             #region AmmoValue
             if (Gun4Ammos[0].activeInHierarchy)
             {
-                DummyAmmo = "4.4.1";
+                EquippedAmmo = "4.4.1";
             }
             if (Gun4Ammos[1].activeInHierarchy && PlayerPrefs.GetInt("GunAmmo1") == 1)
             {
-                DummyAmmo = "4.4.2";
+                EquippedAmmo = "4.4.2";
             }
             else if (Gun4Ammos[1].activeInHierarchy)
             {
-                DummyAmmo = "4.4.1";
+                EquippedAmmo = "4.4.1";
             }
             if (Gun4Ammos[2].activeInHierarchy && PlayerPrefs.GetInt("GunAmmo1") == 2)
             {
-                DummyAmmo = "4.4.3";
+                EquippedAmmo = "4.4.3";
             }
             else if (Gun4Ammos[2].activeInHierarchy)
             {
-                DummyAmmo = "4.4.1";
+                EquippedAmmo = "4.4.1";
             }
             if (Gun4Ammos[3].activeInHierarchy && PlayerPrefs.GetInt("GunAmmo1") == 3)
             {
-                DummyAmmo = "4.4.4";
+                EquippedAmmo = "4.4.4";
             }
             else if (Gun4Ammos[3].activeInHierarchy)
             {
-                DummyAmmo = "4.4.1";
+                EquippedAmmo = "4.4.1";
             }
             #endregion AmmoValueEnds
         }

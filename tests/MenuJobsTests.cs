@@ -243,7 +243,7 @@ namespace Tests
 			Assert.Equal(2, PlayerPrefs.GetInt("GunScope1"));
 			Assert.False(Shown("BuyButton"));
 			Tap("MainMenu", "Equip");
-			Assert.Equal("1.1.3", UpgradationOfGuns.DummyScope);
+			Assert.Equal("1.1.3", UpgradationOfGuns.EquippedScope);
 			Assert.True(Shown("GunSelection"));
 
 			Tap("MainMenu", "UpgradeButtonWork");
@@ -276,8 +276,8 @@ namespace Tests
 			Tap("ConfirmButton", null);
 			Assert.Equal(9000, Coins);
 			Tap("MainMenu", "Equip");
-			Assert.Equal("1.1.4", UpgradationOfGuns.DummyScope);
-			Assert.Equal("1.2.2", UpgradationOfGuns.DummyMuzzle);
+			Assert.Equal("1.1.4", UpgradationOfGuns.EquippedScope);
+			Assert.Equal("1.2.2", UpgradationOfGuns.EquippedMuzzle);
 		}
 
 		[Fact]
@@ -299,7 +299,7 @@ namespace Tests
 			Assert.Equal(1000, Coins);
 			Assert.Equal(1, PlayerPrefs.GetInt("GunScope1"));
 			Tap("MainMenu", "Equip");
-			Assert.Equal("4.1.2", UpgradationOfGuns.DummyScope);
+			Assert.Equal("4.1.2", UpgradationOfGuns.EquippedScope);
 
 			for (int i = 0; i < 3; i++) Tap("GunSelection", "previous_gun");
 			Tap("MainMenu", "UpgradeButtonWork");
