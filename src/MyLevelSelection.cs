@@ -50,20 +50,20 @@ public class MyLevelSelection : MonoBehaviour
 		}
 		// Levels below the saved progress are cleared and playable, the one equal to it is the
 		// next mission, and those above are locked and not clickable.
-		int @int = PlayerPrefs.GetInt("level_complete");
+		int levelComplete = PlayerPrefs.GetInt("level_complete");
 		for (int j = 0; j < this.Levels.Length; j++)
 		{
-			if (j < @int)
+			if (j < levelComplete)
 			{
 				this.Levels[j].GetComponent<Image>().color = this.cleared_color;
 				this.Levels[j].GetComponent<Button>().interactable = true;
 			}
-			if (j > @int)
+			if (j > levelComplete)
 			{
 				this.Levels[j].GetComponent<Image>().color = this.locked_color;
 				this.Levels[j].GetComponent<Button>().interactable = false;
 			}
-			if (j == @int)
+			if (j == levelComplete)
 			{
 				this.Levels[j].GetComponent<Image>().color = this.mission_toplay_color;
 				this.Levels[j].GetComponent<Button>().interactable = true;
@@ -176,10 +176,10 @@ public class MyLevelSelection : MonoBehaviour
 		gameObject.GetComponent<MainMenu>().Top_Bar.SetActive(false);
 		// Picks one ad panel at random; Random.Range with ints excludes the upper bound, so the
 		// index is always valid when the array is not empty.
-		this.count = UnityEngine.Random.Range(0, this.lvl_selct_ads.Length);
+		this.adPanelIndex = UnityEngine.Random.Range(0, this.lvl_selct_ads.Length);
 		for (int i = 0; i < this.lvl_selct_ads.Length; i++)
 		{
-			if (i == this.count)
+			if (i == this.adPanelIndex)
 			{
 				this.lvl_selct_ads[i].SetActive(true);
 			}
@@ -188,7 +188,7 @@ public class MyLevelSelection : MonoBehaviour
 				this.lvl_selct_ads[i].SetActive(false);
 			}
 		}
-		// After 2 s the chosen panel's second child is shown; this relies on count still holding
+		// After 2 s the chosen panel's second child is shown; this relies on adPanelIndex still holding
 		// the panel picked here.
 		Invoke("off_for_Above_fun", 2f);
 	}
@@ -207,7 +207,7 @@ public class MyLevelSelection : MonoBehaviour
 	private void off_for_Above_fun()
 	{
 		// Requires the chosen ad panel to have at least two children.
-		this.lvl_selct_ads[this.count].transform.GetChild(1).gameObject.SetActive(true);
+		this.lvl_selct_ads[this.adPanelIndex].transform.GetChild(1).gameObject.SetActive(true);
 	}
 
 	private void Update()
@@ -216,21 +216,21 @@ public class MyLevelSelection : MonoBehaviour
 		// no lasting effect.
 		this.LeftButton.SetActive(false);
 		this.RightButton.SetActive(false);
-		// Until a level is picked, MyVariable follows the saved progress; afterwards it is the
+		// Until a level is picked, currentLevelIndex follows the saved progress; afterwards it is the
 		// picked level number minus one.
-		if (this.flag)
+		if (this.noLevelPicked)
 		{
-			this.MyVariable = PlayerPrefs.GetInt("level_complete");
+			this.currentLevelIndex = PlayerPrefs.GetInt("level_complete");
 			return;
 		}
-		this.MyVariable = PlayerPrefs.GetInt("level_num") - 1;
+		this.currentLevelIndex = PlayerPrefs.GetInt("level_num") - 1;
 	}
 
 	public void set_level_number(int n)
 	{
 		// n is 1-based: button n-1 is the one set animating.
 		PlayerPrefs.SetInt("level_num", n);
-		this.flag = false;
+		this.noLevelPicked = false;
 		for (int i = 0; i < this.LevelButtonsToBeAnimate.Length; i++)
 		{
 			if (i == n - 1)
@@ -467,12 +467,12 @@ public class MyLevelSelection : MonoBehaviour
 		}
 	}
 
-	public void LevelAnimate(int a)
+	public void LevelAnimate(int levelNumber)
 	{
-		// a is 1-based; only button a-1 stays active and every other one is hidden.
+		// levelNumber is 1-based; only button levelNumber-1 stays active and every other one is hidden.
 		for (int i = 0; i < this.LevelButtonsToBeAnimate.Length; i++)
 		{
-			if (i == a - 1)
+			if (i == levelNumber - 1)
 			{
 				this.LevelButtonsToBeAnimate[i].SetActive(true);
 			}
@@ -538,9 +538,9 @@ public class MyLevelSelection : MonoBehaviour
 
 	public GameObject remove_ad_popup_panel;
 
-	private bool flag = true;
+	private bool noLevelPicked = true;
 
-	private int MyVariable;
+	private int currentLevelIndex;
 
 	public GameObject[] lvl_selct_ads;
 
@@ -573,5 +573,5 @@ public class MyLevelSelection : MonoBehaviour
 
 	public GameObject play_btn_highlighter;
 
-	private int count;
+	private int adPanelIndex;
 }
