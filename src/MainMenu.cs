@@ -192,14 +192,14 @@ public class MainMenu : MonoBehaviour
 		// the tutorial path.
 		start_tutorial();
 		Time.timeScale = 1f;
-		MainPanel.SetActive(value: true);
+		MainPanel.SetActive(true);
 		BackString = string.Empty;
 		if (GameStat.DummyStats == 1)
 		{
-			MainPanel.SetActive(value: false);
-			Guns.SetActive(value: true);
-			LevelSelection.SetActive(value: true);
-			Top_Bar.SetActive(value: true);
+			MainPanel.SetActive(false);
+			Guns.SetActive(true);
+			LevelSelection.SetActive(true);
+			Top_Bar.SetActive(true);
 			not_on_mainmenu = true;
 			BackString = "LevelSelection";
 		}
@@ -220,13 +220,13 @@ public class MainMenu : MonoBehaviour
 		cross_promo_banner_val = UnityEngine.Random.Range(0, cross_promo_banner_imgs.Length);
 		if (PlayerPrefs.GetInt("RemoveAds") == 1)
 		{
-			remove_ads_btn1.SetActive(value: false);
-			remove_ads_btn2.SetActive(value: false);
+			remove_ads_btn1.SetActive(false);
+			remove_ads_btn2.SetActive(false);
 		}
 		if (PlayerPrefs.GetInt("Gun2") == 1)
 		{
-			special_gun2_noads_btn1.SetActive(value: false);
-			special_gun2_noads_btn2.SetActive(value: false);
+			special_gun2_noads_btn1.SetActive(false);
+			special_gun2_noads_btn2.SetActive(false);
 		}
 		// "user" 0 means the tutorial is not finished: the money button stays locked and the
 		// tutorial hint animations play.
@@ -235,7 +235,7 @@ public class MainMenu : MonoBehaviour
 			money_buton.GetComponent<Button>().interactable = false;
 			for (int i = 0; i < anims_for_tutorial_objects.Length; i++)
 			{
-				anims_for_tutorial_objects[i].SetActive(value: true);
+				anims_for_tutorial_objects[i].SetActive(true);
 			}
 		}
 		else
@@ -243,7 +243,7 @@ public class MainMenu : MonoBehaviour
 			money_buton.GetComponent<Button>().interactable = true;
 			for (int j = 0; j < anims_for_tutorial_objects.Length; j++)
 			{
-				anims_for_tutorial_objects[j].SetActive(value: false);
+				anims_for_tutorial_objects[j].SetActive(false);
 			}
 		}
 		GameStat.skip_level_val = 0;
@@ -282,7 +282,7 @@ public class MainMenu : MonoBehaviour
 
 	public void promo_ban_fun_hide()
 	{
-		cross_promo_banner_show_img.SetActive(value: false);
+		cross_promo_banner_show_img.SetActive(false);
 	}
 
 	public void open_promo_ban_links()
@@ -310,11 +310,11 @@ public class MainMenu : MonoBehaviour
 		{
 			if (i == cross_promo_quit_val)
 			{
-				cross_promo_quit_imgs[i].SetActive(value: true);
+				cross_promo_quit_imgs[i].SetActive(true);
 			}
 			else
 			{
-				cross_promo_quit_imgs[i].SetActive(value: false);
+				cross_promo_quit_imgs[i].SetActive(false);
 			}
 		}
 	}
@@ -345,7 +345,7 @@ public class MainMenu : MonoBehaviour
 		if (PlayerPrefs.GetInt("user_first_time") == 0)
 		{
 			reward_TopBarScore.text = PlayerPrefs.GetInt("coins").ToString();
-			RewardPanel.SetActive(value: true);
+			RewardPanel.SetActive(true);
 			// DoAnimation starts from child 1, because RewardPanelClose turns on child 0 itself.
 			CoinNumber = 1;
 		}
@@ -368,14 +368,14 @@ public class MainMenu : MonoBehaviour
 				}
 				else if (panelforquit[0].activeSelf && QuitFlag)
 				{
-					panelforquit[0].SetActive(value: false);
+					panelforquit[0].SetActive(false);
 					promo_ban_fun_show();
 					QuitFlag = false;
 				}
 				else if (panelforquit[1].activeSelf && settingflag)
 				{
 					settingflag = false;
-					panelforquit[1].SetActive(value: false);
+					panelforquit[1].SetActive(false);
 					promo_ban_fun_show();
 					try
 					{
@@ -387,7 +387,7 @@ public class MainMenu : MonoBehaviour
 				else if (panelforquit[2].activeSelf && shopflag)
 				{
 					shopflag = false;
-					panelforquit[2].SetActive(value: false);
+					panelforquit[2].SetActive(false);
 				}
 				else if (panelforquit[3].activeSelf && gun_offer_flag)
 				{
@@ -413,10 +413,10 @@ public class MainMenu : MonoBehaviour
 		// the shop is open over it.
 		if (MainPanel.activeInHierarchy)
 		{
-			Guns.SetActive(value: false);
+			Guns.SetActive(false);
 			if (!ShopPanel.activeInHierarchy)
 			{
-				Top_Bar.SetActive(value: false);
+				Top_Bar.SetActive(false);
 			}
 		}
 	}
@@ -424,18 +424,18 @@ public class MainMenu : MonoBehaviour
 	public void gun_offer()
 	{
 		UnityEngine.Object.Instantiate(ClickSound);
-		MainPanel.SetActive(value: false);
-		gun_offeer_panel.SetActive(value: true);
-		Top_Bar.SetActive(value: true);
+		MainPanel.SetActive(false);
+		gun_offeer_panel.SetActive(true);
+		Top_Bar.SetActive(true);
 		BackString = "mainmenu";
 		gun_offer_flag = true;
 	}
 
 	public void gun_offer_off()
 	{
-		MainPanel.SetActive(value: true);
-		gun_offeer_panel.SetActive(value: false);
-		Top_Bar.SetActive(value: false);
+		MainPanel.SetActive(true);
+		gun_offeer_panel.SetActive(false);
+		Top_Bar.SetActive(false);
 	}
 
 	public void Play()
@@ -443,10 +443,10 @@ public class MainMenu : MonoBehaviour
 		not_on_mainmenu = true;
 		promo_ban_fun_show();
 		UnityEngine.Object.Instantiate(ClickSound);
-		MainPanel.SetActive(value: false);
-		GunSelection.SetActive(value: true);
-		Guns.SetActive(value: true);
-		Top_Bar.SetActive(value: true);
+		MainPanel.SetActive(false);
+		GunSelection.SetActive(true);
+		Guns.SetActive(true);
+		Top_Bar.SetActive(true);
 		BackString = "GunSelection";
 	}
 
@@ -460,20 +460,20 @@ public class MainMenu : MonoBehaviour
 		UnityEngine.Object.Instantiate(ClickSound);
 		if (BackString == string.Empty)
 		{
-			ShopPanel.SetActive(value: false);
-			Top_Bar.SetActive(value: false);
+			ShopPanel.SetActive(false);
+			Top_Bar.SetActive(false);
 		}
 		if (BackString == "mainmenu")
 		{
 			if (!ShopPanel.activeInHierarchy)
 			{
-				MainPanel.SetActive(value: true);
+				MainPanel.SetActive(true);
 				gun_offer_flag = false;
-				gun_offeer_panel.SetActive(value: false);
+				gun_offeer_panel.SetActive(false);
 			}
 			else
 			{
-				ShopPanel.SetActive(value: false);
+				ShopPanel.SetActive(false);
 			}
 			promo_ban_fun_show();
 		}
@@ -484,13 +484,13 @@ public class MainMenu : MonoBehaviour
 		{
 			if (!ShopPanel.activeInHierarchy)
 			{
-				MainPanel.SetActive(value: true);
+				MainPanel.SetActive(true);
 				not_on_mainmenu = false;
-				GunSelection.SetActive(value: false);
+				GunSelection.SetActive(false);
 			}
 			else
 			{
-				ShopPanel.SetActive(value: false);
+				ShopPanel.SetActive(false);
 			}
 			promo_ban_fun_show();
 		}
@@ -498,15 +498,15 @@ public class MainMenu : MonoBehaviour
 		{
 			if (!ShopPanel.activeInHierarchy)
 			{
-				GunSelection.SetActive(value: true);
+				GunSelection.SetActive(true);
 				GunSelection.GetComponent<GunSelection>().start_changed();
-				LevelSelection.SetActive(value: false);
+				LevelSelection.SetActive(false);
 				BackString = "GunSelection";
-				RecommendPanel.SetActive(value: false);
+				RecommendPanel.SetActive(false);
 			}
 			else
 			{
-				ShopPanel.SetActive(value: false);
+				ShopPanel.SetActive(false);
 			}
 			promo_ban_fun_show();
 		}
@@ -516,14 +516,14 @@ public class MainMenu : MonoBehaviour
 			{
                 // Going back from upgrades resets the upgrade selection indices and button colours
                 // so the next visit starts clean.
-                base.gameObject.GetComponent<UpgradationOfGuns>().MyFun();
-				base.gameObject.GetComponent<UpgradationOfGuns>().k = 0;
-				base.gameObject.GetComponent<UpgradationOfGuns>().l = 0;
-				base.gameObject.GetComponent<UpgradationOfGuns>().m = 0;
-				base.gameObject.GetComponent<UpgradationOfGuns>().n = 0;
-				base.gameObject.GetComponent<UpgradationOfGuns>().butons_normal_color();
-				GunUpgradation.SetActive(value: false);
-				GunSelection.SetActive(value: true);
+                gameObject.GetComponent<UpgradationOfGuns>().MyFun();
+				gameObject.GetComponent<UpgradationOfGuns>().k = 0;
+				gameObject.GetComponent<UpgradationOfGuns>().l = 0;
+				gameObject.GetComponent<UpgradationOfGuns>().m = 0;
+				gameObject.GetComponent<UpgradationOfGuns>().n = 0;
+				gameObject.GetComponent<UpgradationOfGuns>().butons_normal_color();
+				GunUpgradation.SetActive(false);
+				GunSelection.SetActive(true);
 				BackString = "GunSelection";
 				// Turns rotation and clicking back on for the five gun display models and points
 				// the camera at the object tagged GUN; this assumes GunSelection.Guns holds at
@@ -540,38 +540,38 @@ public class MainMenu : MonoBehaviour
 			}
 			else
 			{
-				ShopPanel.SetActive(value: false);
+				ShopPanel.SetActive(false);
 			}
 			// The top-bar hint is shown only the first time the player leaves the upgrade screen.
 			if (PlayerPrefs.GetInt("Upgrade_Tutorial") == 0)
 			{
 				PlayerPrefs.SetInt("Upgrade_Tutorial", 1);
-				Top_Bar.transform.GetChild(0).gameObject.SetActive(value: true);
+				Top_Bar.transform.GetChild(0).gameObject.SetActive(true);
 			}
 		}
 		if (BackString == "ExtraCoins")
 		{
 			if (!ShopPanel.activeInHierarchy)
 			{
-				MainPanel.SetActive(value: true);
+				MainPanel.SetActive(true);
 				not_on_mainmenu = false;
-				free_coins_panel.SetActive(value: false);
+				free_coins_panel.SetActive(false);
 			}
 			else
 			{
-				ShopPanel.SetActive(value: false);
+				ShopPanel.SetActive(false);
 			}
 			promo_ban_fun_show();
 		}
 		if (BackString == "guns_iap_lvl_selection")
 		{
-			MyLevelSelection.instance.guns_inap_offer_panel_quit.SetActive(value: true);
+			MyLevelSelection.instance.guns_inap_offer_panel_quit.SetActive(true);
 		}
 	}
 
 	public void OpenSettings()
 	{
-		SettingPanel.SetActive(value: true);
+		SettingPanel.SetActive(true);
 		CcClass.post_show_inter(1, 0L);
 		promo_ban_fun_hide();
 		settingflag = true;
@@ -579,7 +579,7 @@ public class MainMenu : MonoBehaviour
 
 	public void CloseSettings()
 	{
-		SettingPanel.SetActive(value: false);
+		SettingPanel.SetActive(false);
 		promo_ban_fun_show();
 		settingflag = false;
 		try
@@ -592,8 +592,8 @@ public class MainMenu : MonoBehaviour
 
 	public void OpenShop()
 	{
-		ShopPanel.SetActive(value: true);
-		Top_Bar.SetActive(value: true);
+		ShopPanel.SetActive(true);
+		Top_Bar.SetActive(true);
 		// shopflag is set only on the main menu, because there Escape closes the shop through
 		// Update; on other screens Escape goes through Back, which clears shopflag.
 		if (!not_on_mainmenu)
@@ -610,20 +610,20 @@ public class MainMenu : MonoBehaviour
 		{
 			shopflag = false;
 		}
-		ShopPanel.SetActive(value: false);
+		ShopPanel.SetActive(false);
 	}
 
 	public void OpenQuit()
 	{
-		QuitPanel.SetActive(value: true);
+		QuitPanel.SetActive(true);
 	}
 
 	public void CloseQuit()
 	{
 		promo_ban_fun_show();
-		QuitPanel.SetActive(value: false);
+		QuitPanel.SetActive(false);
 		QuitFlag = false;
-		MainPanel.SetActive(value: true);
+		MainPanel.SetActive(true);
 	}
 
 	public void YesQuit()
@@ -638,18 +638,18 @@ public class MainMenu : MonoBehaviour
 
 	public void CloseMore()
 	{
-		MorePanel.SetActive(value: false);
+		MorePanel.SetActive(false);
 	}
 
 	public void MoreYes()
 	{
-		MorePanel.SetActive(value: false);
+		MorePanel.SetActive(false);
 	}
 
 	public void GetItNow()
 	{
-		SorryPanel.SetActive(value: false);
-		ShopPanel.SetActive(value: true);
+		SorryPanel.SetActive(false);
+		ShopPanel.SetActive(true);
 	}
 
 	public void GetCoinsPlus()
@@ -675,20 +675,20 @@ public class MainMenu : MonoBehaviour
 
 	public void RateUS()
 	{
-		rate_us_panel.SetActive(value: true);
+		rate_us_panel.SetActive(true);
 		rate_us_flag = true;
 	}
 
 	public void RateUS_close()
 	{
-		rate_us_panel.SetActive(value: false);
+		rate_us_panel.SetActive(false);
 		rate_us_flag = false;
 	}
 
 	public void Rate_now()
 	{
 		Application.OpenURL("https://play.google.com/store/apps/details?id=APP_PACKAGE_ID");
-		rate_us_panel.SetActive(value: false);
+		rate_us_panel.SetActive(false);
 		rate_us_flag = false;
 	}
 
@@ -705,44 +705,44 @@ public class MainMenu : MonoBehaviour
 		{
 			for (int i = 0; i < 5; i++)
 			{
-				white_stars[i].SetActive(value: false);
+				white_stars[i].SetActive(false);
 			}
 			for (int j = 0; j < count; j++)
 			{
-				white_stars[j].SetActive(value: true);
+				white_stars[j].SetActive(true);
 			}
-			later_btn.SetActive(value: false);
-			rate_us_btn.SetActive(value: false);
-			yes_btn.SetActive(value: true);
-			no_btn.SetActive(value: true);
+			later_btn.SetActive(false);
+			rate_us_btn.SetActive(false);
+			yes_btn.SetActive(true);
+			no_btn.SetActive(true);
 			rate_us_txt.text = " Please give us feedback to help us improve";
-			good_rating_text.SetActive(value: false);
-			bad_rating_text.SetActive(value: true);
+			good_rating_text.SetActive(false);
+			bad_rating_text.SetActive(true);
 		}
 		else if (count > 3 && count <= 5)
 		{
 			for (int k = 0; k < 5; k++)
 			{
-				white_stars[k].SetActive(value: false);
+				white_stars[k].SetActive(false);
 			}
 			for (int l = 0; l < count; l++)
 			{
-				white_stars[l].SetActive(value: true);
+				white_stars[l].SetActive(true);
 			}
 			rate_us_txt.text = " Awesome! Please rate our game on Play Store";
-			later_btn.SetActive(value: true);
-			rate_us_btn.SetActive(value: true);
-			yes_btn.SetActive(value: false);
-			no_btn.SetActive(value: false);
-			good_rating_text.SetActive(value: true);
-			bad_rating_text.SetActive(value: false);
+			later_btn.SetActive(true);
+			rate_us_btn.SetActive(true);
+			yes_btn.SetActive(false);
+			no_btn.SetActive(false);
+			good_rating_text.SetActive(true);
+			bad_rating_text.SetActive(false);
 		}
 	}
 
 	public void RewardPanelClose()
 	{
 		Invoke("RewardPanelClose2", 1.5f);
-		AnimatedCoinGameObject.transform.GetChild(0).gameObject.SetActive(value: true);
+		AnimatedCoinGameObject.transform.GetChild(0).gameObject.SetActive(true);
 		Invoke("DoAnimation", 0.15f);
 	}
 
@@ -752,7 +752,7 @@ public class MainMenu : MonoBehaviour
 	/// </summary>
 	private void DoAnimation()
 	{
-		AnimatedCoinGameObject.transform.GetChild(CoinNumber).gameObject.SetActive(value: true);
+		AnimatedCoinGameObject.transform.GetChild(CoinNumber).gameObject.SetActive(true);
 		if (CoinNumber <= 8)
 		{
 			CoinNumber++;
@@ -762,8 +762,8 @@ public class MainMenu : MonoBehaviour
 
 	private void RewardPanelClose2()
 	{
-		RewardPanel.SetActive(value: false);
-		AnimatedCoinGameObject.SetActive(value: false);
+		RewardPanel.SetActive(false);
+		AnimatedCoinGameObject.SetActive(false);
 	}
 
 	/// <summary>
@@ -818,11 +818,11 @@ public class MainMenu : MonoBehaviour
 		{
 			if (i == val)
 			{
-				music_on_off_btns[i].SetActive(value: false);
+				music_on_off_btns[i].SetActive(false);
 			}
 			else
 			{
-				music_on_off_btns[i].SetActive(value: true);
+				music_on_off_btns[i].SetActive(true);
 			}
 		}
 		MusicOfMenu.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("music");
@@ -841,11 +841,11 @@ public class MainMenu : MonoBehaviour
 		{
 			if (i == val)
 			{
-				sound_on_off_btns[i].SetActive(value: false);
+				sound_on_off_btns[i].SetActive(false);
 			}
 			else
 			{
-				sound_on_off_btns[i].SetActive(value: true);
+				sound_on_off_btns[i].SetActive(true);
 			}
 		}
 		AudioListener.volume = PlayerPrefs.GetFloat("sound");
@@ -866,10 +866,10 @@ public class MainMenu : MonoBehaviour
 	{
 		not_on_mainmenu = true;
 		UnityEngine.Object.Instantiate(ClickSound);
-		MainPanel.SetActive(value: false);
-		Top_Bar.SetActive(value: true);
+		MainPanel.SetActive(false);
+		Top_Bar.SetActive(true);
 		BackString = "ExtraCoins";
-		free_coins_panel.SetActive(value: true);
+		free_coins_panel.SetActive(true);
 	}
 
 	public void youtube_free_coins_fun()
@@ -994,9 +994,9 @@ public class MainMenu : MonoBehaviour
 
 	public void free_coins_reward_complete()
 	{
-		free_coins_result_panel.SetActive(value: true);
+		free_coins_result_panel.SetActive(true);
 		free_coins_result_panel.transform.GetChild(1).GetComponent<Text>().text = "Collect your reward " + coins_val_onfreecoins + " coins";
-		free_coins_result_panel.transform.GetChild(2).gameObject.SetActive(value: true);
+		free_coins_result_panel.transform.GetChild(2).gameObject.SetActive(true);
 	}
 
 	/// <summary>
@@ -1005,16 +1005,16 @@ public class MainMenu : MonoBehaviour
 	/// </summary>
 	public void free_coins_reward_failed()
 	{
-		free_coins_result_panel.SetActive(value: true);
+		free_coins_result_panel.SetActive(true);
 		free_coins_result_panel.transform.GetChild(1).GetComponent<Text>().text = "We are sorry, something went wrong";
-		free_coins_result_panel.transform.GetChild(2).gameObject.SetActive(value: false);
+		free_coins_result_panel.transform.GetChild(2).gameObject.SetActive(false);
 		Invoke("free_coins_reward_panel_off", 3f);
 	}
 
 	public void free_coins_reward_panel_off()
 	{
-		money_of_reward_freecoins.SetActive(value: false);
-		free_coins_result_panel.SetActive(value: false);
+		money_of_reward_freecoins.SetActive(false);
+		free_coins_result_panel.SetActive(false);
 	}
 
 	/// <summary>
@@ -1023,7 +1023,7 @@ public class MainMenu : MonoBehaviour
 	/// </summary>
 	public void free_coins_reward_panel_off_anim()
 	{
-		money_of_reward_freecoins.SetActive(value: true);
+		money_of_reward_freecoins.SetActive(true);
 		CoinNumber = 0;
 		Invoke("ad_coins_anim", 0.15f);
 		Invoke("ad_coins", 0.002f);
@@ -1057,14 +1057,14 @@ public class MainMenu : MonoBehaviour
 	{
 		if (CoinNumber < money_of_reward_freecoins.transform.childCount)
 		{
-			money_of_reward_freecoins.transform.GetChild(CoinNumber).gameObject.SetActive(value: true);
+			money_of_reward_freecoins.transform.GetChild(CoinNumber).gameObject.SetActive(true);
 			CoinNumber++;
 			Invoke("ad_coins_anim", 0.15f);
 			return;
 		}
 		for (int i = 0; i < money_of_reward_freecoins.transform.childCount; i++)
 		{
-			money_of_reward_freecoins.transform.GetChild(i).gameObject.SetActive(value: false);
+			money_of_reward_freecoins.transform.GetChild(i).gameObject.SetActive(false);
 		}
 	}
 
@@ -1074,13 +1074,13 @@ public class MainMenu : MonoBehaviour
 	/// </summary>
 	public void animate_banner_ads()
 	{
-		banner_ads_object.SetActive(value: false);
+		banner_ads_object.SetActive(false);
 		Invoke("banner_animate_ads", 0.5f);
 	}
 
 	public void banner_animate_ads()
 	{
-		banner_ads_object.SetActive(value: true);
+		banner_ads_object.SetActive(true);
 	}
 
 	public void in_app_removeads()
