@@ -177,9 +177,9 @@ public class MainMenu : MonoBehaviour
 
     private static int num_coin_add;
 
-	private static int c_val;
+	private static int ad_coins_added;
 
-	private TimeSpan mainTIme = TimeSpan.FromSeconds(5.0);
+	private TimeSpan min_away_time = TimeSpan.FromSeconds(5.0);
 
 	/// <summary>
 	/// Startup order: a first-run player is sent to the tutorial scene, and a return from gameplay
@@ -290,14 +290,14 @@ public class MainMenu : MonoBehaviour
 		Application.OpenURL(ban_promo_links[cross_promo_banner_val]);
 	}
 
-	public void open_quit_ban_links(int val)
+	public void open_quit_ban_links(int index)
 	{
-		Application.OpenURL(quit_promo_links[val]);
+		Application.OpenURL(quit_promo_links[index]);
 	}
 
-	public void round_btn_ads(int val)
+	public void round_btn_ads(int index)
 	{
-		Application.OpenURL(round_lvlSelection_promo_links[val]);
+		Application.OpenURL(round_lvlSelection_promo_links[index]);
 	}
 
 	/// <summary>
@@ -807,16 +807,16 @@ public class MainMenu : MonoBehaviour
 	}
 
 	/// <summary>
-	/// val is 0 (off) or 1 (on) and is saved directly as the volume. The toggle button at index val
+	/// state is 0 (off) or 1 (on) and is saved directly as the volume. The toggle button at index state
 	/// is hidden and the others are shown, so the visible button always switches to the other
 	/// state.
 	/// </summary>
-	public void music(int val)
+	public void music(int state)
 	{
-		PlayerPrefs.SetFloat("music", val);
+		PlayerPrefs.SetFloat("music", state);
 		for (int i = 0; i < music_on_off_btns.Length; i++)
 		{
-			if (i == val)
+			if (i == state)
 			{
 				music_on_off_btns[i].SetActive(false);
 			}
@@ -834,12 +834,12 @@ public class MainMenu : MonoBehaviour
 		MusicOfMenu.GetComponent<AudioSource>().volume = MusicSlider.value;
 	}
 
-	public void sound(int val)
+	public void sound(int state)
 	{
-		PlayerPrefs.SetFloat("sound", val);
+		PlayerPrefs.SetFloat("sound", state);
 		for (int i = 0; i < sound_on_off_btns.Length; i++)
 		{
-			if (i == val)
+			if (i == state)
 			{
 				sound_on_off_btns[i].SetActive(false);
 			}
@@ -919,7 +919,7 @@ public class MainMenu : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A social reward counts only if the player was away more than mainTIme (5 s) since
+	/// A social reward counts only if the player was away more than min_away_time (5 s) since
 	/// InitilizeFreeCoinTimer. For example, returning after 3 s fails and clears all three pending
 	/// flags.
 	/// </summary>
@@ -929,7 +929,7 @@ public class MainMenu : MonoBehaviour
 		TimeSpan timeSpan = endTime - startTime;
 		// Each source pays once and is then locked through its PlayerPrefs key: YouTube pays 5000
 		// coins, Facebook and share pay 1000. The other sources not yet used are unlocked again.
-		if (timeSpan > mainTIme)
+		if (timeSpan > min_away_time)
 		{
 			if (isyoutube)
 			{
@@ -1031,13 +1031,13 @@ public class MainMenu : MonoBehaviour
 	}
 
 	/// <summary>
-	/// c_val is raised before the check, so a 5000 reward adds 10 coins on 500 calls, and the 501st
+	/// ad_coins_added is raised before the check, so a 5000 reward adds 10 coins on 500 calls, and the 501st
 	/// call resets both counters to 0 for the next reward.
 	/// </summary>
 	private void ad_coins()
 	{
-		c_val += 10;
-		if (c_val <= coins_val_onfreecoins)
+		ad_coins_added += 10;
+		if (ad_coins_added <= coins_val_onfreecoins)
 		{
 			PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") + 10);
 			Invoke("ad_coins", 0.002f);
@@ -1045,7 +1045,7 @@ public class MainMenu : MonoBehaviour
 		else
 		{
 			coins_val_onfreecoins = 0;
-			c_val = 0;
+			ad_coins_added = 0;
 		}
 	}
 
