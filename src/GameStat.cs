@@ -220,8 +220,8 @@ public class GameStat : MonoBehaviour
         // whichever result comes first.
         if (flag)
         {
-            NewSplashScript.a++;
-            NewSplashScript.b++;
+            NewSplashScript.levels_played++;
+            NewSplashScript.levels_completed++;
 
             PlayerPrefs.SetInt("rate_us", PlayerPrefs.GetInt("rate_us") + 1);
             flag = false;
@@ -287,7 +287,7 @@ public class GameStat : MonoBehaviour
 
         if (flag)
         {
-            NewSplashScript.a++;
+            NewSplashScript.levels_played++;
             flag = false;
         }
         int num = PlayerPrefs.GetInt("level_num") + 1;
@@ -362,7 +362,7 @@ public class GameStat : MonoBehaviour
 
         if (flag)
         {
-            NewSplashScript.a++;
+            NewSplashScript.levels_played++;
             flag = false;
         }
         int num = PlayerPrefs.GetInt("level_num") + 1;
@@ -427,7 +427,7 @@ public class GameStat : MonoBehaviour
         Check_LevelFail_Analytics();
         if (flag)
         {
-            NewSplashScript.a++;
+            NewSplashScript.levels_played++;
             flag = false;
         }
 
@@ -494,7 +494,7 @@ public class GameStat : MonoBehaviour
         Check_LevelFail_Analytics();
         if (flag)
         {
-            NewSplashScript.a++;
+            NewSplashScript.levels_played++;
             flag = false;
         }
         FailReason.text = "你被杀了";
@@ -543,7 +543,7 @@ public class GameStat : MonoBehaviour
         Check_LevelFail_Analytics();
         if (flag)
         {
-            NewSplashScript.a++;
+            NewSplashScript.levels_played++;
             flag = false;
         }
         FailReason.text = "Hostages are killed by the terrorists.";
@@ -591,7 +591,7 @@ public class GameStat : MonoBehaviour
         Check_LevelFail_Analytics();
         if (flag)
         {
-            NewSplashScript.a++;
+            NewSplashScript.levels_played++;
             flag = false;
         }
         FailReason.text = "Bomb is Planted on the building.";

@@ -7,8 +7,8 @@ using UnityEngine.UI;
 
 public class NewSplashScript : MonoBehaviour
 {
-    public static int a;
-    public static int b;
+    public static int levels_played;
+    public static int levels_completed;
 
     public GameObject bg_panel;
     public GameObject loading_panel;
@@ -30,14 +30,14 @@ public class NewSplashScript : MonoBehaviour
             PlayerPrefs.SetFloat("sound", 1);
             PlayerPrefs.SetInt("sounds_firsttime", 1);
         }
-        a = 0;
-        b = 0;
+        levels_played = 0;
+        levels_completed = 0;
         // Starts loading after a two second delay instead of waiting for a button press.
-        Invoke("MyFun", 2.0f);
+        Invoke("_pick_scene", 2.0f);
 
     }
 
-    void MyFun()
+    void _pick_scene()
     {
         bg_panel.SetActive(true);
         // A new user who has not finished the first tutorial goes to the guided first mission at
@@ -49,9 +49,7 @@ public class NewSplashScript : MonoBehaviour
             loading_panel.SetActive(true);
             _scene_index = 2;
 
-           string temp = "Level_1_start_v45";
-
-           Analytics.CustomEvent(temp, new Dictionary<string, object>
+           Analytics.CustomEvent("Level_1_start_v45", new Dictionary<string, object>
            {
                {"start", 1 }
            });
