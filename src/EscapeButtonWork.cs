@@ -22,18 +22,18 @@ public class EscapeButtonWork : MonoBehaviour
             if (!MainMenuPanel.activeInHierarchy)
             {
                 gameObject.GetComponent<MainMenu>().Back();
-                Invoke("MyFun", 0.1f);
+                Invoke("AllowEscape", 0.1f);
             }
          
             else
             {
 
                 gameObject.GetComponent<MainMenu>().OpenQuit();
-                Invoke("MyFun", 0.1f);
+                Invoke("AllowEscape", 0.1f);
             }
         }
     }
-    void MyFun()
+    void AllowEscape()
     {
         flag = true;
     }

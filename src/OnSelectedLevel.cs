@@ -8,7 +8,7 @@ public class OnSelectedLevel : MonoBehaviour {
         try
         {
             // The value read here is discarded, so this method has no effect.
-            int a = PlayerPrefs.GetInt("level_num1");
+            int level = PlayerPrefs.GetInt("level_num1");
         }
         catch (System.Exception)
         {

@@ -7,7 +7,7 @@ public class SplashScript : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
     {
-        MyFun();
+        LoadMenuLater();
 	}
 	
 	// Update is called once per frame
@@ -15,13 +15,13 @@ public class SplashScript : MonoBehaviour {
 	
 	}
 
-    void MyFun()
+    void LoadMenuLater()
     {
         // Loads "Menu Scene" by name two seconds after start.
-        Invoke("MyFun2",2);
+        Invoke("LoadMenu",2);
     }
 
-    void MyFun2()
+    void LoadMenu()
     {
         Application.LoadLevel("Menu Scene");
     }

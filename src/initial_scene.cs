@@ -6,10 +6,10 @@ public class initial_scene : MonoBehaviour
     void Start()
     {
         // Waits half a second before switching scenes.
-        Invoke("loaddd", .5f);
+        Invoke("load_menu", .5f);
     }
 
-    void loaddd()
+    void load_menu()
     {
         // Loads the scene at build index 1.
         Application.LoadLevel(1);
