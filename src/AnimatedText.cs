@@ -16,7 +16,7 @@ public class AnimatedText : MonoBehaviour
 
     public int CharterIndex;
 
-    public static AnimatedText ani;
+    public static AnimatedText instance;
 
     public GameObject[] guns_img;
     public GameObject mission_number;
@@ -91,7 +91,7 @@ public class AnimatedText : MonoBehaviour
         MissionStateMent[47] = "在受挫之后, 一些罪犯正在将炸弹安放在政府大楼上，把他们都消灭掉.";
         MissionStateMent[48] = "城市被 <color=#FF0000>占领了</color>.";
 
-        ani = this;
+        instance = this;
 
         if (PlayerPrefs.GetInt("user") == 0)
         {
@@ -152,10 +152,10 @@ public class AnimatedText : MonoBehaviour
     }
 
     /// <summary>
-    /// val picks the statement, while the label and stringIndex follow level_num. textcall later
-    /// shows entry level_num - 1, so val and level_num should agree.
+    /// index picks the statement, while the label and stringIndex follow level_num. textcall later
+    /// shows entry level_num - 1, so index and level_num should agree.
     /// </summary>
-    public void mission_heading(int val)
+    public void mission_heading(int index)
     {
         mission_number.GetComponent<Text>().text = "关卡 " + PlayerPrefs.GetInt("level_num");
 
@@ -164,7 +164,7 @@ public class AnimatedText : MonoBehaviour
         // once. Stopping by name works because it was started by name.
         StopCoroutine("typewriterEffect");
         TextArea.text = string.Empty;
-        TextArea.text = MissionStateMent[val];
+        TextArea.text = MissionStateMent[index];
         StartCoroutine("typewriterEffect");
 
 

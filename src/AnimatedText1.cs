@@ -16,7 +16,7 @@ public class AnimatedText1 : MonoBehaviour
 
     public int CharterIndex;
 
-    public static AnimatedText1 ani;
+    public static AnimatedText1 instance;
 
     public Text text_short_desp;
 
@@ -43,12 +43,12 @@ public class AnimatedText1 : MonoBehaviour
         }
         StartCoroutine("typewriter_Effect_short_desp");
     }
-    public void typewriter_of_heading(int val)
+    public void typewriter_of_heading(int index)
     {
         // The old coroutine is stopped before the text is replaced. The new one reads its sentence
         // from text_short_desp as it starts.
         StopCoroutine("typewriter_Effect_short_desp");
-        text_short_desp.text = MissionStateMent[val];
+        text_short_desp.text = MissionStateMent[index];
         StartCoroutine("typewriter_Effect_short_desp");
     }
     private IEnumerator typewriter_Effect_short_desp()
