@@ -77,7 +77,7 @@ public class _ads_manager : MonoBehaviour {
             if (this != _instance)
                 Destroy(this.gameObject);
         }
-        rewardCounter = 0;
+        rewardType = 0;
     }
     void Start()
     {
@@ -141,14 +141,14 @@ public class _ads_manager : MonoBehaviour {
 
     }
 
-    int rewardCounter = 0;
+    int rewardType = 0;
     public static bool is_rewarded_panel_displayed = false;
     public GameObject rewarded_panel;
 
     public bool rewarded_comp_ad_check = false;
     public bool is_any_rewarded_available_bool;
     /// <summary>
-    /// Pays out the reward chosen by rewardCounter: 1 adds 1000 coins (250 becomes 1250), 2 marks
+    /// Pays out the reward chosen by rewardType: 1 adds 1000 coins (250 becomes 1250), 2 marks
     /// rewarded_comp_ad_check and pays the complete-panel reward, 3 runs the level skip. Any other
     /// value, including 0 from Awake, pays nothing.
     /// </summary>
@@ -161,14 +161,14 @@ public class _ads_manager : MonoBehaviour {
             rewarded_panel.transform.GetChild(1).gameObject.SetActive(false);
             rewarded_panel.SetActive(false);
 
-            // rewardCounter keeps its value after paying, so every later call pays the same reward
+            // rewardType keeps its value after paying, so every later call pays the same reward
             // again until _show_rewarded_unity_admob sets a new one.
-            if (rewardCounter == 1)
+            if (rewardType == 1)
             {
                 Time.timeScale = 1;
                 PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") + 1000);
             }
-            else if (rewardCounter == 2)
+            else if (rewardType == 2)
             {
                        Time.timeScale = 1;
                               // Set before the GameStat call, so the flag is already true while
@@ -176,7 +176,7 @@ public class _ads_manager : MonoBehaviour {
                               rewarded_comp_ad_check = true;
                 GameStat.instance.AddCoinsToReward_complete_panel();
             }
-            else if (rewardCounter == 3)
+            else if (rewardType == 3)
             {
                 GameStat.instance.skip_level_reward_return();
             }
@@ -450,11 +450,11 @@ public class _ads_manager : MonoBehaviour {
         }
     }
     #region rewardvideo
-    public void _show_rewarded_unity_admob(int a)
+    public void _show_rewarded_unity_admob(int reward)
     {
         // Must be stored before the video is shown: both the callback below and
         // HandleRewardBasedVideoRewarded read it through GetReward. Valid values are 1, 2 and 3.
-        rewardCounter = a;
+        rewardType = reward;
         CcClass.post_show_video(() => {
             GetReward();
         });
@@ -743,7 +743,7 @@ public class _ads_manager : MonoBehaviour {
 
     public void HandleRewardBasedVideoRewarded(object sender, GoogleMobileAds.Api.Reward args)
     {
-        // Pays out using whatever rewardCounter holds from the last _show_rewarded_unity_admob
+        // Pays out using whatever rewardType holds from the last _show_rewarded_unity_admob
         // call.
         GetReward();
     }
