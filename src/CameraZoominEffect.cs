@@ -13,7 +13,7 @@ public class CameraZoominEffect : MonoBehaviour
         // The saved "gun" index must lie inside MyGuns, or Start throws.
         Gun = MyGuns[PlayerPrefs.GetInt("gun")];
         // The scope lookup is deferred 0.1 s, so Scope stays unassigned until then.
-        Invoke("MyFun", 0.1f);
+        Invoke("FindScope", 0.1f);
         // Start position that the camera eases back to whenever it is not zooming.
         Prev = transform.position;
     }
@@ -32,7 +32,7 @@ public class CameraZoominEffect : MonoBehaviour
         }
     }
 
-    void MyFun()
+    void FindScope()
     {
         Scope = GameObject.FindGameObjectWithTag("WeltarexScope");
     }
