@@ -12,7 +12,7 @@ public class SettingFOVforBulletCam : MonoBehaviour {
         gameObject.GetComponent<Camera>().farClipPlane = FOVForLevels[PlayerPrefs.GetInt("level_num1")];
         Invoke("MyFun",0.05f);
         // The bullet's audio is turned on half a second after start.
-        Invoke("MyFun2", 0.5f);
+        Invoke("EnableBulletAudio", 0.5f);
     }
 	
 	// Update is called once per frame
@@ -24,7 +24,7 @@ public class SettingFOVforBulletCam : MonoBehaviour {
     {
     }
 
-    void MyFun2()
+    void EnableBulletAudio()
     {
         Bullet.GetComponent<AudioSource>().enabled = true;
     }
