@@ -14,12 +14,12 @@ public class Hit_Body : AS_BulletHiter
     /// <summary>
     /// Makes the trigger and collision paths call Dead only once per instance.
     /// </summary>
-    bool temp;
+    bool deadCalled;
 
     // Use this for initialization
     void Start()
     {
-        temp = false;
+        deadCalled = false;
         if (damageManage == null)
         {
             damageManage = RootObject.GetComponent<DamageManager>();
@@ -50,9 +50,9 @@ public class Hit_Body : AS_BulletHiter
 
     void OnTriggerEnter(Collider col)
     {
-        if (col.gameObject.tag == "Bullet" && temp == false)
+        if (col.gameObject.tag == "Bullet" && deadCalled == false)
         {
-            temp = true;
+            deadCalled = true;
 
             body_shot = true;
             damageManage.Dead(0);
@@ -61,9 +61,9 @@ public class Hit_Body : AS_BulletHiter
     }
     void OnCollisionEnter(Collision col)
     {
-        if (col.gameObject.tag == "Bullet" && temp == false)
+        if (col.gameObject.tag == "Bullet" && deadCalled == false)
         {
-            temp = true;
+            deadCalled = true;
             body_shot = true;
             damageManage.Dead(0);
         }

@@ -17,11 +17,11 @@ public class Hit_Head : AS_BulletHiter
     /// <summary>
     /// Makes the trigger and collision paths call Dead only once per instance.
     /// </summary>
-    bool temp;
+    bool deadCalled;
     // Use this for initialization
     void Start()
     {
-        temp = false;
+        deadCalled = false;
         if (damageManage == null)
         {
             damageManage = RootObject.GetComponent<DamageManager>();
@@ -48,9 +48,9 @@ public class Hit_Head : AS_BulletHiter
 
     void OnTriggerEnter(Collider col)
     {
-        if (col.gameObject.tag == "Bullet" && temp == false)
+        if (col.gameObject.tag == "Bullet" && deadCalled == false)
         {
-            temp = true;
+            deadCalled = true;
 
             head_shot = true;
             damageManage.Dead(0);
@@ -59,10 +59,10 @@ public class Hit_Head : AS_BulletHiter
     }
     void OnCollisionEnter(Collision col)
     {
-        if (col.gameObject.tag == "Bullet" && temp == false)
+        if (col.gameObject.tag == "Bullet" && deadCalled == false)
         {
             head_shot = true;
-            temp = true;
+            deadCalled = true;
             damageManage.Dead(0);
         }
     }
