@@ -11,7 +11,7 @@ public class AfterDeadSetCameraOnEnemy : MonoBehaviour
     public float DummyY; 
     public float DummyZ;
     public bool DeadFlag = true;
-    Vector3 temp;
+    Vector3 cameraPosition;
     // Start is called before the first frame update
     void Start()
     {
@@ -27,7 +27,7 @@ public class AfterDeadSetCameraOnEnemy : MonoBehaviour
         {
             gameObject.GetComponent<bullet_follow_camera>().enabled = false;
             DeadFlag = false;
-            temp = gameObject.transform.position;
+            cameraPosition = gameObject.transform.position;
             StartAnimation();
         }
     }
@@ -51,18 +51,18 @@ public class AfterDeadSetCameraOnEnemy : MonoBehaviour
         // number of ticks and then holds.
         if (DummyX >= -3.0f)
         {
-            temp.x = temp.x + DummyX;
+            cameraPosition.x = cameraPosition.x + DummyX;
         }
         if (DummyY >= -2.0f)
         {
-            temp.y = temp.y + DummyY;
+            cameraPosition.y = cameraPosition.y + DummyY;
         }
         if (DummyZ >= -6.0f)
         {
-            temp.z = temp.z + DummyZ;
+            cameraPosition.z = cameraPosition.z + DummyZ;
         }
 
-        gameObject.transform.position = temp;
+        gameObject.transform.position = cameraPosition;
         
         Invoke("StartAnimation", 0.1f); 
     }
