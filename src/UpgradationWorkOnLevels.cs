@@ -14,23 +14,23 @@ public class UpgradationWorkOnLevels : MonoBehaviour
   public GameObject Gun3Scope1, Gun3Scope2, Gun3Scope3, Gun3Scope4;
   public GameObject Gun4Scope1, Gun4Scope2, Gun4Scope3, Gun4Scope4;
 
-  [HeaderAttribute("<-----Gun 1 Parts------>")]
+  [Header("<-----Gun 1 Parts------>")]
   public GameObject[] Gun1Scopes;
   public GameObject[] Gun1Muzzles;
   public GameObject[] Gun1Magazines;
 
 
-  [HeaderAttribute("<-----Gun 2 Parts------>")]
+  [Header("<-----Gun 2 Parts------>")]
   public GameObject[] Gun2Scopes;
   public GameObject[] Gun2Muzzles;
   public GameObject[] Gun2Magazines;
 
-  [HeaderAttribute("<-----Gun 3 Parts------>")]
+  [Header("<-----Gun 3 Parts------>")]
   public GameObject[] Gun3Scopes;
   public GameObject[] Gun3Muzzles;
   public GameObject[] Gun3Magazines;
 
-  [HeaderAttribute("<-----Gun 4 Parts------>")]
+  [Header("<-----Gun 4 Parts------>")]
   public GameObject[] Gun4Scopes;
   public GameObject[] Gun4Muzzles;
   public GameObject[] Gun4Magazines;
