@@ -12,9 +12,9 @@ public class bullet_follow_camera : MonoBehaviour
 		public float zVal;
 		public float smoothSpeed = 1f;
 		public float off = 1.5f;
-		private float dummy1;
-		private float dummy2;
-		private float dummy3;
+		private float nextXVal;
+		private float nextYVal;
+		private float nextZVal;
 
 void Start()
 {
@@ -27,9 +27,9 @@ void Start()
 
         }
 
-    dummy1 = xVal;
-    dummy2 = yVal;
-    dummy3 = zVal;
+    nextXVal = xVal;
+    nextYVal = yVal;
+    nextZVal = zVal;
 }
 void LateUpdate()
 {
@@ -53,12 +53,11 @@ void LateUpdate()
     }
 }
 void MyFun()
-{  int a=PlayerPrefs.GetInt ("level_num")+1;
+{  int levelNumber=PlayerPrefs.GetInt ("level_num")+1;
    
-   string stringa=a.ToString();
    // Like the name lookup in bullet_follow_action, only level 0 has a matching method here
    // (MyFun1).
-   InvokeRepeating("MyFun"+stringa,0.001f,0.02f);
+   InvokeRepeating("MyFun"+levelNumber.ToString(),0.001f,0.02f);
 }
 void MyFun1()
 {  
@@ -68,14 +67,14 @@ void MyFun1()
    {
         if(xVal >= -1.17f)
         {
-               xVal = dummy1;
-               dummy1 =dummy1- 0.01f;
+               xVal = nextXVal;
+               nextXVal =nextXVal- 0.01f;
 
         }
         if (yVal <= 0.89f)
         {
-               yVal = dummy2;
-               dummy2 =dummy2+ 0.00125f;
+               yVal = nextYVal;
+               nextYVal =nextYVal+ 0.00125f;
 
         }
     }
