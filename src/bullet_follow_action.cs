@@ -10,7 +10,7 @@ public class bullet_follow_action : MonoBehaviour
 {
  public GameObject muzzle;
     private RaycastHit hit;
-	private float dis;
+	private float distance;
 	public int a;
 	public bool flag;
 	public GameObject GunToBeShownOnFire;
@@ -76,7 +76,7 @@ public class bullet_follow_action : MonoBehaviour
 		         smoothSpeed = 0.005f;
 		
 		GameObject.Find("GunView").GetComponent<Camera>().enabled = false;
-       // Slow motion starts here; MyFun1 puts timeScale back to 1 about 1.5 s later through
+       // Slow motion starts here; StepCamera puts timeScale back to 1 about 1.5 s later through
        // GunParentNull.
        Time.timeScale=0.3f;
 		Invoke("GunParentNull",1.5f);
@@ -86,7 +86,7 @@ public class bullet_follow_action : MonoBehaviour
     void Update ()
     {
        if(a==0)
-        {   dis = Vector3.Distance(transform.position, muzzle.transform.position);}
+        {   distance = Vector3.Distance(transform.position, muzzle.transform.position);}
         if(a==0)
         {
       
@@ -99,21 +99,20 @@ public class bullet_follow_action : MonoBehaviour
         
         // flag makes the arrival step run once: it shows child 3, signals the mission, then calls
         // DoThis(level_num1 + 1) after 0.5 s, so level 0 maps to DoThis1.
-        if (dis < 0.5f && flag)
+        if (distance < 0.5f && flag)
         {
             gameObject.transform.GetChild(3).gameObject.SetActive(true);
 			flag=false;
             mission_initial_work.instance.wait_for_bullet_hit_fun();
-            int a = PlayerPrefs.GetInt("level_num1",0)+1;
-            string text =a.ToString();
+            int levelNumber = PlayerPrefs.GetInt("level_num1",0)+1;
             // Invoke finds the method by name; a level number with no matching DoThisN method
             // means nothing is called.
-            Invoke("DoThis"+text,0.5f);
+            Invoke("DoThis"+levelNumber.ToString(),0.5f);
 			
         }
 		 // Inside 30 units the lerp factor jumps to 5 per unscaled second, so the bullet closes in
 		 // fast at the end.
-		 if (dis <30)
+		 if (distance <30)
         {
             smoothSpeed = 5f;
 			
@@ -133,7 +132,7 @@ public class bullet_follow_action : MonoBehaviour
 			if (col.GetType()==typeof(BoxCollider)) { 
 			Gun.instance.head_shot_responsive();
 			}
-            // Setting a to 1 stops the approach in Update, and clearing DeadFlag switches MyFun1
+            // Setting a to 1 stops the approach in Update, and clearing DeadFlag switches StepCamera
             // to the pull-back camera move.
             a = 1;
 			Invoke("CameraOff",1f);
@@ -395,17 +394,16 @@ public class bullet_follow_action : MonoBehaviour
 
     void GunParentNull()
     {
-        MyFun();
+        StartCameraSteps();
 
     }
-    void MyFun()
-{  int a=PlayerPrefs.GetInt ("level_num1")+1;
-   string stringa=a.ToString();
+    void StartCameraSteps()
+{
    // Steps the camera every 0.02 s for the rest of this object's life; nothing here cancels it.
-   InvokeRepeating("MyFun1",0.001f,0.02f);
+   InvokeRepeating("StepCamera",0.001f,0.02f);
 }
 
-void MyFun1()
+void StepCamera()
 {
 	// Ends the slow motion started in Start.
 	Time.timeScale = 1f;
