@@ -409,7 +409,7 @@ public class mission_briefing_script : MonoBehaviour
 		string color;
 		string word;
 		int index;
-		int index2;
+		int wordIndex;
 		int j;
 
 		l_Text = text_short_desp.text;
@@ -436,17 +436,17 @@ public class mission_briefing_script : MonoBehaviour
 					// Moves the index to the first character after the opening tag, which is 15
 					// characters long; the loop increment then moves one past it.
 					index += 15;
-					index2 = index;
+					wordIndex = index;
 
 					// Collects the coloured word up to the next '<'. If there is no closing tag,
 					// the word is never output.
-					for (index2 = index; index2 < l_Text.Length; index2++)
+					for (wordIndex = index; wordIndex < l_Text.Length; wordIndex++)
 					{
-						if (l_Text[index2] == '<')
+						if (l_Text[wordIndex] == '<')
 						{
 							// Skips the closing "</color>" tag. The index lands on its last
 							// character, and the loop increment moves past it.
-							index = index2 + 7;
+							index = wordIndex + 7;
 							for (j = 0; j < word.Length; j++)
 							{
 								// Each character gets its own color tag, so the text always holds
@@ -461,7 +461,7 @@ public class mission_briefing_script : MonoBehaviour
 							break;
 						}
 
-						word = word + l_Text[index2];
+						word = word + l_Text[wordIndex];
 					}
 				}
 			}
@@ -483,7 +483,7 @@ public class mission_briefing_script : MonoBehaviour
 		string color;
 		string word;
 		int index;
-		int index2;
+		int wordIndex;
 		int j;
 
 		l_Text = text_long_desp.text;
@@ -505,13 +505,13 @@ public class mission_briefing_script : MonoBehaviour
 					// offsets.
 					color = l_Text.Substring(index + 7, 7);
 					index += 15;
-					index2 = index;
+					wordIndex = index;
 
-					for (index2 = index; index2 < l_Text.Length; index2++)
+					for (wordIndex = index; wordIndex < l_Text.Length; wordIndex++)
 					{
-						if (l_Text[index2] == '<')
+						if (l_Text[wordIndex] == '<')
 						{
-							index = index2 + 7;
+							index = wordIndex + 7;
 							for (j = 0; j < word.Length; j++)
 							{
 								text_long_desp.text = text_long_desp.text + "<color=" + color + ">" + word[j] + "</color>";
@@ -521,7 +521,7 @@ public class mission_briefing_script : MonoBehaviour
 							break;
 						}
 
-						word = word + l_Text[index2];
+						word = word + l_Text[wordIndex];
 					}
 				}
 			}
