@@ -22,8 +22,8 @@ public class AfterDeadSetCameraOnEnemy : MonoBehaviour
     void Update()
     {
         // DeadFlag is cleared inside, so this fires only once per object, on the first frame the
-        // enemy count reaches 0 while Gun.Var1 is 4.
-        if (DeadFlag && Gun.Var1 == 4 && GameObject.Find("Weltarex Script").GetComponent<EnemyCounter>().TotalEnemies == 0)
+        // enemy count reaches 0 while Gun.ShotResult is 4.
+        if (DeadFlag && Gun.ShotResult == 4 && GameObject.Find("Weltarex Script").GetComponent<EnemyCounter>().TotalEnemies == 0)
         {
             gameObject.GetComponent<bullet_follow_camera>().enabled = false;
             DeadFlag = false;

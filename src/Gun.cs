@@ -9,7 +9,7 @@ using ControlFreak2;
 /// spent, and sends an AS_Bullet along the aim of the main camera.
 ///
 /// The statics, by what their readers compare them with:
-/// - Var1: what the player's shots have done in this level. 0 = no shot has hit a character yet
+/// - ShotResult: what the player's shots have done in this level. 0 = no shot has hit a character yet
 ///   (scripted escapes, executions and fail timers run only while it is 0; a missed shot alerts the
 ///   level through LevelAIScript instead). 1 = a shot hit a character that does not count toward the
 ///   mission (an innocent or passive figure: level 3's walk stops, level 20's bike tips over).
@@ -31,7 +31,7 @@ using ControlFreak2;
 public class Gun : MonoBehaviour
 {
     public static Gun instance;
-    public static int Var1;
+    public static int ShotResult;
     public static int dummyVar;
     public static bool Active;
     public static int HeadshotCounter;
@@ -59,7 +59,7 @@ public class Gun : MonoBehaviour
             return;
         }
         instance = this;
-        Var1 = 0;
+        ShotResult = 0;
         dummyVar = 0;
         Active = true;
         HeadshotCounter = 0;
@@ -167,9 +167,9 @@ public class Gun : MonoBehaviour
             }
         }
 
-        if (Var1 != 4)
+        if (ShotResult != 4)
         {
-            Var1 = final_shot ? 4 : (counted ? 2 : 1);
+            ShotResult = final_shot ? 4 : (counted ? 2 : 1);
         }
         if (!final_shot || KillCamBullet == null)
         {

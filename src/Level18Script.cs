@@ -19,8 +19,8 @@ public class Level18Script : MonoBehaviour
     void DoAI()
     {
         // The scripted kill runs only if the target is alive, LevelAIScript on "Levels" is
-        // disabled, and Gun.Var1 is 0.
-        if (RealTarget && !GameObject.Find("Levels").GetComponent<LevelAIScript>().enabled && Gun.Var1 == 0)
+        // disabled, and Gun.ShotResult is 0.
+        if (RealTarget && !GameObject.Find("Levels").GetComponent<LevelAIScript>().enabled && Gun.ShotResult == 0)
         {
             RealTarget.transform.LookAt(BriefCaseMan.transform.position);
             RealTarget.GetComponent<Animator>().SetBool("Shoot", true);
@@ -34,8 +34,8 @@ public class Level18Script : MonoBehaviour
 
     void DoFail()
     {
-        // Gun.Var1 is checked again because it may have changed during the two-second delay.
-        if (Gun.Var1 == 0)
+        // Gun.ShotResult is checked again because it may have changed during the two-second delay.
+        if (Gun.ShotResult == 0)
         {
             GameObject.Find("Weltarex Script").GetComponent<GameStat>().FailFun2();
         }

@@ -45,9 +45,9 @@ public class Level21Work : MonoBehaviour
 
     void FailFunction()
     {
-        // The timeout only fails the level while exactly three enemies remain and Gun.Var1 is
+        // The timeout only fails the level while exactly three enemies remain and Gun.ShotResult is
         // still 0; any other count or gun state lets the deadline pass silently.
-        if(EnemyCounter.instance.TotalEnemies==3 && Gun.Var1==0)
+        if(EnemyCounter.instance.TotalEnemies==3 && Gun.ShotResult==0)
         {
             mission_initial_work.instance.run_fun();
         }

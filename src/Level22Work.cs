@@ -20,9 +20,9 @@ public class Level22Work : MonoBehaviour
 
     void EnableTargetCar()
     {
-        // Each step rechecks Gun.Var1 == 0, so once it changes the car/target sequence stops at
+        // Each step rechecks Gun.ShotResult == 0, so once it changes the car/target sequence stops at
         // whichever step comes next.
-        if(Gun.Var1==0)
+        if(Gun.ShotResult==0)
         {
             TargetCar.SetActive(true);
             Invoke("EnableTarget",TimeToEnableTarget);
@@ -35,7 +35,7 @@ public class Level22Work : MonoBehaviour
     }
     void EnableTargetPath()
     {
-        if(Gun.Var1==0)
+        if(Gun.ShotResult==0)
         {
             RealTarget.GetComponent<Animator>().SetBool("Walk",true);
             RealTarget.GetComponent<Behaviour_AI>().walk = true;
@@ -53,7 +53,7 @@ public class Level22Work : MonoBehaviour
     /// </summary>
     void MyFun()
     {
-        if(Gun.Var1==0)
+        if(Gun.ShotResult==0)
         {
             mission_initial_work.instance.halt_car_fun();
             Invoke("myfun_2",1.0f);

@@ -14,7 +14,7 @@ public class Level26Work : MonoBehaviour
     void Start()
     {
         // FlagForAfterStopWork makes DoNextWork run only once, the first frame the
-        // StopManForLevel26 flag on RealTarget2 goes false while Gun.Var1 is 0.
+        // StopManForLevel26 flag on RealTarget2 goes false while Gun.ShotResult is 0.
         FlagForAfterStopWork = true;
         Invoke("StartWalking",StartTimeToWalk);
         
@@ -26,7 +26,7 @@ public class Level26Work : MonoBehaviour
     void Update()
     {
         // GetComponent runs every frame here; RealTarget2 must never be destroyed or this throws.
-        if(Gun.Var1==0 && !RealTarget2.GetComponent<StopManForLevel26>().flag && FlagForAfterStopWork)
+        if(Gun.ShotResult==0 && !RealTarget2.GetComponent<StopManForLevel26>().flag && FlagForAfterStopWork)
         { 
             FlagForAfterStopWork=false;
             DoNextWork();
@@ -53,7 +53,7 @@ public class Level26Work : MonoBehaviour
             RealTarget2.tag = "Criminal";
             
             // When only one enemy is left the walk-off is skipped; otherwise the pair walks after
-            // 10 s unless Gun.Var1 has left 0.
+            // 10 s unless Gun.ShotResult has left 0.
             if(EnemyCounter.instance.TotalEnemies!=1)
             {
                 Invoke("StartWalkingAfterConversation",10.0f);
@@ -62,7 +62,7 @@ public class Level26Work : MonoBehaviour
 
     void StartWalkingAfterConversation()
     {
-        if(Gun.Var1==0)
+        if(Gun.ShotResult==0)
         {
              RealTarget1.GetComponent<Behaviour_AI>().walk_fun();
              RealTarget2.GetComponent<Behaviour_AI>().anim.SetBool("Talking",false);

@@ -34,9 +34,9 @@ public class Level27Work : MonoBehaviour
             mission_initial_work.instance.panic_fun();
             mission_initial_work.instance.shoot_at_player_fun_2();
         }
-        // Gun.Var1 == 4 suppresses failure; DeadFlag keeps FailFun3 from being called again on
+        // Gun.ShotResult == 4 suppresses failure; DeadFlag keeps FailFun3 from being called again on
         // later frames.
-        if(DeadFlag && PlayerHealth <= 0f && Gun.Var1!=4)
+        if(DeadFlag && PlayerHealth <= 0f && Gun.ShotResult!=4)
         {
             GameObject.Find("Weltarex Script").GetComponent<GameStat>().FailFun3();
             DeadFlag = false;
@@ -69,14 +69,14 @@ public class Level27Work : MonoBehaviour
     /// </summary>
     void MuzzleOnBlue()
     {
-        // The loop ends for good once health is spent, the shooter is destroyed, or Gun.Var1
+        // The loop ends for good once health is spent, the shooter is destroyed, or Gun.ShotResult
         // becomes 4, since neither half reschedules the other after that.
         if(PlayerHealth > 0f)
         {
             if(BlueShirt)
             {
             
-                if(Gun.Var1!=4)
+                if(Gun.ShotResult!=4)
                 {
                     BlueMuzzle.SetActive(true);
                     Invoke("BlueMuzzleOff",0.2f);
@@ -90,14 +90,14 @@ public class Level27Work : MonoBehaviour
 
     void BlueMuzzleOff()
     {
-        // The flash goes off in any case; only the next shot waits on health, shooter and Var1.
+        // The flash goes off in any case; only the next shot waits on health, shooter and ShotResult.
         if(BlueMuzzle)
             BlueMuzzle.SetActive(false);
         if(PlayerHealth > 0f)
         {
             if(BlueShirt)
             {
-                if(Gun.Var1!=4)
+                if(Gun.ShotResult!=4)
                 {
                     Invoke("MuzzleOnBlue",1.0f);
                 }
@@ -114,7 +114,7 @@ public class Level27Work : MonoBehaviour
             if(GreyShirt)
             {
 
-                if(Gun.Var1!=4)
+                if(Gun.ShotResult!=4)
                 {
                     GreyMuzzle.SetActive(true);
                     Invoke("GreyMuzzleOff",0.2f);
@@ -126,7 +126,7 @@ public class Level27Work : MonoBehaviour
     }
     void GreyMuzzleOff()
     {
-        // The flash goes off in any case; only the next shot waits on health, shooter and Var1.
+        // The flash goes off in any case; only the next shot waits on health, shooter and ShotResult.
         if(GreyMuzzle)
             GreyMuzzle.SetActive(false);
         if(PlayerHealth > 0f)
@@ -134,7 +134,7 @@ public class Level27Work : MonoBehaviour
             if(GreyShirt)
             {
 
-                if(Gun.Var1!=4)
+                if(Gun.ShotResult!=4)
                 {
                     Invoke("MuzzleOnGrey",1.0f);
                 }

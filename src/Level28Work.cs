@@ -62,7 +62,7 @@ public class Level28Work : MonoBehaviour
     }
     void DecreaseHealth()
     {
-        if(Gun.Var1!=4)
+        if(Gun.ShotResult!=4)
         {
             // Uses >= 0, so one more hit lands at 0 and health ends at -5.
             if(PlayerHealth>=0)
@@ -79,7 +79,7 @@ public class Level28Work : MonoBehaviour
     {
         // On the timer, the policeman is killed if the player has not fired and is alive, which
         // then trips the fail check in Update.
-        if(Gun.Var1 == 0 && PlayerHealth > 0f)
+        if(Gun.ShotResult == 0 && PlayerHealth > 0f)
         {
             Policeman.GetComponent<DamageManager>().hp = 0;  
         }

@@ -36,7 +36,7 @@ public class Level29Work : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Unlike the other levels, Gun.Var1 == 4 does not block this failure, but it does stop
+        // Unlike the other levels, Gun.ShotResult == 4 does not block this failure, but it does stop
         // damage being dealt.
         if(PlayerHealth <= 0f && PlayerDeadFlag)
         {
@@ -164,7 +164,7 @@ public class Level29Work : MonoBehaviour
     /// </summary>
     void DecreaseHealthByBlack()
     {
-        if(Gun.Var1!=4)
+        if(Gun.ShotResult!=4)
         {
             if(PlayerHealth>=0)
             {
@@ -180,7 +180,7 @@ public class Level29Work : MonoBehaviour
     }
     void DecreaseHealthByBlue()
     {
-        if(Gun.Var1!=4)
+        if(Gun.ShotResult!=4)
         {
             if(PlayerHealth>=0)
             {
@@ -196,7 +196,7 @@ public class Level29Work : MonoBehaviour
     }
     void DecreaseHealthByBlackBald()
     {
-        if(Gun.Var1!=4)
+        if(Gun.ShotResult!=4)
         {
             if(PlayerHealth>=0)
             {
@@ -213,7 +213,7 @@ public class Level29Work : MonoBehaviour
 
     void DecreaseHealthByWhite()
     {
-        if(Gun.Var1!=4)
+        if(Gun.ShotResult!=4)
         {
             if(PlayerHealth>=0)
             {

@@ -31,9 +31,9 @@ public class Level2FailDueToLostTarget : MonoBehaviour
                 GameStat.instance.FailFun2_new();
                 print("wow");
             }
-            // On the level stored as 9 with Gun.Var1 at 0, the fail check is followed by this
+            // On the level stored as 9 with Gun.ShotResult at 0, the fail check is followed by this
             // scripted scene.
-            if (Gun.Var1 == 0 && PlayerPrefs.GetInt("level_num") == 9)
+            if (Gun.ShotResult == 0 && PlayerPrefs.GetInt("level_num") == 9)
             {
                 if (GameObject.Find("Old man Level 10"))
                 {

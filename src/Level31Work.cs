@@ -8,20 +8,20 @@ public class Level31Work : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Timeout is 120 s plus 10 s: failure needs Gun.Var1 to still be 0 at both checks.
+        // Timeout is 120 s plus 10 s: failure needs Gun.ShotResult to still be 0 at both checks.
         Invoke("DoWork",120.0f);
     }
 
     void DoWork()
     {
-        if(Gun.Var1 == 0)
+        if(Gun.ShotResult == 0)
         {
             Invoke("Failure",10.0f);
         }
     }
     void Failure()
     {
-        if(Gun.Var1 == 0)
+        if(Gun.ShotResult == 0)
         {
             GameObject.Find("Weltarex Script").GetComponent<GameStat>().FailFun2();
         }

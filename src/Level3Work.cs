@@ -41,9 +41,9 @@ public class Level3Work : MonoBehaviour
             Dog.GetComponent<Animator>().SetBool("Barking", true);
             DogsBag.SetActive(false);
             RealBag.SetActive(true);
-            // Each later step rechecks just_run and Gun.Var1, since either can change between the
+            // Each later step rechecks just_run and Gun.ShotResult, since either can change between the
             // delayed calls.
-            if (!just_run && Gun.Var1 != 1)
+            if (!just_run && Gun.ShotResult != 1)
             Invoke("StartWalking", 0.5f);
             Invoke("DogBarkingOff", 4);
         }
@@ -51,7 +51,7 @@ public class Level3Work : MonoBehaviour
 
     void StartWalking()
     {
-        if (!just_run && Gun.Var1 != 1)
+        if (!just_run && Gun.ShotResult != 1)
         {
             RealTarget.GetComponent<Behaviour_AI>().walk_fun();
             pasive_Target2.GetComponent<Behaviour_AI>().walk_fun();
@@ -81,7 +81,7 @@ public class Level3Work : MonoBehaviour
 
     void RealBagOn()
     {
-        if (!just_run && Gun.Var1 != 1)
+        if (!just_run && Gun.ShotResult != 1)
         {
             RealBag.SetActive(false);
             RealBag2.SetActive(true);
@@ -90,7 +90,7 @@ public class Level3Work : MonoBehaviour
 
     void DoWork2()
     {
-        if (RealTarget && !just_run && Gun.Var1 != 1)
+        if (RealTarget && !just_run && Gun.ShotResult != 1)
         {
             RealTarget.GetComponent<Behaviour_AI>().walk_fun();
             RealTarget.GetComponent<Animator>().SetBool("Walk", true);

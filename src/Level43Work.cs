@@ -135,12 +135,12 @@ public class Level43Work : MonoBehaviour
 
 
     /// <summary>
-    /// Repeats every second for good: five damage per second while the shooter lives and Gun.Var1
+    /// Repeats every second for good: five damage per second while the shooter lives and Gun.ShotResult
     /// is not 4, so one shooter empties 100 health in 20 seconds.
     /// </summary>
     void DecreaseHealthByBlack()
     {
-        if (Gun.Var1 != 4)
+        if (Gun.ShotResult != 4)
         {
             // The check is >= 0, so one hit can still land at exactly zero.
             if (PlayerHealth >= 0)
@@ -157,7 +157,7 @@ public class Level43Work : MonoBehaviour
 
     void DecreaseHealthByBlue()
     {
-        if (Gun.Var1 != 4)
+        if (Gun.ShotResult != 4)
         {
             if (PlayerHealth >= 0)
             {
@@ -173,7 +173,7 @@ public class Level43Work : MonoBehaviour
 
     void DecreaseHealthByBlackBald()
     {
-        if (Gun.Var1 != 4)
+        if (Gun.ShotResult != 4)
         {
             if (PlayerHealth >= 0)
             {
@@ -189,7 +189,7 @@ public class Level43Work : MonoBehaviour
 
     void DecreaseHealthByWhite()
     {
-        if (Gun.Var1 != 4)
+        if (Gun.ShotResult != 4)
         {
             if (PlayerHealth >= 0)
             {

@@ -18,8 +18,8 @@ public class Level45Work : MonoBehaviour
     void DoAI()
     {
         // Runs only if the target lives, the Levels object's LevelAIScript is disabled, and
-        // Gun.Var1 is 0.
-        if (RealTarget && !GameObject.Find("Levels").GetComponent<LevelAIScript>().enabled && Gun.Var1 == 0)
+        // Gun.ShotResult is 0.
+        if (RealTarget && !GameObject.Find("Levels").GetComponent<LevelAIScript>().enabled && Gun.ShotResult == 0)
         {
             print("455");
 
@@ -34,14 +34,14 @@ public class Level45Work : MonoBehaviour
             civilian_to_die.GetComponent<Behaviour_AI>().halt_position_only();
             civilian_to_die.GetComponent<Animator>().SetBool("Death", true);
 
-            // Fail follows two seconds later, and only if Gun.Var1 is still 0.
+            // Fail follows two seconds later, and only if Gun.ShotResult is still 0.
             Invoke("DoFail", 2.0f);
         }
     }
 
     void DoFail()
     {
-        if (Gun.Var1 == 0)
+        if (Gun.ShotResult == 0)
         {
             GameObject.Find("Weltarex Script").GetComponent<GameStat>().FailFun2();
         }

@@ -70,16 +70,16 @@ public class LevelAIScript : MonoBehaviour
 
     void Level6()
     {
-        // Gun.Var1 is read twice, before and after passive_enemy_death_fun, so that call can
+        // Gun.ShotResult is read twice, before and after passive_enemy_death_fun, so that call can
         // change it between the two checks.
-        if(Gun.Var1 == 0)
+        if(Gun.ShotResult == 0)
         {
             // Fail2 checks Gun.dummyVar again after 0.1 s and fails only if it is still 0.
             Invoke("Fail2",.1f);
         }
         FireButton.GetComponent<TouchButton>().cantBeControlledDirectly = false;
         mission_initial_work.instance.passive_enemy_death_fun();
-        if(Gun.Var1 == 0)
+        if(Gun.ShotResult == 0)
         {
             WarningImage.transform.GetChild(0).GetChild(1).GetComponent<Text>().text = "人质被杀";
             WarningImage.transform.GetChild(0).GetChild(1).GetComponent<Text>().color = Color.red;
@@ -106,7 +106,7 @@ public class LevelAIScript : MonoBehaviour
 
     void Level9()
     {
-        // Gives the player 5 s, then Level9_2 fails the stage unless Gun.Var1 has reached exactly
+        // Gives the player 5 s, then Level9_2 fails the stage unless Gun.ShotResult has reached exactly
         // 4.
         Invoke("Level9_2",5f);
         if(Gun.dummyVar==0)
@@ -120,7 +120,7 @@ public class LevelAIScript : MonoBehaviour
 
     void Level9_2()
     {
-        if(Gun.Var1!=4)
+        if(Gun.ShotResult!=4)
         {
             Invoke("Fail", .5f);
             FireButton.SetActive(false);

@@ -12,8 +12,8 @@ public class
 
     void OnTriggerEnter(Collider obj)
     {
-        // Gun.Var1 equal to 2 stops the cube from failing the level.
-        if (obj.gameObject.name == "Fail Cube" && Gun.Var1 != 2)
+        // Gun.ShotResult equal to 2 stops the cube from failing the level.
+        if (obj.gameObject.name == "Fail Cube" && Gun.ShotResult != 2)
         {
             // Everyone is halted before the fail panel opens.
             mission_initial_work.instance.halt_everyone();

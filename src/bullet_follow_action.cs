@@ -311,9 +311,9 @@ public class bullet_follow_action : MonoBehaviour
                    void DoThis20()
                 { 
                   mission_initial_work.instance.run_fun();
-                  // Only when Gun.Var1 is 1 does the SportBike tip over half a second after the
+                  // Only when Gun.ShotResult is 1 does the SportBike tip over half a second after the
                   // run starts.
-                  if (Gun.Var1 ==1)
+                  if (Gun.ShotResult ==1)
                   {
                     Invoke("BikeFall",0.5f);
          

@@ -133,7 +133,7 @@ namespace Tests
 			Engine.Run(0.2f);
 			Assert.Equal(200 - 3 * 100, Hp(9));
 			Assert.True(Hit_Head.head_shot);
-			Assert.Equal(2, Gun.Var1);
+			Assert.Equal(2, Gun.ShotResult);
 			Assert.Equal(1, Gun.HeadshotCounter);
 			Assert.Equal("Target 9", PlayerPrefs.GetString("person"));
 			Assert.Equal(200, PlayerPrefs.GetInt("total_score"));
@@ -153,7 +153,7 @@ namespace Tests
 			DamageManager target = Target(1).GetComponent<DamageManager>();
 			Shoot(Head(1) + new Vector3(0, -0.5f, 0));
 			Engine.Step();
-			Assert.Equal(4, Gun.Var1);
+			Assert.Equal(4, Gun.ShotResult);
 			Assert.False(Gun.Active);
 			Assert.Equal(0.3f, Time.timeScale);
 			Assert.False(Named("GunView").GetComponent<Camera>().enabled);
@@ -182,7 +182,7 @@ namespace Tests
 			Target(3).gameObject.AddComponent<FailDueToInnocentKill>();
 			Shoot(Head(3));
 			Engine.Run(0.2f);
-			Assert.Equal(1, Gun.Var1);
+			Assert.Equal(1, Gun.ShotResult);
 			Assert.True(Gun.Active);
 			Assert.Equal(1, EnemyCounter.instance.TotalEnemies);
 			Assert.False(Shown("Fail Panel"));
@@ -202,7 +202,7 @@ namespace Tests
 			Play();
 			Zoom(1f);
 			Shoot(Head(9));
-			Assert.Equal(4, Gun.Var1);
+			Assert.Equal(4, Gun.ShotResult);
 			Engine.Run(8f);
 			Assert.Equal(1, EnemyCounter.instance.TotalEnemies);
 			Assert.True(DecreaseCounter.score_complete_check);

@@ -118,10 +118,10 @@ namespace Tests
 		[Fact]
 		public void Gunmen_drain_the_players_health_to_the_fail_panel_unless_the_mission_is_done()
 		{
-			foreach (int var1 in new[] { 0, 4 })
+			foreach (int shotResult in new[] { 0, 4 })
 			{
 				Play(26);
-				Gun.Var1 = var1;
+				Gun.ShotResult = shotResult;
 				Level27Work work = null;
 				Behaviour_AI blue = null, grey = null;
 				Engine.Build(() =>
@@ -145,7 +145,7 @@ namespace Tests
 				Assert.Equal(2, EnemyCounter.instance.TotalEnemies);
 				Assert.True(Anim(blue, "Shoot"));
 				Engine.Run(9f);
-				if (var1 == 0)
+				if (shotResult == 0)
 				{
 					Assert.True(work.PlayerHealth <= 0);
 					Assert.Equal("你被杀了", FailReason());
