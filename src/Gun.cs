@@ -17,7 +17,7 @@ using ControlFreak2;
 ///   longer fails the level). 4 = the shot that ends the mission is fired, shown by the kill-cam
 ///   (shooters stop hurting the player, a spotted level is saved, the kill-cam pulls back once no
 ///   enemy is left). 4 is never lowered.
-/// - dummyVar: 0 while the mission's outcome is open; 1 once the final shot is out or the mission
+/// - MissionDecided: 0 while the mission's outcome is open; 1 once the final shot is out or the mission
 ///   was failed through failed_by_any_mean (no more reloads; spotted and lost-target fails stop).
 /// - Active: true while the player holds the live gun; false from the final shot on, while its
 ///   kill-cam runs (no pause, no slow breath, shooters hold fire; a running-kill mission only
@@ -32,7 +32,7 @@ public class Gun : MonoBehaviour
 {
     public static Gun instance;
     public static int ShotResult;
-    public static int dummyVar;
+    public static int MissionDecided;
     public static bool Active;
     public static int HeadshotCounter;
     public static int running_killing_counter;
@@ -60,7 +60,7 @@ public class Gun : MonoBehaviour
         }
         instance = this;
         ShotResult = 0;
-        dummyVar = 0;
+        MissionDecided = 0;
         Active = true;
         HeadshotCounter = 0;
         running_killing_counter = 0;
@@ -177,7 +177,7 @@ public class Gun : MonoBehaviour
             return;
         }
 
-        dummyVar = 1;
+        MissionDecided = 1;
         Active = false;
         // The kill-cam bullet flies to the object tagged "love": the aimed hitbox.
         if (hiter != null)
@@ -291,7 +291,7 @@ public class Gun : MonoBehaviour
     /// </summary>
     public void failed_by_any_mean()
     {
-        dummyVar = 1;
+        MissionDecided = 1;
         if (GameStat.instance != null)
         {
             GameStat.instance.FailFun2();

@@ -26,7 +26,7 @@ public class Level2FailDueToLostTarget : MonoBehaviour
         // the rest of this method.
         try
         {
-            if (Target != null && !GameObject.Find("Weltarex Script").GetComponent<GameStat>().FailPanel.activeInHierarchy && Gun.Active == true && Gun.dummyVar == 0)
+            if (Target != null && !GameObject.Find("Weltarex Script").GetComponent<GameStat>().FailPanel.activeInHierarchy && Gun.Active == true && Gun.MissionDecided == 0)
             {
                 GameStat.instance.FailFun2_new();
                 print("wow");

@@ -55,9 +55,9 @@ public class LevelAIScript : MonoBehaviour
 
     void Level5()
     {
-        // Triggers only while Gun.dummyVar is still 0. Fail is scheduled first and the fire button
+        // Triggers only while Gun.MissionDecided is still 0. Fail is scheduled first and the fire button
         // hidden so the player cannot finish the stage within the 2 s before it runs.
-        if(Gun.dummyVar==0)
+        if(Gun.MissionDecided==0)
         {
             Invoke("Fail",2f);
             FireButton.SetActive(false);
@@ -74,7 +74,7 @@ public class LevelAIScript : MonoBehaviour
         // change it between the two checks.
         if(Gun.ShotResult == 0)
         {
-            // Fail2 checks Gun.dummyVar again after 0.1 s and fails only if it is still 0.
+            // Fail2 checks Gun.MissionDecided again after 0.1 s and fails only if it is still 0.
             Invoke("Fail2",.1f);
         }
         FireButton.GetComponent<TouchButton>().cantBeControlledDirectly = false;
@@ -109,7 +109,7 @@ public class LevelAIScript : MonoBehaviour
         // Gives the player 5 s, then Level9_2 fails the stage unless Gun.ShotResult has reached exactly
         // 4.
         Invoke("Level9_2",5f);
-        if(Gun.dummyVar==0)
+        if(Gun.MissionDecided==0)
         {
             mission_initial_work.instance.shoot_at_player_fun();
             WarningImage.transform.GetChild(0).GetChild(1).gameObject.GetComponent<Text>().text = "你被发现";
@@ -319,7 +319,7 @@ public class LevelAIScript : MonoBehaviour
 
     void Fail2()
     {
-        if(Gun.dummyVar==0)
+        if(Gun.MissionDecided==0)
         {
         GameObject.Find("Weltarex Script").GetComponent<GameStat>().FailFun2();
         }

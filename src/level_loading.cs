@@ -134,11 +134,11 @@ public class level_loading : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Refills only while enemies remain and Gun.dummyVar is 0; otherwise the fire button and zoom
+    /// Refills only while enemies remain and Gun.MissionDecided is 0; otherwise the fire button and zoom
     /// slider stay disabled.
     /// </summary>
     void wait_for_bullets() {
-        if (GameObject.Find("Weltarex Script").GetComponent<EnemyCounter>().TotalEnemies != 0 && Gun.dummyVar == 0)
+        if (GameObject.Find("Weltarex Script").GetComponent<EnemyCounter>().TotalEnemies != 0 && Gun.MissionDecided == 0)
         {
             bullet_count = 0;
             WhiteBullets = PlayerPrefs.GetInt("NumOfBullets");
