@@ -20,9 +20,9 @@ public class FPSController : MonoBehaviour
         view = GetComponentInChildren<Camera>(true).transform;
     }
 
-    public void Holdbreath(float val)
+    public void Holdbreath(float breathing)
     {
-        breath = val;
+        breath = breathing;
     }
 
     void Update()
