@@ -11,7 +11,7 @@ public class AfterDeadSetCameraOnEnemy : MonoBehaviour
     public float DummyY; 
     public float DummyZ;
     public bool DeadFlag = true;
-    Vector3 temp;
+    Vector3 cameraPosition;
     // Start is called before the first frame update
     void Start()
     {
@@ -22,12 +22,12 @@ public class AfterDeadSetCameraOnEnemy : MonoBehaviour
     void Update()
     {
         // DeadFlag is cleared inside, so this fires only once per object, on the first frame the
-        // enemy count reaches 0 while Gun.Var1 is 4.
-        if (DeadFlag && Gun.Var1 == 4 && GameObject.Find("Weltarex Script").GetComponent<EnemyCounter>().TotalEnemies == 0)
+        // enemy count reaches 0 while Gun.ShotResult is 4.
+        if (DeadFlag && Gun.ShotResult == 4 && GameObject.Find("Weltarex Script").GetComponent<EnemyCounter>().TotalEnemies == 0)
         {
             gameObject.GetComponent<bullet_follow_camera>().enabled = false;
             DeadFlag = false;
-            temp = gameObject.transform.position;
+            cameraPosition = gameObject.transform.position;
             StartAnimation();
         }
     }
@@ -51,18 +51,18 @@ public class AfterDeadSetCameraOnEnemy : MonoBehaviour
         // number of ticks and then holds.
         if (DummyX >= -3.0f)
         {
-            temp.x = temp.x + DummyX;
+            cameraPosition.x = cameraPosition.x + DummyX;
         }
         if (DummyY >= -2.0f)
         {
-            temp.y = temp.y + DummyY;
+            cameraPosition.y = cameraPosition.y + DummyY;
         }
         if (DummyZ >= -6.0f)
         {
-            temp.z = temp.z + DummyZ;
+            cameraPosition.z = cameraPosition.z + DummyZ;
         }
 
-        gameObject.transform.position = temp;
+        gameObject.transform.position = cameraPosition;
         
         Invoke("StartAnimation", 0.1f); 
     }

@@ -26,14 +26,14 @@ public class Level2FailDueToLostTarget : MonoBehaviour
         // the rest of this method.
         try
         {
-            if (Target != null && !GameObject.Find("Weltarex Script").GetComponent<GameStat>().FailPanel.activeInHierarchy && Gun.Active == true && Gun.dummyVar == 0)
+            if (Target != null && !GameObject.Find("Weltarex Script").GetComponent<GameStat>().FailPanel.activeInHierarchy && Gun.Active == true && Gun.MissionDecided == 0)
             {
                 GameStat.instance.FailFun2_new();
                 print("wow");
             }
-            // On the level stored as 9 with Gun.Var1 at 0, the fail check is followed by this
+            // On the level stored as 9 with Gun.ShotResult at 0, the fail check is followed by this
             // scripted scene.
-            if (Gun.Var1 == 0 && PlayerPrefs.GetInt("level_num") == 9)
+            if (Gun.ShotResult == 0 && PlayerPrefs.GetInt("level_num") == 9)
             {
                 if (GameObject.Find("Old man Level 10"))
                 {

@@ -55,9 +55,9 @@ public class LevelAIScript : MonoBehaviour
 
     void Level5()
     {
-        // Triggers only while Gun.dummyVar is still 0. Fail is scheduled first and the fire button
+        // Triggers only while Gun.MissionDecided is still 0. Fail is scheduled first and the fire button
         // hidden so the player cannot finish the stage within the 2 s before it runs.
-        if(Gun.dummyVar==0)
+        if(Gun.MissionDecided==0)
         {
             Invoke("Fail",2f);
             FireButton.SetActive(false);
@@ -70,16 +70,16 @@ public class LevelAIScript : MonoBehaviour
 
     void Level6()
     {
-        // Gun.Var1 is read twice, before and after passive_enemy_death_fun, so that call can
+        // Gun.ShotResult is read twice, before and after passive_enemy_death_fun, so that call can
         // change it between the two checks.
-        if(Gun.Var1 == 0)
+        if(Gun.ShotResult == 0)
         {
-            // Fail2 checks Gun.dummyVar again after 0.1 s and fails only if it is still 0.
+            // Fail2 checks Gun.MissionDecided again after 0.1 s and fails only if it is still 0.
             Invoke("Fail2",.1f);
         }
         FireButton.GetComponent<TouchButton>().cantBeControlledDirectly = false;
         mission_initial_work.instance.passive_enemy_death_fun();
-        if(Gun.Var1 == 0)
+        if(Gun.ShotResult == 0)
         {
             WarningImage.transform.GetChild(0).GetChild(1).GetComponent<Text>().text = "人质被杀";
             WarningImage.transform.GetChild(0).GetChild(1).GetComponent<Text>().color = Color.red;
@@ -106,10 +106,10 @@ public class LevelAIScript : MonoBehaviour
 
     void Level9()
     {
-        // Gives the player 5 s, then Level9_2 fails the stage unless Gun.Var1 has reached exactly
+        // Gives the player 5 s, then Level9_2 fails the stage unless Gun.ShotResult has reached exactly
         // 4.
         Invoke("Level9_2",5f);
-        if(Gun.dummyVar==0)
+        if(Gun.MissionDecided==0)
         {
             mission_initial_work.instance.shoot_at_player_fun();
             WarningImage.transform.GetChild(0).GetChild(1).gameObject.GetComponent<Text>().text = "你被发现";
@@ -120,7 +120,7 @@ public class LevelAIScript : MonoBehaviour
 
     void Level9_2()
     {
-        if(Gun.Var1!=4)
+        if(Gun.ShotResult!=4)
         {
             Invoke("Fail", .5f);
             FireButton.SetActive(false);
@@ -319,7 +319,7 @@ public class LevelAIScript : MonoBehaviour
 
     void Fail2()
     {
-        if(Gun.dummyVar==0)
+        if(Gun.MissionDecided==0)
         {
         GameObject.Find("Weltarex Script").GetComponent<GameStat>().FailFun2();
         }
