@@ -11,7 +11,7 @@ public class
     // Use this for initialization
     void Start()
     {
-        Invoke("MyFun12", Level12Time);
+        Invoke("StartEscape", Level12Time);
     }
 
     // Update is called once per frame
@@ -24,7 +24,7 @@ public class
     /// Start calls this after Level12Time seconds; it only starts the escape while the target still
     /// exists, so a target that has already been destroyed causes no fail.
     /// </summary>
-    void MyFun12()
+    void StartEscape()
     {
         if (Target)
         {
@@ -34,11 +34,11 @@ public class
 
             // The three-second delay gives the car-entry animation time to play before the door
             // closes and the fail check runs.
-            Invoke("Do12", 3f);
+            Invoke("CloseDoorAndCheckFail", 3f);
         }
     }
 
-    void Do12()
+    void CloseDoorAndCheckFail()
     {
         Door.GetComponent<TweenRotation>().enabled = true;
         Door.GetComponent<TweenRotation>().PlayReverse();
