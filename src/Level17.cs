@@ -39,19 +39,19 @@ public class Level17 : MonoBehaviour
     {
         Door.GetComponent<TweenRotation>().enabled = true;
         Target1.SetActive(true);
-        Invoke("MyFun", 3f);
+        Invoke("SwapFirstTarget", 3f);
     }
 
-    void MyFun()
+    void SwapFirstTarget()
     {
         Target1.SetActive(false);
         Target1_2.SetActive(true);
 
         Target2.SetActive(true);
-        Invoke("MyFun1", 3f);
+        Invoke("SwapSecondTarget", 3f);
     }
 
-    void MyFun1()
+    void SwapSecondTarget()
     {
         Target2.SetActive(false);
         Target2_2.SetActive(true);
