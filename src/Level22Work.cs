@@ -31,7 +31,7 @@ public class Level22Work : MonoBehaviour
     }
     void EnableTarget()
     {
-        Invoke("MyFun",2.0f);
+        Invoke("HaltCarForTarget",2.0f);
     }
     void EnableTargetPath()
     {
@@ -51,17 +51,17 @@ public class Level22Work : MonoBehaviour
     /// Timeline from this call: the car halts now, the target appears at +1 s, starts walking at +2
     /// s, and the car resumes at +4 s.
     /// </summary>
-    void MyFun()
+    void HaltCarForTarget()
     {
         if(Gun.Var1==0)
         {
             mission_initial_work.instance.halt_car_fun();
-            Invoke("myfun_2",1.0f);
+            Invoke("ShowTarget",1.0f);
             Invoke("EnableTargetPath",2.0f);
         }
         
     }
-    void myfun_2()
+    void ShowTarget()
     {
          RealTarget.SetActive(true);
          target_on_ground = true;
