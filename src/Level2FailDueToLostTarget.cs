@@ -14,13 +14,13 @@ public class Level2FailDueToLostTarget : MonoBehaviour
     {
         // The warning shows at one third of the fail delay; for example, a FailureTime of 9 shows
         // the warning at 3 seconds and fails at 9.
-        Invoke("MyFun", FailureTime);
-        Invoke("MyFun2", FailureTime / 3);
+        Invoke("FailOnTimeout", FailureTime);
+        Invoke("ShowWarning", FailureTime / 3);
         WarningImage = GameObject.Find("Warning Image");
         
     }
 
-    void MyFun()
+    void FailOnTimeout()
     {
         // Any exception is swallowed, so a missing object named in these lookups silently skips
         // the rest of this method.
@@ -56,7 +56,7 @@ public class Level2FailDueToLostTarget : MonoBehaviour
         }
     }
 
-    void MyFun2()
+    void ShowWarning()
     {
         // Levels 9, 13 and 16 never show the warning image.
         if (PlayerPrefs.GetInt("level_num") != 16 && PlayerPrefs.GetInt("level_num") != 13 && PlayerPrefs.GetInt("level_num") != 9)
