@@ -7,7 +7,7 @@ public class OnBlood : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-	    Invoke("MyFun", Time);
+	    Invoke("ShowBlood", Time);
 	}
 	
 	// Update is called once per frame
@@ -15,7 +15,7 @@ public class OnBlood : MonoBehaviour {
 	
 	}
 
-    void MyFun()
+    void ShowBlood()
     {       
         // Blood appears only if the key exists, whatever value it holds.
         if (PlayerPrefs.HasKey("BloodNoBan"))
