@@ -7,7 +7,7 @@ public class SettingParentNull : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         // Detaches the object after Time seconds, so it stops following its parent.
-        Invoke("MyFun", Time);
+        Invoke("DetachFromParent", Time);
 	}
 	
 	// Update is called once per frame
@@ -15,7 +15,7 @@ public class SettingParentNull : MonoBehaviour {
 	
 	}
 
-    void MyFun()
+    void DetachFromParent()
     {
         gameObject.transform.parent = null;
     }
