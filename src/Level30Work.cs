@@ -69,12 +69,12 @@ public class Level30Work : MonoBehaviour
         }
         // The run stages chain by delay alone, so a later stage still fires after everyone is
         // halted; its own null tests skip missing assassins.
-        Invoke("Next3tartRun",2.0f);
+        Invoke("StartSecondRun",2.0f);
         
             
         
     }
-    void Next3tartRun()
+    void StartSecondRun()
     {
         if(WhiteAssasin3)
         {
@@ -88,10 +88,10 @@ public class Level30Work : MonoBehaviour
         {
             WhiteAssasin5.GetComponent<Behaviour_AI>().run_fun();
         }
-        Invoke("Next3tartRun2",5.0f);
+        Invoke("StartThirdRun",5.0f);
 
     }
-    void Next3tartRun2()
+    void StartThirdRun()
     {
         if(BlackAssasin3)
         {

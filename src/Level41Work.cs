@@ -59,10 +59,10 @@ public class Level41Work : MonoBehaviour
         BlackAssasin1.GetComponent<Behaviour_AI>().run_fun();
         if (BlackAssasin2)
         BlackAssasin2.GetComponent<Behaviour_AI>().run_fun();
-        Invoke("Next3tartRun", 2f);
+        Invoke("StartSecondRun", 2f);
     }
 
-    void Next3tartRun()
+    void StartSecondRun()
     {
         if (WhiteAssasin3)
         WhiteAssasin3.GetComponent<Behaviour_AI>().run_fun();
@@ -70,10 +70,10 @@ public class Level41Work : MonoBehaviour
             WhiteAssasin4.GetComponent<Behaviour_AI>().run_fun();
         if (WhiteAssasin5)
             WhiteAssasin5.GetComponent<Behaviour_AI>().run_fun();
-        Invoke("Next3tartRun2", 5f);
+        Invoke("StartThirdRun", 5f);
     }
 
-    void Next3tartRun2()
+    void StartThirdRun()
     {
         if (BlackAssasin3)
             BlackAssasin3.GetComponent<Behaviour_AI>().run_fun();
