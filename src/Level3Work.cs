@@ -27,10 +27,10 @@ public class Level3Work : MonoBehaviour
         Dog.GetComponentInParent<Behaviour_AI>().walk = true;
         Dog.GetComponentInParent<UnityEngine.AI.NavMeshAgent>().speed = 1.5f;
         // The dog runs for dog_stoping_time seconds before stopping.
-        Invoke("DoWork", dog_stoping_time);
+        Invoke("StopDog", dog_stoping_time);
     }
 
-    void DoWork()
+    void StopDog()
     {
         // The dog may already be destroyed by now; the check skips the whole stop step.
         if (Dog)
@@ -56,11 +56,11 @@ public class Level3Work : MonoBehaviour
             RealTarget.GetComponent<Behaviour_AI>().walk_fun();
             pasive_Target2.GetComponent<Behaviour_AI>().walk_fun();
             // Times the pickup: the target walks 6.5 seconds before stopping at the bag.
-            Invoke("DoWork1", 6.5f);
+            Invoke("PickUpBag", 6.5f);
         }
     }
 
-    void DoWork1()
+    void PickUpBag()
     {
         if (RealTarget && !just_run)
         {
@@ -74,7 +74,7 @@ public class Level3Work : MonoBehaviour
             // longer counts as an innocent kill but lowers the counter.
             RealTarget.tag = "floor";
             // The bag swaps at 2 seconds, one second before the target walks again at 3.
-            Invoke("DoWork2", 3);
+            Invoke("WalkOffWithBag", 3);
             Invoke("RealBagOn", 2);
         }
     }
@@ -88,7 +88,7 @@ public class Level3Work : MonoBehaviour
         }
     }
 
-    void DoWork2()
+    void WalkOffWithBag()
     {
         if (RealTarget && !just_run && Gun.Var1 != 1)
         {
