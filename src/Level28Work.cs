@@ -42,9 +42,9 @@ public class Level28Work : MonoBehaviour
             Black.GetComponent<Animator>().SetBool("Firing Rifle",false);
             Black.GetComponent<Animator>().SetBool("Nervous",true);
         }
-        Invoke("DoWork",2.0f);
+        Invoke("OpenFire",2.0f);
     }
-    void DoWork()
+    void OpenFire()
     {
         if(White)
         {
