@@ -9,10 +9,10 @@ public class Level31Work : MonoBehaviour
     void Start()
     {
         // Timeout is 120 s plus 10 s: failure needs Gun.Var1 to still be 0 at both checks.
-        Invoke("DoWork",120.0f);
+        Invoke("ScheduleFailure",120.0f);
     }
 
-    void DoWork()
+    void ScheduleFailure()
     {
         if(Gun.Var1 == 0)
         {
