@@ -31,9 +31,9 @@ public class gunNewBehaviourScript : MonoBehaviour {
 		yield return new WaitForSeconds (1);
 		// Spawn happens after the one-second wait, so the animation flag stays set for the whole
 		// delay.
-		GameObject bullet_instantiate = Instantiate (bullet, start_point.transform.position, start_point.transform.rotation) as GameObject;
-		Rigidbody temp = bullet_instantiate.GetComponent<Rigidbody>();
-		temp.AddForce(this.transform.forward * bullet_force);
+		GameObject bullet_instantiate = Instantiate (bullet, start_point.transform.position, start_point.transform.rotation);
+		Rigidbody bullet_body = bullet_instantiate.GetComponent<Rigidbody>();
+		bullet_body.AddForce(this.transform.forward * bullet_force);
 		anim.SetBool ("Fire", false);
 		fire = true;
 	}
