@@ -121,23 +121,23 @@ public class Enemy : MonoBehaviour {
 
 		// Spread: below 0.5 (50%) aims at the Hit target, below 0.65 (15%) at (+1, 0, +1) off it,
 		// the other 35% at (-2, 0, -2).
-		float temp = Random.value;	//for random burst of bullet
-		GameObject ob = Instantiate (Bullet, OwnFirePoint.transform.position, OwnFirePoint.transform.rotation) as GameObject;
+		float spreadRoll = Random.value;	//for random burst of bullet
+		GameObject firedBullet = Instantiate (Bullet, OwnFirePoint.transform.position, OwnFirePoint.transform.rotation);
 		
-		if (temp < 0.5f) {
+		if (spreadRoll < 0.5f) {
 			// An object tagged Hit must exist, or target is null here.
 			GameObject target = GameObject.FindGameObjectWithTag ("Hit");
 			this.transform.LookAt (target.transform.position);
-			ob.transform.LookAt (target.transform.position);
-		} else if (temp < 0.65f) {
+			firedBullet.transform.LookAt (target.transform.position);
+		} else if (spreadRoll < 0.65f) {
 			GameObject target = GameObject.FindGameObjectWithTag ("Hit"); 
 			this.transform.LookAt (target.transform.position);
-			ob.transform.LookAt (new Vector3 (target.transform.position.x + 1f, target.transform.position.y, target.transform.position.z + 1f));
+			firedBullet.transform.LookAt (new Vector3 (target.transform.position.x + 1f, target.transform.position.y, target.transform.position.z + 1f));
 		}
 		else{
 			GameObject target = GameObject.FindGameObjectWithTag ("Hit"); 
 			this.transform.LookAt (target.transform.position);
-			ob.transform.LookAt (new Vector3 (target.transform.position.x - 2f, target.transform.position.y, target.transform.position.z - 2f));
+			firedBullet.transform.LookAt (new Vector3 (target.transform.position.x - 2f, target.transform.position.y, target.transform.position.z - 2f));
 		}
 		GetComponent<AudioSource>().volume = 0.5f;
 		GetComponent<AudioSource>().PlayOneShot(Shoot);
