@@ -14,8 +14,8 @@ public class Enemy_2 : MonoBehaviour {
     private UnityEngine.AI.NavMeshAgent naveagent;
     private int currentwalkpoint;
     private GamePlay game;
-    private Transform Player;
-    private bool FollowPlayer;
+    private Transform Terrorist;
+    private bool FollowTerrorist;
 
     public AudioClip EnemyDie;
     public AudioClip Shoot;
@@ -28,7 +28,7 @@ public class Enemy_2 : MonoBehaviour {
         naveagent.SetDestination(WalkingPoint[currentwalkpoint].position);
         // Chase distance and destination use the Terrorist, while AlertEnemy and FireBullet aim at
         // the Player.
-        this.Player = GameObject.FindGameObjectWithTag("Terrorist").transform;
+        this.Terrorist = GameObject.FindGameObjectWithTag("Terrorist").transform;
     }
     void Start()
     {
@@ -39,13 +39,13 @@ public class Enemy_2 : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-        if (FollowPlayer)
+        if (FollowTerrorist)
         {
             EnemyAnim.SetBool("Walk", false);
             EnemyAnim.SetBool("Fire", true);
             // Inside 120 units of the Terrorist the agent halts (speed 0) to fire; farther away it
             // runs at speed 4 toward it.
-            if (Vector3.Distance(gameObject.transform.position, Player.position) < 120f)
+            if (Vector3.Distance(gameObject.transform.position, Terrorist.position) < 120f)
             {
                 AnimatorStateInfo state = EnemyAnim.GetCurrentAnimatorStateInfo(0);
                 if (!state.IsName("Fire"))
@@ -66,7 +66,7 @@ public class Enemy_2 : MonoBehaviour {
                     }
                 }
                 // Set every frame so the chase follows the moving Terrorist.
-                naveagent.destination = Player.position;
+                naveagent.destination = Terrorist.position;
             }
         }
     }
@@ -91,7 +91,7 @@ public class Enemy_2 : MonoBehaviour {
     IEnumerator StopAndMOveToNextPoint()
     {
         // Does nothing once chasing, so a walk point touched mid-chase does not stop the guard.
-        if (!FollowPlayer)
+        if (!FollowTerrorist)
         {
             currentwalkpoint++;
             EnemyAnim.SetBool("Idle", true);
@@ -113,7 +113,7 @@ public class Enemy_2 : MonoBehaviour {
         // The name must match the string given to StartCoroutine, or a pending pause could
         // re-enable the agent after death.
         StopCoroutine("StopAndMOveToNextPoint");
-        FollowPlayer = false;
+        FollowTerrorist = false;
         EnemyAnim.enabled = false;
         GetComponent<AudioSource>().volume = 1f;
         GetComponent<AudioSource>().PlayOneShot(EnemyDie);
@@ -133,7 +133,7 @@ public class Enemy_2 : MonoBehaviour {
         naveagent.enabled = true;
         transform.LookAt(GameObject.FindGameObjectWithTag("Player").transform.position);
         
-        FollowPlayer = true;
+        FollowTerrorist = true;
     }
     public void FireBullet()
     {
@@ -141,26 +141,26 @@ public class Enemy_2 : MonoBehaviour {
 
         // Spread: below 0.5 (50%) aims at the Hit target, below 0.65 (15%) at (+1, 0, +1) off it,
         // the other 35% at (-2, 0, -2).
-        float temp = Random.value;	//for random burst of bullet
-        GameObject ob = Instantiate(Bullet, OwnFirePoint.transform.position, OwnFirePoint.transform.rotation) as GameObject;
-        if (temp < 0.5f)
+        float spreadRoll = Random.value;	//for random burst of bullet
+        GameObject firedBullet = Instantiate(Bullet, OwnFirePoint.transform.position, OwnFirePoint.transform.rotation);
+        if (spreadRoll < 0.5f)
         {
             // An object tagged Hit must exist, or target is null here.
             GameObject target = GameObject.FindGameObjectWithTag("Hit");
             this.transform.LookAt(target.transform.position);
-            ob.transform.LookAt(target.transform.position);
+            firedBullet.transform.LookAt(target.transform.position);
         }
-        else if (temp < 0.65f)
+        else if (spreadRoll < 0.65f)
         {
             GameObject target = GameObject.FindGameObjectWithTag("Hit");
             this.transform.LookAt(target.transform.position);
-            ob.transform.LookAt(new Vector3 (target.transform.position.x + 1f, target.transform.position.y, target.transform.position.z + 1f));
+            firedBullet.transform.LookAt(new Vector3 (target.transform.position.x + 1f, target.transform.position.y, target.transform.position.z + 1f));
         }
         else
         {
             GameObject target = GameObject.FindGameObjectWithTag("Hit");
             this.transform.LookAt(target.transform.position);
-            ob.transform.LookAt(new Vector3(target.transform.position.x - 2f, target.transform.position.y, target.transform.position.z - 2f));
+            firedBullet.transform.LookAt(new Vector3(target.transform.position.x - 2f, target.transform.position.y, target.transform.position.z - 2f));
         }
         GetComponent<AudioSource>().volume = 0.5f;
         GetComponent<AudioSource>().PlayOneShot(Shoot);
@@ -168,7 +168,7 @@ public class Enemy_2 : MonoBehaviour {
 
     public void PlayerDied()
     {
-        FollowPlayer = false;
+        FollowTerrorist = false;
         AnimatorStateInfo state = EnemyAnim.GetCurrentAnimatorStateInfo(0);
         if (state.IsName("Fire") || EnemyAnim.GetCurrentAnimatorStateInfo(0).IsName("Run"))
         {
