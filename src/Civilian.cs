@@ -97,7 +97,7 @@ public class Civilian : MonoBehaviour
     public void EnemyHit()
     {
         StopCoroutine("StopAndMOveToNextPoint");
-        StopCoroutine("Anim1");
+        StopCoroutine("RunToRunningPoint");
         FollowPlayer = false;
         EnemyAnim.enabled = false;
         GetComponent<AudioSource>().volume = 1f;
@@ -122,7 +122,7 @@ public class Civilian : MonoBehaviour
 			EnemyAnim.SetBool("Idle", false);
 			EnemyAnim.SetBool("Run",true);
 			naveagent.enabled = false;
-			StartCoroutine("Anim1");
+			StartCoroutine("RunToRunningPoint");
 		}
 		
       
@@ -143,7 +143,7 @@ public class Civilian : MonoBehaviour
         yield return new WaitForSeconds(6);
         this.gameObject.SetActive(false);
     }
-	 IEnumerator Anim1()
+	 IEnumerator RunToRunningPoint()
     {
 		// Holds a 1 s reaction before the agent turns back on and runs to Running at speed 4.
 		yield return new WaitForSeconds(1);
