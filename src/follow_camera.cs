@@ -13,7 +13,7 @@ public class follow_camera : MonoBehaviour
     /// The statics are reset in Start because they survive scene loads.
     /// </summary>
     public static bool stop_cam = false;
-    public static  bool temp = false;
+    public static  bool following = false;
 
     public static bool scope_bool = false;
     public static bool muzzle_bool = false;
@@ -21,19 +21,19 @@ public class follow_camera : MonoBehaviour
     public static bool ammo_bool = false;
     public static bool rot_gun = true;
 
-    Vector3 cam_pos1, gun_pos,gun_rot;
-    Quaternion cam_pos2;
+    Vector3 cam_pos, gun_pos,gun_rot;
+    Quaternion cam_rot;
     void Start()
     {
         // Delayed 1 s so the GUN-tagged object exists when its pose is read.
         Invoke("wait", 1);
-        cam_pos1 = transform.localPosition;
-        cam_pos2 = transform.localRotation;
+        cam_pos = transform.localPosition;
+        cam_rot = transform.localRotation;
         scope_bool = false;
         muzzle_bool = false;
         magazine_bool = false;
         ammo_bool = false;
-        temp = false;
+        following = false;
         rot_gun = true;
         stop_cam = false;
     }
@@ -61,9 +61,9 @@ public class follow_camera : MonoBehaviour
         muzzle_bool = false;
         magazine_bool = false;
         ammo_bool = false;
-        temp = true;
-        // Each follow method also clears gun_upgrade.temp, as every part selection does.
-        gun_upgrade.temp = false;
+        following = true;
+        // Each follow method also clears gun_upgrade.part_loaded, as every part selection does.
+        gun_upgrade.part_loaded = false;
     }
     public void muzzle_follow()
     {
@@ -75,8 +75,8 @@ public class follow_camera : MonoBehaviour
         muzzle_bool = true;
         magazine_bool = false;
         ammo_bool = false;
-        temp = true;
-        gun_upgrade.temp = false;
+        following = true;
+        gun_upgrade.part_loaded = false;
     }
     public void magazine_follow()
     {
@@ -88,8 +88,8 @@ public class follow_camera : MonoBehaviour
         muzzle_bool = false;
         magazine_bool = true;
         ammo_bool = false;
-        temp = true;
-        gun_upgrade.temp = false;
+        following = true;
+        gun_upgrade.part_loaded = false;
     }
     public void bullet_follow()
     {
@@ -101,21 +101,21 @@ public class follow_camera : MonoBehaviour
         muzzle_bool = false;
         magazine_bool = false;
         ammo_bool = true;
-        temp = true;
-        gun_upgrade.temp = false;
+        following = true;
+        gun_upgrade.part_loaded = false;
     }
     public void Back()
     {
         // Restores the local pose saved in Start; stop_cam then freezes FixedUpdate.
-        this.gameObject.transform.localPosition = cam_pos1;
-        this.gameObject.transform.localRotation = cam_pos2;
+        this.gameObject.transform.localPosition = cam_pos;
+        this.gameObject.transform.localRotation = cam_rot;
         stop_cam = true;
-        temp = false;
+        following = false;
     }
     void FixedUpdate()
     {
-        // target is set only by the follow methods, which also set temp, so it is not null here.
-        if (stop_cam == false && temp == true)
+        // target is set only by the follow methods, which also set following, so it is not null here.
+        if (stop_cam == false && following == true)
         {
             Vector3 desiredPosition = target.position + offset;
             // Moves 12.5% of the remaining distance per physics step, e.g. 10 m away becomes 8.75
