@@ -11,7 +11,7 @@ using UnityEngine.UI;
 public class gun_upgrade : MonoBehaviour
 {
     public GameObject[] guns;
-    GameObject gunn;
+    GameObject active_gun;
 
     public Transform[] scope;
     public Transform[] muzzle;
@@ -36,7 +36,7 @@ public class gun_upgrade : MonoBehaviour
     /// Static, so it persists across scene loads. Start and every rebuild of the part arrays clear
     /// it so Update reloads the part index and count.
     /// </summary>
-    public static bool temp;
+    public static bool part_loaded;
 
     public GameObject Damage, Range, Zoom, Stability;
 
@@ -46,7 +46,7 @@ public class gun_upgrade : MonoBehaviour
     void Start()
     {
         IDi = PlayerPrefs.GetInt("gun");
-        temp = false;
+        part_loaded = false;
         // Gun 0 is always marked as owned.
         PlayerPrefs.SetInt("gun_purchase_" + 0.ToString(), 1);
 
@@ -57,7 +57,7 @@ public class gun_upgrade : MonoBehaviour
         // active objects.
         guns[PlayerPrefs.GetInt("gun")].SetActive(true);
 
-        gunn = GameObject.FindGameObjectWithTag("gun_in");
+        active_gun = GameObject.FindGameObjectWithTag("gun_in");
 
         // Prices are written on every start, so PlayerPrefs always holds these values for guns 0
         // to 3.
@@ -143,11 +143,11 @@ public class gun_upgrade : MonoBehaviour
 
         if (guns != null)
         {
-            scope = new Transform[gunn.transform.Find("scope").childCount];
+            scope = new Transform[active_gun.transform.Find("scope").childCount];
 
-            for (int i = 0; i < gunn.transform.Find("scope").childCount; i++)
+            for (int i = 0; i < active_gun.transform.Find("scope").childCount; i++)
             {
-                scope[i] = gunn.transform.Find("scope").GetChild(i);
+                scope[i] = active_gun.transform.Find("scope").GetChild(i);
                 scope[i].gameObject.SetActive(false);
                 // Stores each scope's own index under "gun_scope_" plus gun plus index. With no
                 // separator, gun 1 part 12 and gun 11 part 2 share a key.
@@ -155,30 +155,30 @@ public class gun_upgrade : MonoBehaviour
             }
             scope[PlayerPrefs.GetInt("gun_scope_purchase" + PlayerPrefs.GetInt("gun").ToString())].gameObject.SetActive(true);
 
-            muzzle = new Transform[gunn.transform.Find("muzzle").childCount];
-            for (int i = 0; i < gunn.transform.Find("muzzle").childCount; i++)
+            muzzle = new Transform[active_gun.transform.Find("muzzle").childCount];
+            for (int i = 0; i < active_gun.transform.Find("muzzle").childCount; i++)
             {
-                muzzle[i] = gunn.transform.Find("muzzle").GetChild(i);
+                muzzle[i] = active_gun.transform.Find("muzzle").GetChild(i);
                 muzzle[i].gameObject.SetActive(false);
             }
             muzzle[PlayerPrefs.GetInt("gun_muzzle_purchase" + PlayerPrefs.GetInt("gun").ToString())].gameObject.SetActive(true);
 
-            magazine = new Transform[gunn.transform.Find("magazine").childCount];
-            for (int i = 0; i < gunn.transform.Find("magazine").childCount; i++)
+            magazine = new Transform[active_gun.transform.Find("magazine").childCount];
+            for (int i = 0; i < active_gun.transform.Find("magazine").childCount; i++)
             {
-                magazine[i] = gunn.transform.Find("magazine").GetChild(i);
+                magazine[i] = active_gun.transform.Find("magazine").GetChild(i);
                 magazine[i].gameObject.SetActive(false);
             }
             magazine[PlayerPrefs.GetInt("gun_magazine_purchase" + PlayerPrefs.GetInt("gun").ToString())].gameObject.SetActive(true);
 
-            ammo = new Transform[gunn.transform.Find("ammo").childCount];
-            for (int i = 0; i < gunn.transform.Find("ammo").childCount; i++)
+            ammo = new Transform[active_gun.transform.Find("ammo").childCount];
+            for (int i = 0; i < active_gun.transform.Find("ammo").childCount; i++)
             {
-                ammo[i] = gunn.transform.Find("ammo").GetChild(i);
+                ammo[i] = active_gun.transform.Find("ammo").GetChild(i);
                 ammo[i].gameObject.SetActive(false);
             }
             ammo[PlayerPrefs.GetInt("gun_ammo_purchase" + PlayerPrefs.GetInt("gun").ToString())].gameObject.SetActive(true);
-            temp = false;
+            part_loaded = false;
         }
     }
 
@@ -199,7 +199,7 @@ public class gun_upgrade : MonoBehaviour
             PlayerPrefs.SetInt("gun", IDi);
             guns[PlayerPrefs.GetInt("gun")].SetActive(true);
 
-            gunn = GameObject.FindGameObjectWithTag("gun_in");
+            active_gun = GameObject.FindGameObjectWithTag("gun_in");
 
             Get_gun_refrences();
             All_Upgrade_bars();
@@ -278,7 +278,7 @@ public class gun_upgrade : MonoBehaviour
             PlayerPrefs.SetInt("gun", IDi);
             guns[PlayerPrefs.GetInt("gun")].SetActive(true);
 
-            gunn = GameObject.FindGameObjectWithTag("gun_in");
+            active_gun = GameObject.FindGameObjectWithTag("gun_in");
 
             Get_gun_refrences();
             All_Upgrade_bars();
@@ -499,37 +499,37 @@ public class gun_upgrade : MonoBehaviour
             Left_gun();
         }
 
-        // Runs once after a category flag turns on; temp blocks it until the part arrays are rebuilt
+        // Runs once after a category flag turns on; part_loaded blocks it until the part arrays are rebuilt
         // or a category is chosen again.
         // The index comes from the per-gun "gun_scope_purchase" style key of the part shown, which
         // defaults to 0 when unset.
-        if (follow_camera.scope_bool && !temp)
+        if (follow_camera.scope_bool && !part_loaded)
         {
             IDii = scope.Length;
             IDii = PlayerPrefs.GetInt("gun_scope_purchase" + PlayerPrefs.GetInt("gun").ToString());
             parts = scope.Length;
-            temp = true;
+            part_loaded = true;
         }
-        else if (follow_camera.muzzle_bool && !temp)
+        else if (follow_camera.muzzle_bool && !part_loaded)
         {
             IDii = muzzle.Length;
             IDii = PlayerPrefs.GetInt("gun_muzzle_purchase" + PlayerPrefs.GetInt("gun").ToString());
             parts = muzzle.Length;
-            temp = true;
+            part_loaded = true;
         }
-        else if (follow_camera.magazine_bool && !temp)
+        else if (follow_camera.magazine_bool && !part_loaded)
         {
             IDii = magazine.Length;
             IDii = PlayerPrefs.GetInt("gun_magazine_purchase" + PlayerPrefs.GetInt("gun").ToString());
             parts = magazine.Length;
-            temp = true;
+            part_loaded = true;
         }
-        else if (follow_camera.ammo_bool && !temp)
+        else if (follow_camera.ammo_bool && !part_loaded)
         {
             IDii = ammo.Length;
             IDii = PlayerPrefs.GetInt("gun_ammo_purchase" + PlayerPrefs.GetInt("gun").ToString());
             parts = ammo.Length;
-            temp = true;
+            part_loaded = true;
         }
 
         // The title follows IDi, which Start and every gun change keep in step with the "gun"
