@@ -31,7 +31,7 @@ public class level_failed_complete : MonoBehaviour
 
     bool level_comp;
     bool Ads;
-    bool temp;
+    bool result_shown;
 
     Canvas touch;
     void Start()
@@ -43,19 +43,19 @@ public class level_failed_complete : MonoBehaviour
         top_bar.SetActive(false);
         touch = touch_canvas.GetComponent<Canvas>();
         level_comp = false;
-        temp = false;
+        result_shown = false;
     }
 
     // Update is called once per frame
     void Update()
     {
         bar_text.text = PlayerPrefs.GetInt("coins").ToString();
-        // temp makes the result apply once; resetting the key to "null" keeps it from firing
+        // result_shown makes the result apply once; resetting the key to "null" keeps it from firing
         // again.
-        if (PlayerPrefs.GetString("level_failed_complete") == "complete" && temp == false)
+        if (PlayerPrefs.GetString("level_failed_complete") == "complete" && result_shown == false)
         {
             slide.value = 0;
-            temp = true;
+            result_shown = true;
             PlayerPrefs.SetString("level_failed_complete", "null");
             gun_scope = false;
             level_comp = true;
@@ -72,7 +72,7 @@ public class level_failed_complete : MonoBehaviour
 
             level_complete();
         }
-        else if (PlayerPrefs.GetString("level_failed_complete") == "failed" && temp == false)
+        else if (PlayerPrefs.GetString("level_failed_complete") == "failed" && result_shown == false)
         {
             // Keeps another message when level_loading.failed is set.
             if (level_loading.failed == false)
@@ -81,7 +81,7 @@ public class level_failed_complete : MonoBehaviour
             }
             slide.value = 0;
             gun_scope = false;
-            temp = true;
+            result_shown = true;
             PlayerPrefs.SetString("level_failed_complete", "null");
             PlayerPrefs.SetInt("failed_counter", PlayerPrefs.GetInt("failed_counter") + 1);
             level_failed();
