@@ -9,20 +9,20 @@ public class level_11_failed : MonoBehaviour {
 	public GameObject civil1;
 
 	bool check ;
-	bool temp;
+	bool result_written;
 	bool check1 = true;
 	// Use this for initialization
 	void Start () {
 		check1 = true;
 		check = false;
-		temp = false;
+		result_written = false;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		if (check) {
-			if (civil1 == null && !temp) {
-				temp = true;
+			if (civil1 == null && !result_written) {
+				result_written = true;
 				check = false;
 				PlayerPrefs.SetString ("level_failed_complete","complete");
 			}
@@ -30,8 +30,8 @@ public class level_11_failed : MonoBehaviour {
 		} else {
 			if(check1)
 			{
-				if (civil1 == null && !temp) {
-					temp = true;
+				if (civil1 == null && !result_written) {
+					result_written = true;
 					check1=false;
 					PlayerPrefs.SetString ("level_failed_complete","failed");
 				}

@@ -12,11 +12,11 @@ public class level_12 : MonoBehaviour {
 	public GameObject Explosion;
 	public GameObject Explosion_2;
 	/// <summary>
-	/// check stops Update polling after a result; temp blocks a second result within the same
+	/// check stops Update polling after a result; result_written blocks a second result within the same
 	/// frame.
 	/// </summary>
 	bool check;
-	bool temp;
+	bool result_written;
 
 	// Use this for initialization
 	void Start () {
@@ -24,7 +24,7 @@ public class level_12 : MonoBehaviour {
 		Explosion_2.SetActive (false);
 		gun.SetActive (false);
 		check = true;
-		temp = false;
+		result_written = false;
 		// Agents start disabled so the civilians stay put while their talk animations play.
 		for (int i = 0; i < civil.Length; i++) {
 			civil [i].GetComponent<UnityEngine.AI.NavMeshAgent> ().enabled = false;
@@ -41,8 +41,8 @@ public class level_12 : MonoBehaviour {
 	void Update () {
 		if (check) {
 			// Complete needs the enemy destroyed without the bomb having been hit.
-			if (civil_enemy == null && level_12_failed.hit_bomb == false && temp == false ) {
-				temp = true;
+			if (civil_enemy == null && level_12_failed.hit_bomb == false && result_written == false ) {
+				result_written = true;
 				check = false;
 				PlayerPrefs.SetString ("level_failed_complete", "complete");
 			}
@@ -50,8 +50,8 @@ public class level_12 : MonoBehaviour {
 			for (int i = 1; i < civil.Length; i++) {
 				// Unity's overloaded null check is true for destroyed objects, so a destroyed
 				// civilian reads as lost.
-				if (civil [i] == null && temp == false) {
-					temp = true;
+				if (civil [i] == null && result_written == false) {
+					result_written = true;
 					check = false;
 					PlayerPrefs.SetString ("level_failed_complete", "failed");
 				}

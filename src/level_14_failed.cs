@@ -9,35 +9,35 @@ public class level_14_failed : MonoBehaviour {
 	public GameObject civil_blue;
 	public GameObject civil_green;
 	public GameObject thief;
-	bool temp;
+	bool result_written;
 	bool check = true;
 	// Use this for initialization
 	void Start () {
 		check = true;
-		temp = false;
+		result_written = false;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		if (check) {
 			// Civilians are checked before the thief, so same-frame losses count as failure.
-			if (civil_red == null && !temp) {
-				temp = true;
+			if (civil_red == null && !result_written) {
+				result_written = true;
 				check = false;
 				PlayerPrefs.SetString ("level_failed_complete", "failed");
 			}
-			if (civil_green == null && !temp) {
-				temp = true;
+			if (civil_green == null && !result_written) {
+				result_written = true;
 				check = false;				
 				PlayerPrefs.SetString ("level_failed_complete", "failed");
 			}
-			if (civil_blue == null && !temp) {
-				temp = true;
+			if (civil_blue == null && !result_written) {
+				result_written = true;
 				check = false;				
 				PlayerPrefs.SetString ("level_failed_complete", "failed");
 			}	
-			if (thief == null && !temp) {
-				temp = true;
+			if (thief == null && !result_written) {
+				result_written = true;
 				check = false;				
 				PlayerPrefs.SetString ("level_failed_complete", "complete");
 			}	
@@ -46,9 +46,9 @@ public class level_14_failed : MonoBehaviour {
 
 	void OnTriggerEnter(Collider col)
 	{		
-		if (col.gameObject.CompareTag ("car") && !temp)
+		if (col.gameObject.CompareTag ("car") && !result_written)
 		{
-			temp = true;					
+			result_written = true;					
 			PlayerPrefs.SetString("level_failed_complete","failed");
 		}
 	}

@@ -3,27 +3,27 @@ using UnityEngine;
 public class level_17 : MonoBehaviour {
 	public GameObject civil_security;
 	public GameObject civil_gangster;
-	bool temp;
+	bool result_written;
 	bool check = true;
 	// Use this for initialization
 	void Start () {
 		check = true;
-		temp = false;
+		result_written = false;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		// If both die in one frame, complete wins because it is checked first and temp blocks the
+		// If both die in one frame, complete wins because it is checked first and result_written blocks the
 		// second.
 		if (check) {
-			if (civil_gangster == null && temp == false) {
+			if (civil_gangster == null && result_written == false) {
 				check = false;
-				temp = true;
+				result_written = true;
 				PlayerPrefs.SetString ("level_failed_complete", "complete");
 			}
-			if (civil_security == null && temp==false ) {
+			if (civil_security == null && result_written==false ) {
 				check = false;
-				temp = true;
+				result_written = true;
 				PlayerPrefs.SetString ("level_failed_complete", "failed");
 			}
 		}

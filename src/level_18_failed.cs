@@ -5,12 +5,12 @@ public class level_18_failed : MonoBehaviour {
 	public GameObject civil;
 	public GameObject civil_1;
 
-	bool temp ;
+	bool result_written ;
 	bool check = true;
 	// Use this for initialization
 	void Start () {
 		check = true;
-		temp = false;
+		result_written = false;
 	}
 	
 	// Update is called once per frame
@@ -18,8 +18,8 @@ public class level_18_failed : MonoBehaviour {
 		if (check) {
 			// Completes only when both civil and civil_1 are gone; a helicoptor entering first
 			// fails instead.
-			if (civil == null && civil_1 == null && !temp) {
-				temp = true;
+			if (civil == null && civil_1 == null && !result_written) {
+				result_written = true;
 				check = false;
 				PlayerPrefs.SetString ("level_failed_complete", "complete");
 			}
@@ -28,9 +28,9 @@ public class level_18_failed : MonoBehaviour {
 
 	void OnTriggerEnter(Collider col)
 	{		
-		if (col.gameObject.CompareTag ("helicoptor") && !temp)
+		if (col.gameObject.CompareTag ("helicoptor") && !result_written)
 		{
-			temp = true;					
+			result_written = true;					
 			PlayerPrefs.SetString("level_failed_complete","failed");
 		}
 	}

@@ -9,32 +9,32 @@ public class level_1_failed : MonoBehaviour {
 	public GameObject civil_red;
 	public GameObject civil_blue;
 	public GameObject civil_green;
-	bool temp;
+	bool result_written;
 	bool check = true;
 	// Use this for initialization
 	void Start () {
 		check = true;
-		temp = false;
+		result_written = false;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		// Order is red, green, blue; if several vanish in one frame, red wins because temp blocks
+		// Order is red, green, blue; if several vanish in one frame, red wins because result_written blocks
 		// the rest.
 		if (check) {
-			if (civil_red == null && !temp) {
+			if (civil_red == null && !result_written) {
 				check = false;
-				temp = true;					
+				result_written = true;					
 				PlayerPrefs.SetString ("level_failed_complete", "complete");
 			}
-			if (civil_green == null && !temp) {
+			if (civil_green == null && !result_written) {
 				check = false;
-				temp = true;					
+				result_written = true;					
 				PlayerPrefs.SetString ("level_failed_complete", "failed");
 			}
-			if (civil_blue == null && !temp) {
+			if (civil_blue == null && !result_written) {
 				check = false;
-				temp = true;					
+				result_written = true;					
 				PlayerPrefs.SetString ("level_failed_complete", "failed");
 			}
 		}
@@ -43,9 +43,9 @@ public class level_1_failed : MonoBehaviour {
 	void OnTriggerEnter(Collider col)
 	{		
 		// A civil_enemy entering fails the mission unless a result was already written.
-		if (col.gameObject.tag == "civil_enemy" && !temp)
+		if (col.gameObject.tag == "civil_enemy" && !result_written)
 		{
-			temp = true;					
+			result_written = true;					
 			PlayerPrefs.SetString("level_failed_complete","failed");
 		}
 	}

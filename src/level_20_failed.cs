@@ -9,12 +9,12 @@ public class level_20_failed : MonoBehaviour
     public GameObject civil_blue;
     public GameObject civil_green;
 
-    bool temp;
+    bool result_written;
     bool check = true;
     void Start()
     {
         check = true;
-        temp = false;
+        result_written = false;
     }
 
     // Update is called once per frame
@@ -23,9 +23,9 @@ public class level_20_failed : MonoBehaviour
         if (check)
         {
             // All three must be gone in the same check; losing one or two writes nothing.
-            if (civil_green == null && civil_red == null && civil_blue == null && temp == false)
+            if (civil_green == null && civil_red == null && civil_blue == null && result_written == false)
             {
-                temp = true;
+                result_written = true;
                 check = false;
                 PlayerPrefs.SetString("level_failed_complete", "complete");
                 Destroy(civil_green);
@@ -35,11 +35,11 @@ public class level_20_failed : MonoBehaviour
     }
     void OnTriggerEnter(Collider col)
     {
-        // Reaching the trigger first fails the level; temp blocks a later success from overwriting
+        // Reaching the trigger first fails the level; result_written blocks a later success from overwriting
         // it.
-        if (col.gameObject.CompareTag("civil_enemy") && temp == false)
+        if (col.gameObject.CompareTag("civil_enemy") && result_written == false)
         {
-            temp = true;
+            result_written = true;
             PlayerPrefs.SetString("level_failed_complete", "failed");
         }
     }

@@ -4,25 +4,25 @@ public class level_21_fail : MonoBehaviour {
 
 	public GameObject looch;
 	public GameObject civil_man;
-	bool temp;
+	bool result_written;
 	bool check = true;
 	// Use this for initialization
 	void Start () {
 		check = true;
-		temp = false;
+		result_written = false;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		if (check) {
 			// Losing looch completes the level; losing civil_man fails it.
-			if (looch == null && temp == false) {
-				temp = true;
+			if (looch == null && result_written == false) {
+				result_written = true;
 				check = false;
 				PlayerPrefs.SetString ("level_failed_complete", "complete");
 			}
-			if (civil_man == null && temp == false ) {
-				temp = true;
+			if (civil_man == null && result_written == false ) {
+				result_written = true;
 				check = false;
 				PlayerPrefs.SetString ("level_failed_complete", "failed");
 			}
@@ -33,8 +33,8 @@ public class level_21_fail : MonoBehaviour {
 	/// The enemy arriving records failure once, but check stays true so Update keeps polling.
 	/// </summary>
 	void OnTriggerEnter(Collider col){
-		if (col.gameObject.tag == "civil_enemy" && temp == false) {
-			temp = true;
+		if (col.gameObject.tag == "civil_enemy" && result_written == false) {
+			result_written = true;
 			PlayerPrefs.SetString ("level_failed_complete", "failed");
 		}
 	}

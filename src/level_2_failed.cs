@@ -10,12 +10,12 @@ public class level_2_failed : MonoBehaviour
     public GameObject civil_blue;
     public GameObject civil_green;
 
-    bool temp;
+    bool result_written;
     bool check = true;
     void Start()
     {
         check = true;
-        temp = false;
+        result_written = false;
     }
 
     // Update is called once per frame
@@ -24,27 +24,27 @@ public class level_2_failed : MonoBehaviour
         if (check)
         {
 
-            if (civil_red == null && temp == false)
+            if (civil_red == null && result_written == false)
             {
-                // Clearing check and setting temp together stops any second result being written
+                // Clearing check and setting result_written together stops any second result being written
                 // after the first.
                 check = false;
-                temp = true;
+                result_written = true;
                 PlayerPrefs.SetString("level_failed_complete", "failed");
                 Destroy(civil_red);
             }
             // Losing green is the only success here; red or blue means failure.
-            if (civil_green == null && temp == false)
+            if (civil_green == null && result_written == false)
             {
                 check = false;
-                temp = true;
+                result_written = true;
                 PlayerPrefs.SetString("level_failed_complete", "complete");
                 Destroy(civil_green);
             }
-            if (civil_blue == null && temp == false)
+            if (civil_blue == null && result_written == false)
             {
                 check = false;
-                temp = true;
+                result_written = true;
                 PlayerPrefs.SetString("level_failed_complete", "failed");
                 Destroy(civil_blue);
             }
@@ -53,10 +53,10 @@ public class level_2_failed : MonoBehaviour
     void OnTriggerEnter(Collider col)
     {
         // A civil_enemy entering this trigger fails the level unless a result was already written.
-        if (col.gameObject.CompareTag("civil_enemy") && temp == false)
+        if (col.gameObject.CompareTag("civil_enemy") && result_written == false)
         {
             PlayerPrefs.SetString("level_failed_complete", "failed");
-            temp = true;
+            result_written = true;
         }
     }
 }

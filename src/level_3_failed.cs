@@ -9,12 +9,12 @@ public class level_3_failed : MonoBehaviour
     public GameObject civil_beg;
 
    
-    bool temp;
+    bool result_written;
     bool check = true;
     void Start()
     {
         check = true;
-        temp = false;
+        result_written = false;
     }
 
     // Update is called once per frame
@@ -26,16 +26,16 @@ public class level_3_failed : MonoBehaviour
 
             // When both are gone in the same frame, the cap check runs first, so the result is
             // complete.
-            if (civil_cap == null && temp == false)
+            if (civil_cap == null && result_written == false)
             {
-                temp = true;
+                result_written = true;
                 check = false;
                 PlayerPrefs.SetString("level_failed_complete", "complete");
             }
 
-            if (civil_beg == null && temp == false)
+            if (civil_beg == null && result_written == false)
             {
-                temp = true;
+                result_written = true;
                 check = false;
                 PlayerPrefs.SetString("level_failed_complete", "failed");
             }

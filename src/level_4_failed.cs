@@ -13,13 +13,13 @@ public class level_4_failed : MonoBehaviour
     public GameObject gun;
 
     bool check;
-    bool temp;
+    bool result_written;
     
     void Start()
     {
         gun.SetActive(false);
         check = true;
-        temp = false;
+        result_written = false;
         for (int i = 0; i < civil.Length; i++)
         {
             // Agents stay off so the talking animations play in place until the coroutine enables
@@ -34,19 +34,19 @@ public class level_4_failed : MonoBehaviour
     {
         if (check)
         {
-            if (civil_enemy == null && temp == false)
+            if (civil_enemy == null && result_written == false)
             {
                 check = false;
-                temp = true;
+                result_written = true;
                 PlayerPrefs.SetString("level_failed_complete", "complete");
             }
             // Starts at 1, so losing civil[0] never fails the level.
             for (int i = 1; i < civil.Length; i++)
             {
-                if (civil[i] == null && temp == false)
+                if (civil[i] == null && result_written == false)
                 {
                     check = false;
-                    temp = true;
+                    result_written = true;
                     PlayerPrefs.SetString("level_failed_complete", "failed");
                 }
             }

@@ -13,10 +13,10 @@ public class level_5_failed : MonoBehaviour
 
     public static bool check;
     public static bool check1 = true;
-    bool temp;
+    bool result_written;
     void Start()
     {
-        temp = false;
+        result_written = false;
     }
 
     // Update is called once per frame
@@ -25,19 +25,19 @@ public class level_5_failed : MonoBehaviour
         // Before the 10 s timer, only the check1 branch runs and any death fails the level.
         if (check)
         {
-            if (civil1 == null && temp == false)
+            if (civil1 == null && result_written == false)
             {
                 check = false;
                 check1 = false;
-                temp = true;
+                result_written = true;
                 PlayerPrefs.SetString("level_failed_complete", "complete");
                 Destroy(civil1);
             }
-            // This branch leaves check true, but temp still blocks any later result.
-            if (civil2 == null && temp == false)
+            // This branch leaves check true, but result_written still blocks any later result.
+            if (civil2 == null && result_written == false)
             {
                 check1 = false;
-                temp = true;
+                result_written = true;
                 PlayerPrefs.SetString("level_failed_complete", "failed");
                 Destroy(civil2);
 
@@ -45,18 +45,18 @@ public class level_5_failed : MonoBehaviour
         }
         else if (check1)
         {
-            if (civil2 == null && temp == false)
+            if (civil2 == null && result_written == false)
             {
                 check1 = false;
-                temp = true;
+                result_written = true;
                 PlayerPrefs.SetString("level_failed_complete", "failed");
                 Destroy(civil2);
 
             }
-            if (civil1 == null && temp == false)
+            if (civil1 == null && result_written == false)
             {
                 check1 = false;
-                temp = true;
+                result_written = true;
                 PlayerPrefs.SetString("level_failed_complete", "failed");
                 Destroy(civil1);
             }

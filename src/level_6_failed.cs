@@ -13,12 +13,12 @@ public class level_6_failed : MonoBehaviour
     public GameObject civil_blue1;
     public GameObject civil_green1;
 
-    bool temp;
+    bool result_written;
     bool check = true;
     void Start()
     {
         check = true;
-        temp = false;
+        result_written = false;
     }
 
     // Update is called once per frame
@@ -27,24 +27,24 @@ public class level_6_failed : MonoBehaviour
         if (check)
         {
 
-            // && binds tighter than ||, so a null civil_red matches even after temp is set.
-            if (civil_red == null || civil_red1 == null && temp == false)
+            // && binds tighter than ||, so a null civil_red matches even after result_written is set.
+            if (civil_red == null || civil_red1 == null && result_written == false)
             {
                 check = false;
-                temp = true;
+                result_written = true;
                 PlayerPrefs.SetString("level_failed_complete", "failed");
             }
-            if (civil_green == null || civil_green1 == null && temp == false)
+            if (civil_green == null || civil_green1 == null && result_written == false)
             {
                 check = false;
-                temp = true;
+                result_written = true;
                 PlayerPrefs.SetString("level_failed_complete", "failed");
             }
             // Both blue targets must be null in the same frame for the level to complete.
-            if (civil_blue == null && civil_blue1 == null && temp == false)
+            if (civil_blue == null && civil_blue1 == null && result_written == false)
             {
                 check = false;
-                temp = true;
+                result_written = true;
                 PlayerPrefs.SetString("level_failed_complete", "complete");
             }
         }

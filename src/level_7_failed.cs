@@ -7,12 +7,12 @@ public class level_7_failed : MonoBehaviour
 {
     public GameObject civil;
 
-    bool temp;
+    bool result_written;
     bool check = true;
     void Start()
     {
         check = true;
-        temp = false;
+        result_written = false;
     }
 
     // Update is called once per frame
@@ -21,10 +21,10 @@ public class level_7_failed : MonoBehaviour
         if (check)
         {
             // There is no failure path, so the result is always complete.
-            if (civil == null && temp == false)
+            if (civil == null && result_written == false)
             { 
                  check = false;
-                temp = true;
+                result_written = true;
                 PlayerPrefs.SetString("level_failed_complete", "complete");
                 
             }

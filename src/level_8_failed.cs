@@ -7,12 +7,12 @@ public class level_8_failed : MonoBehaviour
 {
     public GameObject civil;
 
-    bool temp;
+    bool result_written;
     bool check = true;
     void Start()
     {
         check = true;
-        temp = false;
+        result_written = false;
     }
 
     // Update is called once per frame
@@ -20,11 +20,11 @@ public class level_8_failed : MonoBehaviour
     {
         if (check)
         {
-            if (civil == null && temp == false)
+            if (civil == null && result_written == false)
             {
                 check = false;
 
-                temp = true;
+                result_written = true;
                 PlayerPrefs.SetString("level_failed_complete", "complete");
 
             }
@@ -32,9 +32,9 @@ public class level_8_failed : MonoBehaviour
     }
     void OnTriggerEnter(Collider col)
     {
-        if (col.gameObject.CompareTag("helicoptor")&&  temp == false)
+        if (col.gameObject.CompareTag("helicoptor")&&  result_written == false)
         {
-            temp = true;
+            result_written = true;
             PlayerPrefs.SetString("level_failed_complete", "failed");
         }
     }

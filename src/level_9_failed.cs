@@ -8,12 +8,12 @@ public class level_9_failed : MonoBehaviour
     public GameObject soldier_1;
     public GameObject soldier_2;
 
-    bool temp;
+    bool result_written;
     bool check = true;
     void Start()
     {
         check = true;
-        temp = false;
+        result_written = false;
     }
 
     // Update is called once per frame
@@ -22,9 +22,9 @@ public class level_9_failed : MonoBehaviour
         if (check)
         {
             // One soldier left alive keeps the level open.
-            if (soldier_1 == null && soldier_2 == null && temp == false)
+            if (soldier_1 == null && soldier_2 == null && result_written == false)
             {
-                temp = true;
+                result_written = true;
                 check = false;
                 PlayerPrefs.SetString("level_failed_complete", "complete");
             }
@@ -32,9 +32,9 @@ public class level_9_failed : MonoBehaviour
     }
     void OnTriggerEnter(Collider col)
     {
-        if (col.gameObject.CompareTag("Civilian") && temp == false)
+        if (col.gameObject.CompareTag("Civilian") && result_written == false)
         {
-            temp = true;
+            result_written = true;
             PlayerPrefs.SetString("level_failed_complete", "failed");
         }
     }
