@@ -14,8 +14,8 @@ public class level_5 : MonoBehaviour {
 	}
 	void Start () {
 		// Resets level_5_failed's static flags, since statics persist across scene loads.
-		level_5_failed.check1 = true;
-		level_5_failed.check = false;
+		level_5_failed.deal_pending = true;
+		level_5_failed.deal_done = false;
 		animate[0].SetBool ("walk", true);
 		animate[1].SetBool ("walk", true);
 	}

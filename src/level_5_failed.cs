@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// check and check1 are static, so their values carry over between loads of this level.
+/// deal_done and deal_pending are static, so their values carry over between loads of this level.
 /// </summary>
 public class level_5_failed : MonoBehaviour
 {
@@ -11,8 +11,8 @@ public class level_5_failed : MonoBehaviour
     public GameObject civil1;
     public GameObject civil2;
 
-    public static bool check;
-    public static bool check1 = true;
+    public static bool deal_done;
+    public static bool deal_pending = true;
     bool result_written;
     void Start()
     {
@@ -22,32 +22,32 @@ public class level_5_failed : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Before the 10 s timer, only the check1 branch runs and any death fails the level.
-        if (check)
+        // Before the 10 s timer, only the deal_pending branch runs and any death fails the level.
+        if (deal_done)
         {
             if (civil1 == null && result_written == false)
             {
-                check = false;
-                check1 = false;
+                deal_done = false;
+                deal_pending = false;
                 result_written = true;
                 PlayerPrefs.SetString("level_failed_complete", "complete");
                 Destroy(civil1);
             }
-            // This branch leaves check true, but result_written still blocks any later result.
+            // This branch leaves deal_done true, but result_written still blocks any later result.
             if (civil2 == null && result_written == false)
             {
-                check1 = false;
+                deal_pending = false;
                 result_written = true;
                 PlayerPrefs.SetString("level_failed_complete", "failed");
                 Destroy(civil2);
 
             }
         }
-        else if (check1)
+        else if (deal_pending)
         {
             if (civil2 == null && result_written == false)
             {
-                check1 = false;
+                deal_pending = false;
                 result_written = true;
                 PlayerPrefs.SetString("level_failed_complete", "failed");
                 Destroy(civil2);
@@ -55,7 +55,7 @@ public class level_5_failed : MonoBehaviour
             }
             if (civil1 == null && result_written == false)
             {
-                check1 = false;
+                deal_pending = false;
                 result_written = true;
                 PlayerPrefs.SetString("level_failed_complete", "failed");
                 Destroy(civil1);
@@ -77,7 +77,7 @@ public class level_5_failed : MonoBehaviour
 
         yield return new WaitForSeconds(10f);
         // After the wait, killing civil1 succeeds and the fallback branch is closed.
-        check = true;
-        check1 = false;
+        deal_done = true;
+        deal_pending = false;
     }
 }
