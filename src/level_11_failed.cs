@@ -8,31 +8,31 @@ public class level_11_failed : MonoBehaviour {
 
 	public GameObject civil1;
 
-	bool check ;
+	bool rope_reached ;
 	bool result_written;
-	bool check1 = true;
+	bool before_rope = true;
 	// Use this for initialization
 	void Start () {
-		check1 = true;
-		check = false;
+		before_rope = true;
+		rope_reached = false;
 		result_written = false;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		if (check) {
+		if (rope_reached) {
 			if (civil1 == null && !result_written) {
 				result_written = true;
-				check = false;
+				rope_reached = false;
 				PlayerPrefs.SetString ("level_failed_complete","complete");
 			}
 
 		} else {
-			if(check1)
+			if(before_rope)
 			{
 				if (civil1 == null && !result_written) {
 					result_written = true;
-					check1=false;
+					before_rope=false;
 					PlayerPrefs.SetString ("level_failed_complete","failed");
 				}
 			}
@@ -46,7 +46,7 @@ public class level_11_failed : MonoBehaviour {
 	{
 		if(col.gameObject.CompareTag("Rope"))
 		{
-			check=true;	
+			rope_reached=true;	
 		}
 	}
 }
