@@ -26,7 +26,7 @@ public class follow_camera : MonoBehaviour
     void Start()
     {
         // Delayed 1 s so the GUN-tagged object exists when its pose is read.
-        Invoke("wait", 1);
+        Invoke("store_gun_pose", 1);
         cam_pos = transform.localPosition;
         cam_rot = transform.localRotation;
         scope_bool = false;
@@ -44,7 +44,7 @@ public class follow_camera : MonoBehaviour
     {
         rot_gun = false;
     }
-    void wait()
+    void store_gun_pose()
     {
         gun_pos = GameObject.FindGameObjectWithTag("GUN").transform.localPosition;
         gun_rot = GameObject.FindGameObjectWithTag("GUN").transform.localEulerAngles;
