@@ -33,11 +33,11 @@ public class level_11 : MonoBehaviour {
 		}
 
 		if (col.gameObject.CompareTag ("Civilian")) {
-			StartCoroutine ("wait");
+			StartCoroutine ("swap_characters");
 		}
 	}
 
-	IEnumerator wait(){
+	IEnumerator swap_characters(){
 		// Both colliders are disabled first so later civilian contacts cannot start another
 		// sequence.
 		GetComponent<BoxCollider> ().enabled = false;
@@ -48,10 +48,10 @@ public class level_11 : MonoBehaviour {
 		ch1.SetActive (false);
 		rp2.SetActive (false);
 		ch2.SetActive (true);
-		StartCoroutine ("wait1");
+		StartCoroutine ("fail_after_delay");
 	
 	}
-	IEnumerator wait1(){
+	IEnumerator fail_after_delay(){
 		yield return new WaitForSeconds (12);
 		PlayerPrefs.SetString ("level_failed_complete", "failed");
 	}

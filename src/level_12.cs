@@ -68,11 +68,11 @@ public class level_12 : MonoBehaviour {
 			gun.SetActive (true);
 			civil_enemy.GetComponent<Animator> ().SetBool ("boom", true);
 			civil_enemy.GetComponent<UnityEngine.AI.NavMeshAgent> ().enabled = false;
-			StartCoroutine ("wait_2");
+			StartCoroutine ("blast");
 		}
 	}
 
-	IEnumerator wait_2(){
+	IEnumerator blast(){
 		yield return new WaitForSeconds (3);
 		for (int i = 0; i < civil.Length; i++) {
 			// civil_ragdols must be at least as long as civil since indices are matched one to
@@ -84,9 +84,9 @@ public class level_12 : MonoBehaviour {
 		civil_enemy.SetActive (false);
 		Explosion.SetActive (true);
 		Explosion_2.SetActive (true);
-		StartCoroutine ("wait_3");
+		StartCoroutine ("fail_after_blast");
 	}
-	IEnumerator wait_3(){
+	IEnumerator fail_after_blast(){
 		// Failure is written three seconds after the explosion, six after the trigger.
 		yield return new WaitForSeconds (3);
 		PlayerPrefs.SetString ("level_failed_complete", "failed");

@@ -60,10 +60,10 @@ public class level_4_failed : MonoBehaviour
             gun.SetActive(true);
             civil_enemy.GetComponent<Animator>().SetBool("draw_gun", true);
             civil_enemy.GetComponent<UnityEngine.AI.NavMeshAgent>().enabled = false;
-            StartCoroutine("wait");
+            StartCoroutine("civilians_run");
         }
     }
-    IEnumerator wait()
+    IEnumerator civilians_run()
     {
         // Civilians run 3 s after the gun is drawn and the enemy follows 5 s later, 8 s after
         // entry.
@@ -73,9 +73,9 @@ public class level_4_failed : MonoBehaviour
             civil[i].GetComponent<UnityEngine.AI.NavMeshAgent>().enabled = true;
             civil[i].GetComponent<Animator>().SetTrigger("turn_run_0");
         }
-        StartCoroutine("wait_1");
+        StartCoroutine("enemy_runs");
     }
-    IEnumerator wait_1()
+    IEnumerator enemy_runs()
     {
         yield return new WaitForSeconds(5f);
         civil_enemy.GetComponent<Animator>().SetTrigger("turn_run_0");
