@@ -14,14 +14,14 @@ public class level_14 : MonoBehaviour {
 	public GameObject RR;
 	public Rigidbody rb;
 	public int count;
-	int count1;
+	int sack_index;
 	bool check;
 	// Use this for initialization
 	void Start () {
 
 		rb = car.GetComponent<Rigidbody> ();
 		count = 0;
-		count1 = 0;
+		sack_index = 0;
 		anim.SetBool ("box_jog", true);
 		check = false;
 	}
@@ -48,7 +48,7 @@ public class level_14 : MonoBehaviour {
 			Sack.SetActive (false);
 			// With count 0 to 2 this shows sacks 0 to 2, so sacks needs at least three entries.
 			if (count < 3) {
-				sacks [count1].SetActive (true);
+				sacks [sack_index].SetActive (true);
 			}
 			if (count == 3) {
 				this.Civilian.SetActive (false);
@@ -57,7 +57,7 @@ public class level_14 : MonoBehaviour {
 				// 1000 degrees per second.
 				check = true;
 			}
-			count1++;
+			sack_index++;
 			count++;
 		}
 	}

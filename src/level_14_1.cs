@@ -6,10 +6,10 @@ public class level_14_1 : MonoBehaviour {
 	public GameObject Civilian;
 	public GameObject Sack;
 	public GameObject[] Sacks;
-	int count1;
+	int sacks_taken;
 	// Use this for initialization
 	void Start () {
-		count1 = 0;
+		sacks_taken = 0;
 	}
 	
 	// Update is called once per frame
@@ -24,9 +24,9 @@ public class level_14_1 : MonoBehaviour {
 			this.Civilian.transform.eulerAngles = new Vector3 (this.Civilian.transform.eulerAngles.x, -180, this.Civilian.transform.eulerAngles.z);
 			Sack.SetActive (true);
 			// After three visits only the facing and carried sack change.
-			if (count1 < 3) {
-				Sacks [count1].SetActive (false);
-				count1++;
+			if (sacks_taken < 3) {
+				Sacks [sacks_taken].SetActive (false);
+				sacks_taken++;
 			}
 		}
 	}
