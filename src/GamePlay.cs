@@ -19,7 +19,7 @@ public class GamePlay : MonoBehaviour
     public Light Directlght;
     float PlayerHealth;
     int LevelCheck;
-    int EOn, EOf1, EOf2, EOf3, EOf4; 
+    int ActiveBand, OffBand1, OffBand2, OffBand3, OffBand4; 
     
     private void Awake()
     {
@@ -46,11 +46,11 @@ public class GamePlay : MonoBehaviour
             Mission[2].SetActive(false);
             Mission[3].SetActive(false);
             Mission[4].SetActive(false);
-            EOn = 0;
-            EOf1 = 10;
-            EOf2 = 20;
-            EOf3 = 30;
-            EOf4 = 40;
+            ActiveBand = 0;
+            OffBand1 = 10;
+            OffBand2 = 20;
+            OffBand3 = 30;
+            OffBand4 = 40;
         }
         else if (LevelCheck >= 11 && LevelCheck <= 20)
         {
@@ -59,11 +59,11 @@ public class GamePlay : MonoBehaviour
             Mission[2].SetActive(false);
             Mission[3].SetActive(false);
             Mission[4].SetActive(false);
-            EOn = 10;
-            EOf1 = 0;
-            EOf2 = 20;
-            EOf3 = 30;
-            EOf4 = 40;
+            ActiveBand = 10;
+            OffBand1 = 0;
+            OffBand2 = 20;
+            OffBand3 = 30;
+            OffBand4 = 40;
         }
         else if(LevelCheck >= 21 && LevelCheck <= 30)
         {
@@ -72,11 +72,11 @@ public class GamePlay : MonoBehaviour
             Mission[0].SetActive(false);
             Mission[3].SetActive(false);
             Mission[4].SetActive(false);
-            EOn = 20;
-            EOf1 = 10;
-            EOf2 = 0;
-            EOf3 = 30;
-            EOf4 = 40;
+            ActiveBand = 20;
+            OffBand1 = 10;
+            OffBand2 = 0;
+            OffBand3 = 30;
+            OffBand4 = 40;
         }
         else if (LevelCheck >= 31 && LevelCheck <= 40)
         {
@@ -85,11 +85,11 @@ public class GamePlay : MonoBehaviour
             Mission[2].SetActive(false);
             Mission[0].SetActive(false);
             Mission[4].SetActive(false);
-            EOn = 30;
-            EOf1 = 10;
-            EOf2 = 20;
-            EOf3 = 0;
-            EOf4 = 40;
+            ActiveBand = 30;
+            OffBand1 = 10;
+            OffBand2 = 20;
+            OffBand3 = 0;
+            OffBand4 = 40;
         }
         else if (LevelCheck >= 41 && LevelCheck <= 50)
         {
@@ -98,30 +98,30 @@ public class GamePlay : MonoBehaviour
             Mission[2].SetActive(false);
             Mission[3].SetActive(false);
             Mission[0].SetActive(false);
-            EOn = 40;
-            EOf1 = 10;
-            EOf2 = 20;
-            EOf3 = 30;
-            EOf4 = 0;
+            ActiveBand = 40;
+            OffBand1 = 10;
+            OffBand2 = 20;
+            OffBand3 = 30;
+            OffBand4 = 0;
         }
-        // Each band owns ten enemy slots starting at EOn. Level L turns on the band's slots with
+        // Each band owns ten enemy slots starting at ActiveBand. Level L turns on the band's slots with
         // index below L, e.g. level 13 turns on Enemy[10..12] and level 20 all of Enemy[10..19].
         for(int i = 0; i < 10; i++)
         {
-            if(EOn +i < LevelCheck)
+            if(ActiveBand +i < LevelCheck)
             {
-                Enemy[EOn + i].SetActive(true);
+                Enemy[ActiveBand + i].SetActive(true);
             }
             else
             {
-                Enemy[EOn + i].SetActive(false);
+                Enemy[ActiveBand + i].SetActive(false);
             }
             // The other four bands are always switched off, so only the current band can be
             // counted below.
-            Enemy[EOf1 + i].SetActive(false);
-            Enemy[EOf2 + i].SetActive(false);
-            Enemy[EOf3 + i].SetActive(false);
-            Enemy[EOf4 + i].SetActive(false);
+            Enemy[OffBand1 + i].SetActive(false);
+            Enemy[OffBand2 + i].SetActive(false);
+            Enemy[OffBand3 + i].SetActive(false);
+            Enemy[OffBand4 + i].SetActive(false);
         }
         
 
@@ -206,9 +206,9 @@ public class GamePlay : MonoBehaviour
             OnGameOver();
             StopCoroutine("TimerCo");
             // Every tagged enemy still in the scene is told the player died.
-            GameObject[] Enemy = GameObject.FindGameObjectsWithTag("Enemy");
+            GameObject[] enemies = GameObject.FindGameObjectsWithTag("Enemy");
 
-            foreach (var e in Enemy)
+            foreach (var e in enemies)
             {
                 e.GetComponent<Enemy>().PlayerDied();
             }
