@@ -87,15 +87,15 @@ public class levelSelection : MonoBehaviour {
         main.SetActive(true);
         mission.SetActive(false);
     }
-    public void MissionLevel(int a)
+    public void MissionLevel(int missionIndex)
     {
-        // Shows only the level page for mission a; a must be a valid index into level.
+        // Shows only the level page for mission missionIndex; it must be a valid index into level.
         for (int i = 0; i < level.Length; i++)
         {
             level[i].SetActive(false);
 
         }
-        level[a].SetActive(true);
+        level[missionIndex].SetActive(true);
         levelsel.SetActive(true);
 
     }
@@ -105,10 +105,10 @@ public class levelSelection : MonoBehaviour {
         SoundOn.SetActive(true);
         AudioListener.volume = 1;
     }
-    public void setlevel(int a)
+    public void setlevel(int levelNumber)
     {
         // The chosen level is passed to the "main" scene through the "Level" pref.
-        PlayerPrefs.SetInt("Level", a);
+        PlayerPrefs.SetInt("Level", levelNumber);
         StartCoroutine(Loadding());
     }
     public void SoundOf()
