@@ -260,11 +260,11 @@ public class start_script : MonoBehaviour
 	/// <summary>
 	/// Stores the choice under "car" for another scene to read, then shows the loading overlay.
 	/// </summary>
-	public void car (int num)
+	public void car (int car_number)
 	{
 		level_select.SetActive (false);
 		Start_game.SetActive (false);
-		PlayerPrefs.SetInt ("car", num);
+		PlayerPrefs.SetInt ("car", car_number);
 		StartCoroutine ("Wait");
 
 	}
@@ -272,8 +272,8 @@ public class start_script : MonoBehaviour
 	public void set_level_name(string name){
 		PlayerPrefs.SetString ("level_name", name);
 	}
-	public void set_level_number(int n){
-		PlayerPrefs.SetInt ("level_num", n);
+	public void set_level_number(int level_number){
+		PlayerPrefs.SetInt ("level_num", level_number);
 	}
 
 	public void gameplay ()
