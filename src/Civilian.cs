@@ -9,7 +9,7 @@ using UnityEngine;
 /// </summary>
 public class Civilian : MonoBehaviour
 {
-    Animator EnemyAnim;
+    Animator CivilianAnim;
     public Transform[] WalkingPoint;
     NavMeshAgent naveagent;
     int currentwalkpoint;
@@ -32,7 +32,7 @@ public class Civilian : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        EnemyAnim = GetComponent<Animator>();
+        CivilianAnim = GetComponent<Animator>();
     }
 
     // Update is called once per frame
@@ -45,20 +45,20 @@ public class Civilian : MonoBehaviour
         if (other.CompareTag("WalkPoint"))
         {
             // In the Fire, Run or RunT (fleeing) state the civilian passes walk points without stopping.
-            if (!(EnemyAnim.GetCurrentAnimatorStateInfo(0).IsName("Fire")) && !(EnemyAnim.GetCurrentAnimatorStateInfo(0).IsName("Run")) && !(EnemyAnim.GetCurrentAnimatorStateInfo(0).IsName("RunT")))
+            if (!(CivilianAnim.GetCurrentAnimatorStateInfo(0).IsName("Fire")) && !(CivilianAnim.GetCurrentAnimatorStateInfo(0).IsName("Run")) && !(CivilianAnim.GetCurrentAnimatorStateInfo(0).IsName("RunT")))
             {
                 StartCoroutine("StopAndMOveToNextPoint");
             }
         }
         else if (other.CompareTag("Running"))
         {
-            if (!EnemyAnim.GetCurrentAnimatorStateInfo(0).IsName("Fire") || !EnemyAnim.GetCurrentAnimatorStateInfo(0).IsName("Run"))
+            if (!CivilianAnim.GetCurrentAnimatorStateInfo(0).IsName("Fire") || !CivilianAnim.GetCurrentAnimatorStateInfo(0).IsName("Run"))
             {
 				// Reaching the run target lets the civilian be alerted again and puts it back on a
 				// walking pace.
 				flag = true;
 				naveagent.speed = 2f;
-                EnemyAnim.SetBool("RunT", false);
+                CivilianAnim.SetBool("RunT", false);
                 StartCoroutine("StopAndMOveToNextPoint");
             }
         }
@@ -69,7 +69,7 @@ public class Civilian : MonoBehaviour
         if (!FollowPlayer)
         {
             currentwalkpoint++;
-            EnemyAnim.SetBool("Idle", true);
+            CivilianAnim.SetBool("Idle", true);
             // Wraps to the first waypoint after the last one, so the patrol loops.
             if (currentwalkpoint == WalkingPoint.Length)
                 currentwalkpoint = 0;
@@ -77,7 +77,7 @@ public class Civilian : MonoBehaviour
             // Idle wait.
             naveagent.enabled = false;
             yield return new WaitForSeconds(3f);
-            EnemyAnim.SetBool("Idle", false);
+            CivilianAnim.SetBool("Idle", false);
             naveagent.enabled = true;
             naveagent.SetDestination(WalkingPoint[currentwalkpoint].position);
 
@@ -99,7 +99,7 @@ public class Civilian : MonoBehaviour
         StopCoroutine("StopAndMOveToNextPoint");
         StopCoroutine("RunToRunningPoint");
         FollowPlayer = false;
-        EnemyAnim.enabled = false;
+        CivilianAnim.enabled = false;
         GetComponent<AudioSource>().volume = 1f;
         GetComponent<AudioSource>().PlayOneShot(EnemyDie);
         naveagent.enabled = false;
@@ -119,8 +119,8 @@ public class Civilian : MonoBehaviour
 			flag = false;
 			// A stop at a walk point ends here, so its end does not send the civilian back on patrol.
 			StopCoroutine("StopAndMOveToNextPoint");
-			EnemyAnim.SetBool("Idle", false);
-			EnemyAnim.SetBool("Run",true);
+			CivilianAnim.SetBool("Idle", false);
+			CivilianAnim.SetBool("Run",true);
 			naveagent.enabled = false;
 			StartCoroutine("RunToRunningPoint");
 		}
@@ -131,11 +131,11 @@ public class Civilian : MonoBehaviour
     {
         
         FollowPlayer = false;
-        if (EnemyAnim.GetCurrentAnimatorStateInfo(0).IsName("Fire") || EnemyAnim.GetCurrentAnimatorStateInfo(0).IsName("Run"))
+        if (CivilianAnim.GetCurrentAnimatorStateInfo(0).IsName("Fire") || CivilianAnim.GetCurrentAnimatorStateInfo(0).IsName("Run"))
         {
-            EnemyAnim.SetBool("Fire", false);
-            EnemyAnim.SetBool("Run", false);
-            EnemyAnim.SetBool("Idle", true);
+            CivilianAnim.SetBool("Fire", false);
+            CivilianAnim.SetBool("Run", false);
+            CivilianAnim.SetBool("Idle", true);
         }
     }
     IEnumerator Timer()
@@ -147,8 +147,8 @@ public class Civilian : MonoBehaviour
     {
 		// Holds a 1 s reaction before the agent turns back on and runs to Running at speed 4.
 		yield return new WaitForSeconds(1);
-		EnemyAnim.SetBool("Run",false);
-				EnemyAnim.SetBool("RunT",true);
+		CivilianAnim.SetBool("Run",false);
+				CivilianAnim.SetBool("RunT",true);
 				naveagent.enabled = true;
 				naveagent.SetDestination(Running.position);
 				naveagent.speed = 4f;
