@@ -192,7 +192,7 @@ public class GameStat : MonoBehaviour
         }
         // The complete panel appears after a 2 second delay, while the gun view, scope and any
         // fail panel are hidden at once.
-        Invoke("MyFun", 2f);
+        Invoke("ShowCompletePanel", 2f);
         GunView.SetActive(false);
         Scope.SetActive(false);
         FailPanel.SetActive(false);
@@ -208,7 +208,7 @@ public class GameStat : MonoBehaviour
         }
     }
 
-    void MyFun()
+    void ShowCompletePanel()
     {
        
         Check_LevelComplete_Analytics();
@@ -255,10 +255,10 @@ public class GameStat : MonoBehaviour
         // Level_Complete_1_v45 with level_index 1.
         counter++;
         
-        int num = PlayerPrefs.GetInt("level_num") + 1;
-        string nevent = "Level_Complete_" + num + "_v45";
+        int levelIndex = PlayerPrefs.GetInt("level_num") + 1;
+        string nevent = "Level_Complete_" + levelIndex + "_v45";
         Dictionary<string, object> dict = new Dictionary<string, object>();
-        dict.Add("level_index", num);
+        dict.Add("level_index", levelIndex);
         Analytics.CustomEvent(nevent, dict);
     }
 
@@ -277,11 +277,11 @@ public class GameStat : MonoBehaviour
         {
             home_btn.SetActive(true); 
         }
-        Invoke("MyFun2", 4f);
+        Invoke("ShowInnocentKillFail", 4f);
         GunView.SetActive(false);
         flag_fail = true;
     }
-    void MyFun2()
+    void ShowInnocentKillFail()
     {
         promo_ban_fun_show_fail();
 
@@ -352,11 +352,11 @@ public class GameStat : MonoBehaviour
     public void FailFun1()
     {
         CheckPauseFlag = false;
-        Invoke("MyFun3", 1f);
+        Invoke("ShowOutOfAmmoFail", 1f);
         GunView.SetActive(false);
         flag_fail = true;
     }
-    void MyFun3()
+    void ShowOutOfAmmoFail()
     {
         promo_ban_fun_show_fail();
 
@@ -531,11 +531,11 @@ public class GameStat : MonoBehaviour
     public void FailFun4()
     {
         CheckPauseFlag = false;
-        Invoke("MyFun6", .1f);
+        Invoke("ShowHostagesKilledFail", .1f);
         GunView.SetActive(false);
         flag_fail = true;
     }
-    void MyFun6()
+    void ShowHostagesKilledFail()
     {
         promo_ban_fun_show_fail();
         int num = PlayerPrefs.GetInt("level_num") + 1;
@@ -579,11 +579,11 @@ public class GameStat : MonoBehaviour
     public void FailFun5()
     {
         CheckPauseFlag = false;
-        Invoke("MyFun7", .1f);
+        Invoke("ShowBombPlantedFail", .1f);
         GunView.SetActive(false);
         flag_fail = true;
     }
-    void MyFun7()
+    void ShowBombPlantedFail()
     {
         promo_ban_fun_show_fail();
         int num = PlayerPrefs.GetInt("level_num") + 1;
