@@ -39,7 +39,7 @@ public class GameStat : MonoBehaviour
     public GameObject loading_panel;
 
     public int a;
-    public static int DummyStats;
+    public static int ReturnToLevelSelection;
     public bool Ads;
     int counter;
     public bool flag;
@@ -82,7 +82,7 @@ public class GameStat : MonoBehaviour
     {
         Ads = false;
         a = 0;
-        DummyStats = 0;
+        ReturnToLevelSelection = 0;
         flag = true;
 
         if (PlayerPrefs.GetInt("Gun2") == 1)
@@ -647,7 +647,7 @@ public class GameStat : MonoBehaviour
     public void NextButton()
     {
         Time.timeScale = 1f;
-        DummyStats = 1;
+        ReturnToLevelSelection = 1;
 
         try
         {
@@ -890,7 +890,7 @@ public class GameStat : MonoBehaviour
         loading_panel.SetActive(true);
         reward_panel.SetActive(false);
         Time.timeScale = 1f;
-        DummyStats = 1;
+        ReturnToLevelSelection = 1;
         StopAllCoroutines();
         SceneManager.LoadScene("Menu Scene");
     }
@@ -944,7 +944,7 @@ public class GameStat : MonoBehaviour
             PlayerPrefs.SetInt("level_complete", PlayerPrefs.GetInt("level_complete") + 1);
         }
         loading_panel.SetActive(true);
-        DummyStats = 1;
+        ReturnToLevelSelection = 1;
         Check_LevelComplete_Analytics();
         StopAllCoroutines();
         // Loads by build index 1, while other exits load "Menu Scene" by name. Both must keep

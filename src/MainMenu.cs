@@ -183,7 +183,7 @@ public class MainMenu : MonoBehaviour
 
 	/// <summary>
 	/// Startup order: a first-run player is sent to the tutorial scene, and a return from gameplay
-	/// (DummyStats 1) reopens level selection instead of the main panel.
+	/// (ReturnToLevelSelection 1) reopens level selection instead of the main panel.
 	/// </summary>
 	private void Start()
 	{
@@ -194,7 +194,7 @@ public class MainMenu : MonoBehaviour
 		Time.timeScale = 1f;
 		MainPanel.SetActive(value: true);
 		BackString = string.Empty;
-		if (GameStat.DummyStats == 1)
+		if (GameStat.ReturnToLevelSelection == 1)
 		{
 			MainPanel.SetActive(value: false);
 			Guns.SetActive(value: true);

@@ -157,7 +157,7 @@ public class pause_game : MonoBehaviour {
     {
         Time.timeScale = 1;
         Application.LoadLevel("Menu Scene");
-        GameStat.DummyStats=1;  
+        GameStat.ReturnToLevelSelection=1;  
     }
 
     public void load_home()
