@@ -25,7 +25,7 @@ public class EscapeButtonGamePlay : MonoBehaviour
                 gameObject.GetComponent<GameStat>().PauseFun();
                 PauseFlag = false;
                 flag = false;
-                Invoke("MyFun", 0.1f);
+                Invoke("ReArmToggle", 0.1f);
             }
             // Because flag was just cleared above, this branch cannot resume in the same frame the
             // game paused.
@@ -34,13 +34,13 @@ public class EscapeButtonGamePlay : MonoBehaviour
                 gameObject.GetComponent<GameStat>().ResumeFun();
                 PauseFlag = true;
                 flag = false;
-                Invoke("MyFun", 0.1f);
+                Invoke("ReArmToggle", 0.1f);
             }
            
   
         }
     }
-     void MyFun()
+     void ReArmToggle()
     {
         flag = true;
     }
