@@ -55,7 +55,7 @@ public class CompleteMissionAnimatedScore : MonoBehaviour
         MissionRewardText.gameObject.transform.parent.gameObject.SetActive(true);
         // Reveal timing from Start: kills row at 0.75 s, headshot row at 1.25 s, total row at 1.75
         // s, glow and buttons at 2.5 s.
-        Invoke("Animation1", 0.75f);
+        Invoke("ShowKillsRow", 0.75f);
     }
 
     // Update is called once per frame
@@ -64,27 +64,27 @@ public class CompleteMissionAnimatedScore : MonoBehaviour
 
     }
 
-    void Animation1()
+    void ShowKillsRow()
     {
         EnemiesKilledReward.gameObject.transform.parent.gameObject.SetActive(true);
-        Invoke("Animation2", 0.5f);
+        Invoke("ShowHeadshotRow", 0.5f);
     }
-    void Animation2()
+    void ShowHeadshotRow()
     {
         HeadshotText.gameObject.transform.parent.gameObject.SetActive(true);
-        Invoke("Animation3", 0.5f);
+        Invoke("ShowTotalRow", 0.5f);
     }
-    void Animation3()
+    void ShowTotalRow()
     {
         TotalText.gameObject.transform.parent.gameObject.SetActive(true);
-        Invoke("Animation4", 0.5f);
+        Invoke("WaitBeforeButtons", 0.5f);
     }
-    void Animation4()
+    void WaitBeforeButtons()
     {
         // Adds only a 0.25 s pause before the buttons appear.
-        Invoke("Animation5", 0.25f);
+        Invoke("ShowButtons", 0.25f);
     }
-    void Animation5()
+    void ShowButtons()
     {
         Glow.SetActive(true);
         NextButton.interactable = true;
