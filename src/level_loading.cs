@@ -24,7 +24,7 @@ public class level_loading : MonoBehaviour {
     public Image whiteScreen;
     public Text failed_text;
     public int num = 1, bullet_count;
-    private bool temp;
+    private bool reloading;
     public static bool failed;
     public GameObject Rain;
     public Material Day;
@@ -69,7 +69,7 @@ public class level_loading : MonoBehaviour {
 		AudioListener.volume = PlayerPrefs.GetFloat ("sound");
         failed = false;
         bullet_count = 0;
-        temp = false;
+        reloading = false;
         action_Camera.SetActive(false);
         touch = touch_canvas.GetComponent<Canvas>();
         touch.enabled = false;
@@ -95,12 +95,12 @@ public class level_loading : MonoBehaviour {
                 WhiteBullets--;
                 bullet_count++;
             }
-            // temp stops the reload from starting again each frame until wait_for_bullets clears
+            // reloading stops the reload from starting again each frame until wait_for_bullets clears
             // it; the "null" string check keeps it from running once the level is marked failed or
             // complete.
-            if (bullet_count >= PlayerPrefs.GetInt("NumOfBullets") && temp == false && PlayerPrefs.GetString("level_failed_complete") == "null")
+            if (bullet_count >= PlayerPrefs.GetInt("NumOfBullets") && reloading == false && PlayerPrefs.GetString("level_failed_complete") == "null")
             {
-                temp = true;
+                reloading = true;
                 FireButton.SetActive(false);
                 ZoomSlider.interactable = false;
                 // Gun 0 animates the object tagged "gun_used2", every other gun the one tagged
@@ -142,7 +142,7 @@ public class level_loading : MonoBehaviour {
         {
             bullet_count = 0;
             WhiteBullets = PlayerPrefs.GetInt("NumOfBullets");
-            temp = false;
+            reloading = false;
             // Icon count per gun: gun 0 shows 2, 3 or 4 icons for GunMagazine1 0, 1 or 2/3; guns 1
             // to 7 always show 4.
             if (PlayerPrefs.GetInt("gun") == 0)
