@@ -85,9 +85,9 @@ public class TutorialLevel : MonoBehaviour
         tutorial_handle_outline.SetActive(true);
         play_text_anim_fun(0);
 
-        string temp = "Level_1_zoom_v45";
+        string eventName = "Level_1_zoom_v45";
 
-        Analytics.CustomEvent(temp, new Dictionary<string, object>
+        Analytics.CustomEvent(eventName, new Dictionary<string, object>
         {
             {"zoom", 1 }
         });
@@ -112,9 +112,9 @@ public class TutorialLevel : MonoBehaviour
         play_text_anim_fun(2);
         next_btn_rim.SetActive(true);
 
-        string temp = "Level_1_shoot_v45";
+        string eventName = "Level_1_shoot_v45";
 
-        Analytics.CustomEvent(temp, new Dictionary<string, object>
+        Analytics.CustomEvent(eventName, new Dictionary<string, object>
         {
             {"shoot", 1 }
         });
@@ -128,19 +128,19 @@ public class TutorialLevel : MonoBehaviour
         RotationObject.SetActive(true);
         play_text_anim_fun(1);
 
-        string temp = "Level_1_aim_v45";
+        string eventName = "Level_1_aim_v45";
 
-        Analytics.CustomEvent(temp, new Dictionary<string, object>
+        Analytics.CustomEvent(eventName, new Dictionary<string, object>
         {
             {"aim", 1 }
         });
     }
 
-    public void play_text_anim_fun(int val)
+    public void play_text_anim_fun(int index)
     {
         // Stops any typewriter already running so two of them don't write into the same text.
         StopCoroutine("typewriter_Effect_tutorial");
-        text_to_animate = texts_of_aniamtions[val];
+        text_to_animate = texts_of_aniamtions[index];
         StartCoroutine("typewriter_Effect_tutorial");
     }
 
