@@ -84,8 +84,8 @@ public class AnimatedText3 : MonoBehaviour
 		// store the inital text in string, so it can be acces again
 		string destination = text_desp.text;
 		text_desp.text = string.Empty;
-		string tempString = string.Empty;
-		string tempColorString = string.Empty;
+		string colorCode = string.Empty;
+		string coloredText = string.Empty;
 
 		//going through each character in the string
 		for (int i = 0; i < destination.Length; i++)
@@ -97,33 +97,33 @@ public class AnimatedText3 : MonoBehaviour
 				// characters long.
 				if (destination[i + 1] == 'c')
 				{
-					tempColorString = string.Empty;
+					coloredText = string.Empty;
 					// getting the color in a string
-					tempString = destination.Substring(i + 7, 7);
+					colorCode = destination.Substring(i + 7, 7);
 					//moving i forwards to until the color is finished
 					i = i + 15;
-					// i now points at the first coloured character; ii scans ahead to the "<" of
+					// i now points at the first coloured character; closeTag scans ahead to the "<" of
 					// "</color>".
-					int ii = i;
+					int closeTag = i;
 
-					while (ii < destination.Length && destination[ii] != '<')
+					while (closeTag < destination.Length && destination[closeTag] != '<')
 					{
-						tempColorString += destination[ii];
-						ii = ii + 1;
+						coloredText += destination[closeTag];
+						closeTag = closeTag + 1;
 					}
 
-					// "</color>" is 8 characters, so ii + 7 lands on its ">" and the loop's i++
+					// "</color>" is 8 characters, so closeTag + 7 lands on its ">" and the loop's i++
 					// steps past it.
-					if (ii < destination.Length)
+					if (closeTag < destination.Length)
 					{
 						// skip past the closing tag
-						i = ii + 7;
-						for (int j = 0; j < tempColorString.Length; j++)
+						i = closeTag + 7;
+						for (int j = 0; j < coloredText.Length; j++)
 						{
 							// Each character gets its own opening and closing tag, so the partly
 							// typed text never holds an unclosed tag that would show up as literal
 							// markup.
-							text_desp.text += "<color=" + tempString + ">" + tempColorString[j] + "</color>";
+							text_desp.text += "<color=" + colorCode + ">" + coloredText[j] + "</color>";
 							yield return waitforsec;
 						}
 					}
