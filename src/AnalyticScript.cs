@@ -19,11 +19,11 @@ public class AnalyticScript : MonoBehaviour
         int i = PlayerPrefs.GetInt("level_num") + 1;
     }
 
-    public void OnCheck_LevelAnalytics(int i)
+    public void OnCheck_LevelAnalytics(int levelIndex)
     {
-        string eventname = "Level_" + i + "_Start_v45";
+        string eventname = "Level_" + levelIndex + "_Start_v45";
         Dictionary<string, object> eventdata = new Dictionary<string, object>();
-        eventdata.Add("level_index", i);
+        eventdata.Add("level_index", levelIndex);
         Analytics.CustomEvent(eventname, eventdata);
     }
 
