@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>Issue 9: the quit prompt, rate us, the level-selection gun offer, the Equip button, and taps that
+	/// <summary>The quit prompt, rate us, the level-selection gun offer, the Equip button, and taps that
 	/// reach neither a locked level nor the store's grants.</summary>
 	public class MenuGapsTests : Game
 	{
