@@ -39,7 +39,7 @@ public class Hit_Body : AS_BulletHiter
             // The cast truncates: Damage 33 × DamageMult 1.5 = 49.5 gives 49.
             int damage = (int)(bullet.Damage * DamageMult);
 
-            damageManage.ApplyDamage(damage, bullet.transform.forward * (float)bullet.HitForce, distance, Suffix);
+            damageManage.ApplyDamage(damage, bullet.transform.forward * bullet.HitForce, distance, Suffix);
  
             body_shot = true;
         }

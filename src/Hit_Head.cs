@@ -38,7 +38,7 @@ public class Hit_Head : AS_BulletHiter
         {
             int damage = (int)(bullet.Damage * DamageMult);
 
-            damageManage.ApplyDamage(damage, bullet.transform.forward * (float)bullet.HitForce, distance, Suffix);
+            damageManage.ApplyDamage(damage, bullet.transform.forward * bullet.HitForce, distance, Suffix);
  
             head_shot = true;
         }
