@@ -16,7 +16,6 @@ public class AnalyticScript : MonoBehaviour
 
     public void LevelStartAnalytic()
     {
-        int i = PlayerPrefs.GetInt("level_num") + 1;
     }
 
     public void OnCheck_LevelAnalytics(int levelIndex)

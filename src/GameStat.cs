@@ -290,7 +290,6 @@ public class GameStat : MonoBehaviour
             NewSplashScript.levels_played++;
             flag = false;
         }
-        int num = PlayerPrefs.GetInt("level_num") + 1;
 
         Check_LevelFail_Analytics();
         FailReason.text = "你杀了一个无辜的人.";
@@ -365,7 +364,6 @@ public class GameStat : MonoBehaviour
             NewSplashScript.levels_played++;
             flag = false;
         }
-        int num = PlayerPrefs.GetInt("level_num") + 1;
         
         Check_LevelFail_Analytics();
         FailReason.text = "子弹用完了";
@@ -422,7 +420,6 @@ public class GameStat : MonoBehaviour
         FailPanel.SetActive(true);
         CanvasOfPanel.GetComponent<Canvas>().sortingOrder = 101;
         promo_ban_fun_show_fail();
-        int num = PlayerPrefs.GetInt("level_num") + 1;
 
         Check_LevelFail_Analytics();
         if (flag)
@@ -489,7 +486,6 @@ public class GameStat : MonoBehaviour
     public void MyFun5()
     {
         promo_ban_fun_show_fail();
-        int num = PlayerPrefs.GetInt("level_num") + 1;
 
         Check_LevelFail_Analytics();
         if (flag)
@@ -538,7 +534,6 @@ public class GameStat : MonoBehaviour
     void ShowHostagesKilledFail()
     {
         promo_ban_fun_show_fail();
-        int num = PlayerPrefs.GetInt("level_num") + 1;
 
         Check_LevelFail_Analytics();
         if (flag)
@@ -586,7 +581,6 @@ public class GameStat : MonoBehaviour
     void ShowBombPlantedFail()
     {
         promo_ban_fun_show_fail();
-        int num = PlayerPrefs.GetInt("level_num") + 1;
 
         Check_LevelFail_Analytics();
         if (flag)
@@ -630,7 +624,6 @@ public class GameStat : MonoBehaviour
     void Check_LevelFail_Analytics()
     {
         counter++;
-        int num = PlayerPrefs.GetInt("level_num");
         
     }
 
@@ -871,7 +864,6 @@ public class GameStat : MonoBehaviour
         // This only shows twice the reward as a preview; coins are granted elsewhere. A reward of
         // 150 displays as 300.
         double_reward_text.text = (CompleteMissionAnimatedScore.instance.TotalReward*2).ToString();
-        int num = PlayerPrefs.GetInt("level_num");
 
     }
 

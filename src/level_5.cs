@@ -26,7 +26,6 @@ public class level_5 : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider col){
 		if (col.gameObject.CompareTag ("Civilian")) {
-			float elapse = 0.0f;
 
 			// Turns the two civilians to face each other along the x axis before the handshake.
 			civilians [0].transform.eulerAngles = new Vector3(0f, 90f, 0f);
